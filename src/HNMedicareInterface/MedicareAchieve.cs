@@ -14,7 +14,7 @@ namespace SyleLor
     /// MedicareAchieve<br></br>
     /// [功能描述: 医保监管平台接口业务实现类]<br></br>
     /// </summary>
-    public partial class MedicareAchieve : Zalribex.HISFC.BizProcess.Interface.FeeInterface.IMedcare, Zalribex.HISFC.BizProcess.Interface.FeeInterface.IMedcareTranscation
+    public partial class MedicareAchieve : Neusoft.HISFC.BizProcess.Interface.FeeInterface.IMedcare, Neusoft.HISFC.BizProcess.Interface.FeeInterface.IMedcareTranscation
     {
         /// <summary>
         /// 交易确认

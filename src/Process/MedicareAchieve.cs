@@ -12,7 +12,6 @@ using SyleLor.Process;
 using SyleLor.Process.Controls;
 using SyleLor.Process.Logic.Model;
 using SyleLor.Process.Logic;
-using SyleLor.Process.Logic.DataAccess;
 using Neusoft.HISFC.Models.Fee;
 using System.Windows.Forms;
 using Neusoft.FrameWork.WinForms.Classes;

@@ -3,45 +3,32 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using Zalribex.FrameWork.Management;
-using Zalribex.FrameWork.Function;
+using Neusoft.FrameWork.Management;
+using Neusoft.FrameWork.Function;
 
-using Zalribex.FrameWork.Models;
-using Zalribex.HISFC.Models.RADT;
+using Neusoft.FrameWork.Models;
+using Neusoft.HISFC.Models.RADT;
 
-using Zalribex.HISFC.Models.Regist;
-using Zalribex.HISFC.Models.Order;
-using Zalribex.HISFC.Models.Order.OutPatient;
-using Zalribex.HISFC.Models.Fee.Inpatient;
-using Zalribex.HISFC.Models.Fee.Outpatient;
-using Zalribex.HISFC.Models.Fee;
-using Zalribex.HISFC.Models.Pharmacy;
-using Zalribex.HISFC.Models.FeeStuff;
-using Zalribex.HISFC.Models.Manager;
-using Zalribex.HISFC.Models.Base;
-using Zalribex.HISFC.Models.SIInterface;
-
-using Zalribex.HISFC.BizLogic.RADT;
-using Zalribex.HISFC.BizLogic.Order;
+using Neusoft.HISFC.Models.Order;
+using Neusoft.HISFC.Models.Fee.Inpatient;
+using Neusoft.HISFC.Models.Fee.Outpatient;
+using Neusoft.HISFC.Models.Fee;
+using Neusoft.HISFC.Models.Pharmacy;
+using Neusoft.HISFC.Models.Base;
+using Neusoft.HISFC.Models.SIInterface;
 
 
 
-using HKInterface.HKSI;
-using Zalribex.HISFC.BizLogic.Manager;
-using Zalribex.HISFC.BizLogic.Fee;
-using HKInterface.HKSI.DAO;
-using HKInterface;
-using Zalribex.FrameWork.WinForms.Report.FinanceCollect;
-using Zalribex.FrameWork.WinForms.Report;
-using HKHospitInterface.HNPlat;
+
+using Neusoft.HISFC.BizLogic.Manager;
+using Neusoft.HISFC.BizLogic.Fee;
 using SyleLor.Process;
 using SyleLor.Process.Logic;
 using SyleLor.Process.Logic.Model;
 using SyleLor.Loger;
-using SyleLor.Forms;
 namespace SyleLor
 {
-    public partial class MedicareAchieve : Zalribex.HISFC.BizProcess.Interface.FeeInterface.IMedcare, Zalribex.HISFC.BizProcess.Interface.FeeInterface.IMedcareTranscation
+    public partial class MedicareAchieve : Neusoft.HISFC.BizProcess.Interface.FeeInterface.IMedcare, Neusoft.HISFC.BizProcess.Interface.FeeInterface.IMedcareTranscation
     {
         #region 住院结算
 
@@ -51,7 +38,7 @@ namespace SyleLor
         /// <param name="patient"></param>
         /// <param name="feeDetails"></param>
         /// <returns></returns>
-        public int BalanceInpatient(Zalribex.HISFC.Models.RADT.PatientInfo patient, ref ArrayList feeDetails)
+        public int BalanceInpatient(Neusoft.HISFC.Models.RADT.PatientInfo patient, ref ArrayList feeDetails)
         {
             if (!isInitedSIConnection)
             {
@@ -92,7 +79,7 @@ namespace SyleLor
 
             DateTime sysDateTime = this.localManager.GetDateTimeFromSysDateTime();
 
-            Zalribex.HISFC.Models.RADT.PatientInfo patientAll = new Zalribex.HISFC.Models.RADT.PatientInfo();
+            Neusoft.HISFC.Models.RADT.PatientInfo patientAll = new Neusoft.HISFC.Models.RADT.PatientInfo();
             iRes = this.localManager.GetRegPatientInfo(patient.ID, patient.Pact.ID, ref patientAll);
 
             if (iRes == -1)
@@ -147,7 +134,7 @@ namespace SyleLor
                 {
                     SIFeeDetail feeDetailTemp = feeDetail;
 
-                    Zalribex.HISFC.Models.Fee.Inpatient.FeeItemList item = new Zalribex.HISFC.Models.Fee.Inpatient.FeeItemList();
+                    Neusoft.HISFC.Models.Fee.Inpatient.FeeItemList item = new Neusoft.HISFC.Models.Fee.Inpatient.FeeItemList();
 
                     item.Patient = patient;
 

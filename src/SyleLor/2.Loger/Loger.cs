@@ -7,7 +7,7 @@ namespace SyleLor.Loger
 {
     class Loger
     {
-        public static void Log(string content, bool isErr)
+        public static void Log(string content, bool isErr = false)
         {
             try
             {

@@ -15,13 +15,10 @@ using Neusoft.HISFC.Models.Fee.Inpatient;
 using Neusoft.HISFC.Models.Base;
 using Neusoft.HISFC.Models.RADT;
 using Neusoft.HISFC.Models.Order;
-using SyleLor.Form;
-using Neusoft.HISFC.BizProcess.Integrate.Fee;
 using Neusoft.HISFC.Models.Pharmacy;
 using Neusoft.FrameWork.Management;
 using Neusoft.FrameWork.WinForms.Classes;
 using Neusoft.FrameWork.Public;
-using Neusoft.HISFC.BizProcess.Integrate.RADT;
 using Neusoft.FrameWork.WinForms.Forms;
 
 

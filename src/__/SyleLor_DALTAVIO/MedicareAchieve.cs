@@ -15,7 +15,6 @@ using FarPoint.Win.Spread;
 using System.Collections.Generic;
 using Neusoft.FrameWork.WinForms.Forms;
 using System.Windows.Forms;
-using SyleLor.Our;
 using System.Management;
 
 namespace SyleLor

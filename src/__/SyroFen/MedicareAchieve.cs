@@ -12,9 +12,7 @@ using Neusoft.HISFC.Models;
 
 using SyleLor.Process.Logic.Model;
 
-using Neusoft.HISFC.BizLogic.RADT;
 
-using Neusoft.HISFC.BizProcess.Interface.Fee;
 using Neusoft.HISFC.BizProcess.Integrate;
 
 using Neusoft.HISFC.BizLogic.Fee;

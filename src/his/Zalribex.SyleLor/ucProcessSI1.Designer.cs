@@ -2,30 +2,30 @@ namespace SyleLor.Process.Controls
 {
     partial class ucProcessSI
     {
-        private Zalribex.FrameWork.WinForms.Controls.NeuTreeView tvPatientList;
-        private Zalribex.FrameWork.WinForms.Controls.NeuSplitter neuSplitter1;
-        private Zalribex.FrameWork.WinForms.Controls.NeuGroupBox neuGroupBox1;
-        private Zalribex.FrameWork.WinForms.Controls.NeuSpread neuSpread1;
+        private Neusoft.FrameWork.WinForms.Controls.NeuTreeView tvPatientList;
+        private Neusoft.FrameWork.WinForms.Controls.NeuSplitter neuSplitter1;
+        private Neusoft.FrameWork.WinForms.Controls.NeuGroupBox neuGroupBox1;
+        private Neusoft.FrameWork.WinForms.Controls.NeuSpread neuSpread1;
         private FarPoint.Win.Spread.SheetView neuSpread1_Sheet1;
-        private Zalribex.FrameWork.WinForms.Controls.NeuButton btReUpload;
-        private Zalribex.FrameWork.WinForms.Controls.NeuButton btUpload;
-        private Zalribex.FrameWork.WinForms.Controls.NeuButton btReCreateSIFeeDetail;
-        private Zalribex.FrameWork.WinForms.Controls.NeuPanel neuPanel1;
-        private Zalribex.HISFC.Components.Common.Controls.ucQueryInpatientNo ucQueryInpatientNo1;
+        private Neusoft.FrameWork.WinForms.Controls.NeuButton btReUpload;
+        private Neusoft.FrameWork.WinForms.Controls.NeuButton btUpload;
+        private Neusoft.FrameWork.WinForms.Controls.NeuButton btReCreateSIFeeDetail;
+        private Neusoft.FrameWork.WinForms.Controls.NeuPanel neuPanel1;
+        private Neusoft.HISFC.Components.Common.Controls.ucQueryInpatientNo ucQueryInpatientNo1;
         private System.Windows.Forms.ImageList imageList1;
-        private Zalribex.FrameWork.WinForms.Controls.NeuLabel lblPatientInfo;
-        private Zalribex.FrameWork.WinForms.Controls.NeuLabel lblFeeDetailMessage;
-        private Zalribex.FrameWork.WinForms.Controls.NeuTabControl neuTabControl1;
+        private Neusoft.FrameWork.WinForms.Controls.NeuLabel lblPatientInfo;
+        private Neusoft.FrameWork.WinForms.Controls.NeuLabel lblFeeDetailMessage;
+        private Neusoft.FrameWork.WinForms.Controls.NeuTabControl neuTabControl1;
         private System.Windows.Forms.TabPage tabPage1;
-        private Zalribex.FrameWork.WinForms.Controls.NeuTabControl neuTabControl2;
+        private Neusoft.FrameWork.WinForms.Controls.NeuTabControl neuTabControl2;
         private System.Windows.Forms.TabPage tabPage2;
         private System.Windows.Forms.TabPage tabPage3;
-        private Zalribex.FrameWork.WinForms.Controls.NeuPanel neuPanel2;
-        private Zalribex.FrameWork.WinForms.Controls.NeuSpread spCenterFeeList;
+        private Neusoft.FrameWork.WinForms.Controls.NeuPanel neuPanel2;
+        private Neusoft.FrameWork.WinForms.Controls.NeuSpread spCenterFeeList;
         private FarPoint.Win.Spread.SheetView spCenterFeeList_Sheet1;
-        private Zalribex.FrameWork.WinForms.Controls.NeuButton btGetCenterFeeDetail;
-        private Zalribex.FrameWork.WinForms.Controls.NeuButton btHisData;
-        private Zalribex.FrameWork.WinForms.Controls.NeuButton btPreBalance;
+        private Neusoft.FrameWork.WinForms.Controls.NeuButton btGetCenterFeeDetail;
+        private Neusoft.FrameWork.WinForms.Controls.NeuButton btHisData;
+        private Neusoft.FrameWork.WinForms.Controls.NeuButton btPreBalance;
 
         /// <summary>
         /// 必需的设计器变量。
@@ -54,29 +54,29 @@ namespace SyleLor.Process.Controls
             FarPoint.Win.Spread.TipAppearance tipAppearance1 = new FarPoint.Win.Spread.TipAppearance();
             FarPoint.Win.Spread.TipAppearance tipAppearance2 = new FarPoint.Win.Spread.TipAppearance();
             FarPoint.Win.LineBorder lineBorder1 = new FarPoint.Win.LineBorder(System.Drawing.SystemColors.WindowFrame, 1, false, false, true, true);
-            this.tvPatientList = new Zalribex.FrameWork.WinForms.Controls.NeuTreeView();
+            this.tvPatientList = new Neusoft.FrameWork.WinForms.Controls.NeuTreeView();
             this.imageList1 = new System.Windows.Forms.ImageList(this.components);
-            this.neuSplitter1 = new Zalribex.FrameWork.WinForms.Controls.NeuSplitter();
-            this.neuGroupBox1 = new Zalribex.FrameWork.WinForms.Controls.NeuGroupBox();
-            this.neuTabControl2 = new Zalribex.FrameWork.WinForms.Controls.NeuTabControl();
+            this.neuSplitter1 = new Neusoft.FrameWork.WinForms.Controls.NeuSplitter();
+            this.neuGroupBox1 = new Neusoft.FrameWork.WinForms.Controls.NeuGroupBox();
+            this.neuTabControl2 = new Neusoft.FrameWork.WinForms.Controls.NeuTabControl();
             this.tabPage2 = new System.Windows.Forms.TabPage();
-            this.neuSpread1 = new Zalribex.FrameWork.WinForms.Controls.NeuSpread();
+            this.neuSpread1 = new Neusoft.FrameWork.WinForms.Controls.NeuSpread();
             this.neuSpread1_Sheet1 = new FarPoint.Win.Spread.SheetView();
             this.tabPage3 = new System.Windows.Forms.TabPage();
-            this.spCenterFeeList = new Zalribex.FrameWork.WinForms.Controls.NeuSpread();
+            this.spCenterFeeList = new Neusoft.FrameWork.WinForms.Controls.NeuSpread();
             this.spCenterFeeList_Sheet1 = new FarPoint.Win.Spread.SheetView();
-            this.neuPanel1 = new Zalribex.FrameWork.WinForms.Controls.NeuPanel();
-            this.btPreBalance = new Zalribex.FrameWork.WinForms.Controls.NeuButton();
-            this.btHisData = new Zalribex.FrameWork.WinForms.Controls.NeuButton();
-            this.btGetCenterFeeDetail = new Zalribex.FrameWork.WinForms.Controls.NeuButton();
-            this.lblFeeDetailMessage = new Zalribex.FrameWork.WinForms.Controls.NeuLabel();
-            this.btUpload = new Zalribex.FrameWork.WinForms.Controls.NeuButton();
-            this.btReCreateSIFeeDetail = new Zalribex.FrameWork.WinForms.Controls.NeuButton();
-            this.btReUpload = new Zalribex.FrameWork.WinForms.Controls.NeuButton();
-            this.neuPanel2 = new Zalribex.FrameWork.WinForms.Controls.NeuPanel();
-            this.ucQueryInpatientNo1 = new Zalribex.HISFC.Components.Common.Controls.ucQueryInpatientNo();
-            this.lblPatientInfo = new Zalribex.FrameWork.WinForms.Controls.NeuLabel();
-            this.neuTabControl1 = new Zalribex.FrameWork.WinForms.Controls.NeuTabControl();
+            this.neuPanel1 = new Neusoft.FrameWork.WinForms.Controls.NeuPanel();
+            this.btPreBalance = new Neusoft.FrameWork.WinForms.Controls.NeuButton();
+            this.btHisData = new Neusoft.FrameWork.WinForms.Controls.NeuButton();
+            this.btGetCenterFeeDetail = new Neusoft.FrameWork.WinForms.Controls.NeuButton();
+            this.lblFeeDetailMessage = new Neusoft.FrameWork.WinForms.Controls.NeuLabel();
+            this.btUpload = new Neusoft.FrameWork.WinForms.Controls.NeuButton();
+            this.btReCreateSIFeeDetail = new Neusoft.FrameWork.WinForms.Controls.NeuButton();
+            this.btReUpload = new Neusoft.FrameWork.WinForms.Controls.NeuButton();
+            this.neuPanel2 = new Neusoft.FrameWork.WinForms.Controls.NeuPanel();
+            this.ucQueryInpatientNo1 = new Neusoft.HISFC.Components.Common.Controls.ucQueryInpatientNo();
+            this.lblPatientInfo = new Neusoft.FrameWork.WinForms.Controls.NeuLabel();
+            this.neuTabControl1 = new Neusoft.FrameWork.WinForms.Controls.NeuTabControl();
             this.tabPage1 = new System.Windows.Forms.TabPage();
             this.neuGroupBox1.SuspendLayout();
             this.neuTabControl2.SuspendLayout();
@@ -102,7 +102,7 @@ namespace SyleLor.Process.Controls
             this.tvPatientList.Name = "tvPatientList";
             this.tvPatientList.SelectedImageIndex = 0;
             this.tvPatientList.Size = new System.Drawing.Size(251, 519);
-            this.tvPatientList.Style = default(Zalribex.FrameWork.WinForms.Controls.StyleType);
+            this.tvPatientList.Style = default(Neusoft.FrameWork.WinForms.Controls.StyleType);
             this.tvPatientList.TabIndex = 0;
             this.tvPatientList.Visible = false;
             this.tvPatientList.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.neuTreeView1_AfterSelect);
@@ -118,7 +118,7 @@ namespace SyleLor.Process.Controls
             this.neuSplitter1.Location = new System.Drawing.Point(254, 3);
             this.neuSplitter1.Name = "neuSplitter1";
             this.neuSplitter1.Size = new System.Drawing.Size(5, 519);
-            this.neuSplitter1.Style = default(Zalribex.FrameWork.WinForms.Controls.StyleType);
+            this.neuSplitter1.Style = default(Neusoft.FrameWork.WinForms.Controls.StyleType);
             this.neuSplitter1.TabIndex = 1;
             this.neuSplitter1.TabStop = false;
             // 
@@ -131,7 +131,7 @@ namespace SyleLor.Process.Controls
             this.neuGroupBox1.Location = new System.Drawing.Point(254, 3);
             this.neuGroupBox1.Name = "neuGroupBox1";
             this.neuGroupBox1.Size = new System.Drawing.Size(728, 519);
-            this.neuGroupBox1.Style = default(Zalribex.FrameWork.WinForms.Controls.StyleType);
+            this.neuGroupBox1.Style = default(Neusoft.FrameWork.WinForms.Controls.StyleType);
             this.neuGroupBox1.TabIndex = 2;
             this.neuGroupBox1.TabStop = false;
             // 
@@ -144,7 +144,7 @@ namespace SyleLor.Process.Controls
             this.neuTabControl2.Name = "neuTabControl2";
             this.neuTabControl2.SelectedIndex = 0;
             this.neuTabControl2.Size = new System.Drawing.Size(722, 401);
-            this.neuTabControl2.Style = default(Zalribex.FrameWork.WinForms.Controls.StyleType);
+            this.neuTabControl2.Style = default(Neusoft.FrameWork.WinForms.Controls.StyleType);
             this.neuTabControl2.TabIndex = 5;
             // 
             // tabPage2
@@ -173,7 +173,7 @@ namespace SyleLor.Process.Controls
             this.neuSpread1.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] {
             this.neuSpread1_Sheet1});
             this.neuSpread1.Size = new System.Drawing.Size(708, 370);
-            this.neuSpread1.Style = default(Zalribex.FrameWork.WinForms.Controls.StyleType);
+            this.neuSpread1.Style = default(Neusoft.FrameWork.WinForms.Controls.StyleType);
             this.neuSpread1.TabIndex = 3;
             tipAppearance1.BackColor = System.Drawing.SystemColors.Info;
             tipAppearance1.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
@@ -236,7 +236,7 @@ namespace SyleLor.Process.Controls
             this.spCenterFeeList.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] {
             this.spCenterFeeList_Sheet1});
             this.spCenterFeeList.Size = new System.Drawing.Size(708, 370);
-            this.spCenterFeeList.Style = default(Zalribex.FrameWork.WinForms.Controls.StyleType);
+            this.spCenterFeeList.Style = default(Neusoft.FrameWork.WinForms.Controls.StyleType);
             this.spCenterFeeList.TabIndex = 0;
             tipAppearance2.BackColor = System.Drawing.SystemColors.Info;
             tipAppearance2.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
@@ -291,7 +291,7 @@ namespace SyleLor.Process.Controls
             this.neuPanel1.Location = new System.Drawing.Point(3, 80);
             this.neuPanel1.Name = "neuPanel1";
             this.neuPanel1.Size = new System.Drawing.Size(722, 35);
-            this.neuPanel1.Style = default(Zalribex.FrameWork.WinForms.Controls.StyleType);
+            this.neuPanel1.Style = default(Neusoft.FrameWork.WinForms.Controls.StyleType);
             this.neuPanel1.TabIndex = 1;
             // 
             // btPreBalance
@@ -300,10 +300,10 @@ namespace SyleLor.Process.Controls
             this.btPreBalance.Location = new System.Drawing.Point(640, 4);
             this.btPreBalance.Name = "btPreBalance";
             this.btPreBalance.Size = new System.Drawing.Size(75, 28);
-            this.btPreBalance.Style = default(Zalribex.FrameWork.WinForms.Controls.StyleType);
+            this.btPreBalance.Style = default(Neusoft.FrameWork.WinForms.Controls.StyleType);
             this.btPreBalance.TabIndex = 4;
             this.btPreBalance.Text = "手工预结算";
-            this.btPreBalance.Type = default(Zalribex.FrameWork.WinForms.Controls.General.ButtonType);
+            this.btPreBalance.Type = default(Neusoft.FrameWork.WinForms.Controls.General.ButtonType);
             this.btPreBalance.UseVisualStyleBackColor = true;
             this.btPreBalance.Click += new System.EventHandler(this.btPreBalance_Click);
             // 
@@ -313,10 +313,10 @@ namespace SyleLor.Process.Controls
             this.btHisData.Location = new System.Drawing.Point(7, 3);
             this.btHisData.Name = "btHisData";
             this.btHisData.Size = new System.Drawing.Size(91, 28);
-            this.btHisData.Style = default(Zalribex.FrameWork.WinForms.Controls.StyleType);
+            this.btHisData.Style = default(Neusoft.FrameWork.WinForms.Controls.StyleType);
             this.btHisData.TabIndex = 3;
             this.btHisData.Text = "患者费用明细";
-            this.btHisData.Type = default(Zalribex.FrameWork.WinForms.Controls.General.ButtonType);
+            this.btHisData.Type = default(Neusoft.FrameWork.WinForms.Controls.General.ButtonType);
             this.btHisData.UseVisualStyleBackColor = true;
             this.btHisData.Click += new System.EventHandler(this.btHisData_Click);
             // 
@@ -326,10 +326,10 @@ namespace SyleLor.Process.Controls
             this.btGetCenterFeeDetail.Location = new System.Drawing.Point(379, 3);
             this.btGetCenterFeeDetail.Name = "btGetCenterFeeDetail";
             this.btGetCenterFeeDetail.Size = new System.Drawing.Size(125, 28);
-            this.btGetCenterFeeDetail.Style = default(Zalribex.FrameWork.WinForms.Controls.StyleType);
+            this.btGetCenterFeeDetail.Style = default(Neusoft.FrameWork.WinForms.Controls.StyleType);
             this.btGetCenterFeeDetail.TabIndex = 2;
             this.btGetCenterFeeDetail.Text = "检索中心端项目明细";
-            this.btGetCenterFeeDetail.Type = default(Zalribex.FrameWork.WinForms.Controls.General.ButtonType);
+            this.btGetCenterFeeDetail.Type = default(Neusoft.FrameWork.WinForms.Controls.General.ButtonType);
             this.btGetCenterFeeDetail.UseVisualStyleBackColor = true;
             this.btGetCenterFeeDetail.Click += new System.EventHandler(this.btGetCenterFeeDetail_Click);
             // 
@@ -339,7 +339,7 @@ namespace SyleLor.Process.Controls
             this.lblFeeDetailMessage.Location = new System.Drawing.Point(514, 11);
             this.lblFeeDetailMessage.Name = "lblFeeDetailMessage";
             this.lblFeeDetailMessage.Size = new System.Drawing.Size(0, 12);
-            this.lblFeeDetailMessage.Style = default(Zalribex.FrameWork.WinForms.Controls.StyleType);
+            this.lblFeeDetailMessage.Style = default(Neusoft.FrameWork.WinForms.Controls.StyleType);
             this.lblFeeDetailMessage.TabIndex = 1;
             // 
             // btUpload
@@ -348,10 +348,10 @@ namespace SyleLor.Process.Controls
             this.btUpload.Location = new System.Drawing.Point(102, 3);
             this.btUpload.Name = "btUpload";
             this.btUpload.Size = new System.Drawing.Size(75, 28);
-            this.btUpload.Style = default(Zalribex.FrameWork.WinForms.Controls.StyleType);
+            this.btUpload.Style = default(Neusoft.FrameWork.WinForms.Controls.StyleType);
             this.btUpload.TabIndex = 0;
             this.btUpload.Text = "补传数据";
-            this.btUpload.Type = default(Zalribex.FrameWork.WinForms.Controls.General.ButtonType);
+            this.btUpload.Type = default(Neusoft.FrameWork.WinForms.Controls.General.ButtonType);
             this.btUpload.UseVisualStyleBackColor = true;
             this.btUpload.Click += new System.EventHandler(this.btUpload_Click);
             // 
@@ -361,10 +361,10 @@ namespace SyleLor.Process.Controls
             this.btReCreateSIFeeDetail.Location = new System.Drawing.Point(184, 3);
             this.btReCreateSIFeeDetail.Name = "btReCreateSIFeeDetail";
             this.btReCreateSIFeeDetail.Size = new System.Drawing.Size(112, 28);
-            this.btReCreateSIFeeDetail.Style = default(Zalribex.FrameWork.WinForms.Controls.StyleType);
+            this.btReCreateSIFeeDetail.Style = default(Neusoft.FrameWork.WinForms.Controls.StyleType);
             this.btReCreateSIFeeDetail.TabIndex = 0;
             this.btReCreateSIFeeDetail.Text = "重新生成上传明细";
-            this.btReCreateSIFeeDetail.Type = default(Zalribex.FrameWork.WinForms.Controls.General.ButtonType);
+            this.btReCreateSIFeeDetail.Type = default(Neusoft.FrameWork.WinForms.Controls.General.ButtonType);
             this.btReCreateSIFeeDetail.UseVisualStyleBackColor = true;
             this.btReCreateSIFeeDetail.Click += new System.EventHandler(this.btReCreateSIFeeDetail_Click);
             // 
@@ -374,10 +374,10 @@ namespace SyleLor.Process.Controls
             this.btReUpload.Location = new System.Drawing.Point(301, 3);
             this.btReUpload.Name = "btReUpload";
             this.btReUpload.Size = new System.Drawing.Size(75, 28);
-            this.btReUpload.Style = default(Zalribex.FrameWork.WinForms.Controls.StyleType);
+            this.btReUpload.Style = default(Neusoft.FrameWork.WinForms.Controls.StyleType);
             this.btReUpload.TabIndex = 0;
             this.btReUpload.Text = "重传数据";
-            this.btReUpload.Type = default(Zalribex.FrameWork.WinForms.Controls.General.ButtonType);
+            this.btReUpload.Type = default(Neusoft.FrameWork.WinForms.Controls.General.ButtonType);
             this.btReUpload.UseVisualStyleBackColor = true;
             this.btReUpload.Click += new System.EventHandler(this.btReUpload_Click);
             // 
@@ -389,7 +389,7 @@ namespace SyleLor.Process.Controls
             this.neuPanel2.Location = new System.Drawing.Point(3, 17);
             this.neuPanel2.Name = "neuPanel2";
             this.neuPanel2.Size = new System.Drawing.Size(722, 63);
-            this.neuPanel2.Style = default(Zalribex.FrameWork.WinForms.Controls.StyleType);
+            this.neuPanel2.Style = default(Neusoft.FrameWork.WinForms.Controls.StyleType);
             this.neuPanel2.TabIndex = 4;
             // 
             // ucQueryInpatientNo1
@@ -397,10 +397,10 @@ namespace SyleLor.Process.Controls
             this.ucQueryInpatientNo1.InputType = 0;
             this.ucQueryInpatientNo1.Location = new System.Drawing.Point(3, 4);
             this.ucQueryInpatientNo1.Name = "ucQueryInpatientNo1";
-            this.ucQueryInpatientNo1.ShowState = default(Zalribex.HISFC.Components.Common.Controls.enuShowState);
+            this.ucQueryInpatientNo1.ShowState = default(Neusoft.HISFC.Components.Common.Controls.enuShowState);
             this.ucQueryInpatientNo1.Size = new System.Drawing.Size(198, 27);
             this.ucQueryInpatientNo1.TabIndex = 2;
-            this.ucQueryInpatientNo1.myEvent += new Zalribex.HISFC.Components.Common.Controls.myEventDelegate(this.ucQueryInpatientNo1_myEvent);
+            this.ucQueryInpatientNo1.myEvent += new Neusoft.HISFC.Components.Common.Controls.myEventDelegate(this.ucQueryInpatientNo1_myEvent);
             // 
             // lblPatientInfo
             // 
@@ -408,7 +408,7 @@ namespace SyleLor.Process.Controls
             this.lblPatientInfo.Location = new System.Drawing.Point(3, 44);
             this.lblPatientInfo.Name = "lblPatientInfo";
             this.lblPatientInfo.Size = new System.Drawing.Size(0, 12);
-            this.lblPatientInfo.Style = default(Zalribex.FrameWork.WinForms.Controls.StyleType);
+            this.lblPatientInfo.Style = default(Neusoft.FrameWork.WinForms.Controls.StyleType);
             this.lblPatientInfo.TabIndex = 3;
             // 
             // neuTabControl1
@@ -419,7 +419,7 @@ namespace SyleLor.Process.Controls
             this.neuTabControl1.Name = "neuTabControl1";
             this.neuTabControl1.SelectedIndex = 0;
             this.neuTabControl1.Size = new System.Drawing.Size(993, 550);
-            this.neuTabControl1.Style = default(Zalribex.FrameWork.WinForms.Controls.StyleType);
+            this.neuTabControl1.Style = default(Neusoft.FrameWork.WinForms.Controls.StyleType);
             this.neuTabControl1.TabIndex = 4;
             // 
             // tabPage1

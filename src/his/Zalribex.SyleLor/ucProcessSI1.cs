@@ -4,26 +4,25 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using Zalribex.FrameWork.Management;
-using Zalribex.HISFC.Models.Fee;
-using Zalribex.HISFC.Models.Fee.Inpatient;
-using Zalribex.FrameWork.WinForms.Classes;
-using Zalribex.HISFC.BizLogic.RADT;
-using Zalribex.HISFC.Models.RADT;
+using Neusoft.FrameWork.Management;
+using Neusoft.HISFC.Models.Fee;
+using Neusoft.HISFC.Models.Fee.Inpatient;
+using Neusoft.FrameWork.WinForms.Classes;
+using Neusoft.HISFC.Models.RADT;
 using SyleLor.Process.Logic.Model;
 using SyleLor.Loger;
-using Zalribex.FrameWork.Models;
-using Zalribex.HISFC.BizLogic.Manager;
+using Neusoft.FrameWork.Models;
+using Neusoft.HISFC.BizLogic.Manager;
 using SyleLor.Process.Logic;
-using Zalribex.FrameWork.Function;
-using Zalribex.FrameWork.Public;
+using Neusoft.FrameWork.Function;
+using Neusoft.FrameWork.Public;
 
 namespace SyleLor.Process.Controls
 {
     /// <summary>
     /// [功能描述: 住院中心端接口界面]<br></br>
     /// </summary>
-    public partial class ucProcessSI : Zalribex.FrameWork.WinForms.Controls.ucBaseControl
+    public partial class ucProcessSI : Neusoft.FrameWork.WinForms.Controls.ucBaseControl
     {
         /// <summary>
         /// 构造
@@ -46,7 +45,7 @@ namespace SyleLor.Process.Controls
         /// <summary>
         /// 医院信息
         /// </summary>
-        private Zalribex.FrameWork.Models.NeuObject hospitalInfo = new NeuObject();
+        private Neusoft.FrameWork.Models.NeuObject hospitalInfo = new NeuObject();
         /// <summary>
         /// 交易入参
         /// </summary>
@@ -58,15 +57,15 @@ namespace SyleLor.Process.Controls
         /// <summary>
         /// 保险接口管理
         /// </summary>
-        private Zalribex.HISFC.BizLogic.Fee.Interface siInterfaceManager = new Zalribex.HISFC.BizLogic.Fee.Interface();
+        private Neusoft.HISFC.BizLogic.Fee.Interface siInterfaceManager = new Neusoft.HISFC.BizLogic.Fee.Interface();
         /// <summary>
         /// 住院业务层
         /// </summary>
-        private Zalribex.HISFC.BizProcess.Integrate.RADT radtManger = new Zalribex.HISFC.BizProcess.Integrate.RADT();
+        private Neusoft.HISFC.BizProcess.Integrate.RADT radtManger = new Neusoft.HISFC.BizProcess.Integrate.RADT();
         /// <summary>
         /// 患者基本信息
         /// </summary>
-        private Zalribex.HISFC.Models.RADT.PatientInfo currentPatientInfo = null;
+        private Neusoft.HISFC.Models.RADT.PatientInfo currentPatientInfo = null;
 
         /// <summary>
         /// 患者信息格式
@@ -112,8 +111,8 @@ namespace SyleLor.Process.Controls
         {
             if (!this.isInitedSIConnection)
             {
-                string hospitalID = Zalribex.FrameWork.WinForms.Classes.Function.ReadPrivateProfile("LOCAL", "HOSCODE", Zalribex.FrameWork.WinForms.Classes.Function.CurrentPath + "\\HNSIPlatform.INI");
-                string hospitalName = Zalribex.FrameWork.WinForms.Classes.Function.ReadPrivateProfile("LOCAL", "HOSCODE", Zalribex.FrameWork.WinForms.Classes.Function.CurrentPath + "\\HNSIPlatform.INI");
+                string hospitalID = Neusoft.FrameWork.WinForms.Classes.Function.ReadPrivateProfile("LOCAL", "HOSCODE", Neusoft.FrameWork.WinForms.Classes.Function.CurrentPath + "\\HNSIPlatform.INI");
+                string hospitalName = Neusoft.FrameWork.WinForms.Classes.Function.ReadPrivateProfile("LOCAL", "HOSCODE", Neusoft.FrameWork.WinForms.Classes.Function.CurrentPath + "\\HNSIPlatform.INI");
 
                 if (string.IsNullOrEmpty(hospitalID))
                 {
@@ -154,14 +153,14 @@ namespace SyleLor.Process.Controls
             this.currentPatientInfo = this.radtManger.QueryPatientInfoByInpatientNO(inpatientNo);
             
             //得到合同单位代码
-            Zalribex.HISFC.Models.RADT.PatientInfo patientInfo = new Zalribex.HISFC.Models.RADT.PatientInfo();
-            Zalribex.FrameWork.WinForms.Classes.Function.ShowWaitForm("正在检索患者登记信息...");
+            Neusoft.HISFC.Models.RADT.PatientInfo patientInfo = new Neusoft.HISFC.Models.RADT.PatientInfo();
+            Neusoft.FrameWork.WinForms.Classes.Function.ShowWaitForm("正在检索患者登记信息...");
             System.Windows.Forms.Application.DoEvents();
             int returnValue = this.localManager.GetRegPatientInfo(this.currentPatientInfo.ID, this.currentPatientInfo.Pact.ID, ref patientInfo);
 
             if (returnValue <= 0)
             {
-                Zalribex.FrameWork.WinForms.Classes.Function.HideWaitForm();
+                Neusoft.FrameWork.WinForms.Classes.Function.HideWaitForm();
                 MessageBox.Show("没有在医保主表中找到该患者！" + "\n住院号：" + this.currentPatientInfo.ID);
             }
             else
@@ -185,12 +184,12 @@ namespace SyleLor.Process.Controls
                                                              );
 
                 //费用明细
-                Zalribex.FrameWork.WinForms.Classes.Function.ShowWaitForm("正在检索患者本地费用信息...");
+                Neusoft.FrameWork.WinForms.Classes.Function.ShowWaitForm("正在检索患者本地费用信息...");
                 System.Windows.Forms.Application.DoEvents();
                 List<SIFeeDetail> lstFeeDetail = new List<SIFeeDetail>();
                 if (this.localManager.GetFeeDetail(currentPatientInfo.ID, ref lstFeeDetail) == -1)
                 {
-                    Zalribex.FrameWork.WinForms.Classes.Function.HideWaitForm();
+                    Neusoft.FrameWork.WinForms.Classes.Function.HideWaitForm();
                     MessageBox.Show("检索数据出错！" + this.localManager.Err);
                 }
                 else
@@ -275,7 +274,7 @@ namespace SyleLor.Process.Controls
                     this.btReCreateSIFeeDetail.Enabled = true;
                     this.btReUpload.Enabled = true;
                 }
-                Zalribex.FrameWork.WinForms.Classes.Function.HideWaitForm();
+                Neusoft.FrameWork.WinForms.Classes.Function.HideWaitForm();
             }
         }
         /// <summary>
@@ -317,7 +316,7 @@ namespace SyleLor.Process.Controls
             DateTime sysTime = this.localManager.GetDateTimeFromSysDateTime();
 
             //4.检索患者登记信息
-            Zalribex.HISFC.Models.RADT.PatientInfo patientInfo = new Zalribex.HISFC.Models.RADT.PatientInfo();
+            Neusoft.HISFC.Models.RADT.PatientInfo patientInfo = new Neusoft.HISFC.Models.RADT.PatientInfo();
             returnValue = this.localManager.GetRegPatientInfo(this.currentPatientInfo.ID, this.currentPatientInfo.Pact.ID, ref patientInfo);
             if (returnValue == -1)
             {
@@ -354,7 +353,7 @@ namespace SyleLor.Process.Controls
                 FeeItemList fee = new FeeItemList();
                 //将HIS项目转换为医保项目
                 SyleLor.Process.Logic.Convert.ConvertSIFeeDetailToFeeItem(feeDetail, ref fee);
-                Zalribex.HISFC.Models.SIInterface.Compare compare=new Zalribex.HISFC.Models.SIInterface.Compare();
+                Neusoft.HISFC.Models.SIInterface.Compare compare=new Neusoft.HISFC.Models.SIInterface.Compare();
                 this.localManager.GetCompareSingleItem(patientInfo.Pact.ID, fee.Item.ID, ref compare);
                 fee.Compare = compare;
                 if (string.IsNullOrEmpty(fee.Compare.CenterItem.ID))
@@ -579,28 +578,28 @@ namespace SyleLor.Process.Controls
                 MessageBox.Show("未检索到操作员签到信息，请签到后进行业务操作。");
                 return;
             }
-            Zalribex.HISFC.Models.RADT.PatientInfo patienInfo = new Zalribex.HISFC.Models.RADT.PatientInfo();
-            Zalribex.FrameWork.WinForms.Classes.Function.ShowWaitForm("正在检索登记信息......");
+            Neusoft.HISFC.Models.RADT.PatientInfo patienInfo = new Neusoft.HISFC.Models.RADT.PatientInfo();
+            Neusoft.FrameWork.WinForms.Classes.Function.ShowWaitForm("正在检索登记信息......");
             System.Windows.Forms.Application.DoEvents();
             DateTime sysTime = this.localManager.GetDateTimeFromSysDateTime();
             int returnValue = this.localManager.GetRegPatientInfo(this.currentPatientInfo.ID, this.currentPatientInfo.Pact.ID, ref patienInfo);
             if (returnValue == -1)
             {
-                Zalribex.FrameWork.WinForms.Classes.Function.HideWaitForm();
+                Neusoft.FrameWork.WinForms.Classes.Function.HideWaitForm();
                 System.Windows.Forms.Application.DoEvents();
                 MessageBox.Show("获取患者登记信息出错！" + this.localManager.Err);
                 return;
             }
             else if (returnValue == 0)
             {
-                Zalribex.FrameWork.WinForms.Classes.Function.HideWaitForm();
+                Neusoft.FrameWork.WinForms.Classes.Function.HideWaitForm();
                 System.Windows.Forms.Application.DoEvents();
                 MessageBox.Show("未查询到患者登记信息！");
                 return;
             }
 
             //撤销
-            Zalribex.FrameWork.WinForms.Classes.Function.ShowWaitForm("正在撤消中心费用明细上传信息");
+            Neusoft.FrameWork.WinForms.Classes.Function.ShowWaitForm("正在撤消中心费用明细上传信息");
             System.Windows.Forms.Application.DoEvents();
 
 
@@ -623,7 +622,7 @@ namespace SyleLor.Process.Controls
             returnValue = Interface.BUSINESS_HANDLE(this.inparam.ToString(), interfaceMessageString);
             if (returnValue != 0)
             {
-                Zalribex.FrameWork.WinForms.Classes.Function.HideWaitForm();
+                Neusoft.FrameWork.WinForms.Classes.Function.HideWaitForm();
                 System.Windows.Forms.Application.DoEvents();
                 SyleLor.Loger.Loger.Log(string.Format(SyleLor.Process.Logic.Constant.ProcessInfoMessageFormat, "住院撤销费用明细失败", this.inparam.ToString(), returnValue.ToString(), interfaceMessageString.ToString()), true);
             }
@@ -632,42 +631,42 @@ namespace SyleLor.Process.Controls
                 SyleLor.Loger.Loger.Log(string.Format(SyleLor.Process.Logic.Constant.ProcessInfoMessageFormat, "住院撤销费用明细成功", this.inparam.ToString(), returnValue.ToString(), interfaceMessageString.ToString()), false);
             }
 
-            Zalribex.FrameWork.WinForms.Classes.Function.ShowWaitForm("");
+            Neusoft.FrameWork.WinForms.Classes.Function.ShowWaitForm("");
             System.Windows.Forms.Application.DoEvents();
 
 
 
             //进行本地明细状态完成
-            Zalribex.FrameWork.WinForms.Classes.Function.ShowWaitForm("正在撤消本地费用明细上传信息......");
+            Neusoft.FrameWork.WinForms.Classes.Function.ShowWaitForm("正在撤消本地费用明细上传信息......");
             System.Windows.Forms.Application.DoEvents();
             returnValue = this.localManager.ResetFeeDetailUploadInfo(patienInfo.ID);
             if (returnValue == -1)
             {
-                Zalribex.FrameWork.WinForms.Classes.Function.HideWaitForm();
+                Neusoft.FrameWork.WinForms.Classes.Function.HideWaitForm();
                 System.Windows.Forms.Application.DoEvents();
                 MessageBox.Show("撤消本地费用明细上传信息出错！" + this.localManager.Err);
                 return;
             }
 
             //上传
-            Zalribex.FrameWork.WinForms.Classes.Function.ShowWaitForm("正在检索费用明细......");
+            Neusoft.FrameWork.WinForms.Classes.Function.ShowWaitForm("正在检索费用明细......");
             System.Windows.Forms.Application.DoEvents();
             this.QueryPatientInfo(this.currentPatientInfo.ID);
 
-            Zalribex.FrameWork.WinForms.Classes.Function.ShowWaitForm("正在上传费用明细......");
+            Neusoft.FrameWork.WinForms.Classes.Function.ShowWaitForm("正在上传费用明细......");
             System.Windows.Forms.Application.DoEvents();
             string message = "";
             returnValue = this.UploadFeeDetail(ref message);
 
             if (returnValue == -1)
             {
-                Zalribex.FrameWork.WinForms.Classes.Function.HideWaitForm();
+                Neusoft.FrameWork.WinForms.Classes.Function.HideWaitForm();
                 System.Windows.Forms.Application.DoEvents();
                 MessageBox.Show("上传明细不成功！" + Environment.NewLine + message);
             }
             else
             {
-                Zalribex.FrameWork.WinForms.Classes.Function.HideWaitForm();
+                Neusoft.FrameWork.WinForms.Classes.Function.HideWaitForm();
                 System.Windows.Forms.Application.DoEvents();
                 MessageBox.Show("重新上传明细成功！");
                
@@ -763,8 +762,8 @@ namespace SyleLor.Process.Controls
             }
 
             //医院信息
-            string hospitalID = Zalribex.FrameWork.WinForms.Classes.Function.ReadPrivateProfile("LOCAL", "HOSCODE", Zalribex.FrameWork.WinForms.Classes.Function.CurrentPath + "\\HNSIPlatform.INI");
-            string hospitalName = Zalribex.FrameWork.WinForms.Classes.Function.ReadPrivateProfile("LOCAL", "HOSNAME", Zalribex.FrameWork.WinForms.Classes.Function.CurrentPath + "\\HNSIPlatform.INI");
+            string hospitalID = Neusoft.FrameWork.WinForms.Classes.Function.ReadPrivateProfile("LOCAL", "HOSCODE", Neusoft.FrameWork.WinForms.Classes.Function.CurrentPath + "\\HNSIPlatform.INI");
+            string hospitalName = Neusoft.FrameWork.WinForms.Classes.Function.ReadPrivateProfile("LOCAL", "HOSNAME", Neusoft.FrameWork.WinForms.Classes.Function.CurrentPath + "\\HNSIPlatform.INI");
             if (string.IsNullOrEmpty(hospitalID))
             {
                 MessageBox.Show("请配置医保配置文件HNSIPlatform.INI文件中医院编码后再进行业务操作。");
@@ -887,7 +886,7 @@ namespace SyleLor.Process.Controls
             }
 
             //检索患者登记信息
-            Zalribex.HISFC.Models.RADT.PatientInfo patienInfo = new Zalribex.HISFC.Models.RADT.PatientInfo();
+            Neusoft.HISFC.Models.RADT.PatientInfo patienInfo = new Neusoft.HISFC.Models.RADT.PatientInfo();
             returnValue = this.localManager.GetRegPatientInfo(this.currentPatientInfo.ID, this.currentPatientInfo.Pact.ID, ref patienInfo);
             if (returnValue == -1)
             {

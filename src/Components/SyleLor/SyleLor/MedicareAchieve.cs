@@ -6,7 +6,7 @@ namespace SyleLor
     /// SyleLor<br></br>
     /// [功能描述: 保险接口具体实现]<br></br>
     /// </summary>
-    public partial class MedicareAchieve : Zalribex.HISFC.BizProcess.Interface.FeeInterface.IMedcare, Zalribex.HISFC.BizProcess.Interface.FeeInterface.IMedcareTranscation
+    public partial class MedicareAchieve : Neusoft.HISFC.BizProcess.Interface.FeeInterface.IMedcare, Neusoft.HISFC.BizProcess.Interface.FeeInterface.IMedcareTranscation
     {
         #region 变量
 
@@ -21,7 +21,7 @@ namespace SyleLor
         /// <summary>
         /// 医院信息对象，用来存放医院信息，包括代号和名称
         /// </summary>
-        private Zalribex.FrameWork.Models.NeuObject hospitalInfo = new Zalribex.FrameWork.Models.NeuObject();
+        private Neusoft.FrameWork.Models.NeuObject hospitalInfo = new Neusoft.FrameWork.Models.NeuObject();
         /// <summary>
         /// 医院HIS工作室 目前固定“Zalribex“
         /// </summary>
@@ -73,11 +73,11 @@ namespace SyleLor
         /// <summary>
         /// 接口管理类，诊疗数据库接口控制类
         /// </summary>
-        private Zalribex.HISFC.BizLogic.Fee.Interface siInterfaceManager = new Zalribex.HISFC.BizLogic.Fee.Interface();
+        private Neusoft.HISFC.BizLogic.Fee.Interface siInterfaceManager = new Neusoft.HISFC.BizLogic.Fee.Interface();
         /// <summary>
         /// 收费综合业务类
         /// </summary>
-        private Zalribex.HISFC.BizProcess.Integrate.Fee feeIntegrage = new Zalribex.HISFC.BizProcess.Integrate.Fee();
+        private Neusoft.HISFC.BizProcess.Integrate.Fee feeIntegrage = new Neusoft.HISFC.BizProcess.Integrate.Fee();
         /// <summary>
         /// 上传标志
         /// </summary>
@@ -97,7 +97,7 @@ namespace SyleLor
         /// <summary>
         /// 挂号实体
         /// </summary>
-        private Zalribex.HISFC.Models.Registration.Register Register = new Zalribex.HISFC.Models.Registration.Register();
+        private Neusoft.HISFC.Models.Registration.Register Register = new Neusoft.HISFC.Models.Registration.Register();
         #endregion
     }
 }

@@ -6,7 +6,6 @@ using Neusoft.HISFC.Models.RADT;
 using Neusoft.HISFC.Models.Registration;
 using Neusoft.HISFC.Models.Fee;
 using SyleLor.Process.Logic.Model;
-using Neusoft.HISFC.Models.MedicalRecord;
 using System.Collections;
 using System;
 using System.Collections.Generic;
@@ -20,6 +19,9 @@ namespace SyleLor.Process.Logic
     /// </summary>
     public class Convert 
     {
+        /// <summary>医保业务交易编码（回滚队列按 ProcessKind 比较）</summary>
+        public enum ENUM_SI_BizCode { 门急诊登记 = 2210, 门急诊登记撤销 = 2240, 医保数据上传 = 2320, 收费结算 = 2421 }
+
         /// <summary>
         /// his项目转SI结构类
         /// </summary>

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using Neusoft.HISFC.Models.RADT;
 using Neusoft.HISFC.BizLogic.Manager;
 using Neusoft.HISFC.BizProcess.Interface.FeeInterface;
-using Neusoft.HISFC.BizProcess.Integrate.Fee;
-using Neusoft.HISFC.Components.Common.Controls.BalanceFee;
 using Neusoft.HISFC.Models.Base;
 using Neusoft.HISFC.Models.Fee.Inpatient;
 namespace SyleLor.Process.Controls.SIReport

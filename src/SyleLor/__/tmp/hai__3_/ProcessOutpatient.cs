@@ -16,7 +16,6 @@ using Neusoft.HISFC.Models.Pharmacy;
 using Neusoft.FrameWork.Management;
 using Neusoft.FrameWork.Function;
 using System.Windows.Forms;
-using Neusoft.HISFC.BizProcess.Integrate.RADT;
 using Neusoft.HISFC.Models.Order.Inpatient;
 using Neusoft.HISFC.Models.Order;
 using Neusoft.HISFC.BizProcess.Integrate;

@@ -1,23 +1,20 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Zalribex.FrameWork.Models;
-using Zalribex.HISFC.Models.RADT;
-using Zalribex.FrameWork.Management;
-using Zalribex.FrameWork.Function;
-using Zalribex.HISFC.Models.Fee.Inpatient;
-using Zalribex.HISFC.Models.Base;
-using Zalribex.HISFC.Models.Fee;
-using Zalribex.HISFC.BizProcess.Interface.FeeInterface;
+using Neusoft.FrameWork.Models;
+using Neusoft.HISFC.Models.RADT;
+using Neusoft.FrameWork.Management;
+using Neusoft.FrameWork.Function;
+using Neusoft.HISFC.Models.Fee.Inpatient;
+using Neusoft.HISFC.Models.Base;
+using Neusoft.HISFC.Models.Fee;
+using Neusoft.HISFC.BizProcess.Interface.FeeInterface;
 using SyleLor.Process.Logic;
 using SyleLor.Process;
 using SyleLor.Process.Logic.Model;
-using SyleLor.Process.Logic.Model.Models;
 using System.Management;
 using SyleLor.Loger;
-using Zalribex.HISFC.BizLogic.RADT;
-using Zalribex.HISFC.Models.SIInterface;
-using Zalribex.HKHospitInterface.Mana.VO;
+using Neusoft.HISFC.Models.SIInterface;
 using Convert = SyleLor.Process.Logic.Convert;
 namespace SyleLor
 {
@@ -291,7 +288,7 @@ namespace SyleLor
         /// </summary>
         /// <param name="patient"></param>
         /// <returns></returns>
-        public int DeleteUpLoadFeeDetailsInpatient(Zalribex.HISFC.Models.RADT.PatientInfo patient)
+        public int DeleteUpLoadFeeDetailsInpatient(Neusoft.HISFC.Models.RADT.PatientInfo patient)
         {
             string strMessage = "";
             if (!this.isInitedSIConnection)

@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using Neusoft.HISFC.Models.Fee.Inpatient;
 using Neusoft.HISFC.Models.Fee;
 using Neusoft.FrameWork.Management;
-using Neusoft.HISFC.Models.HealthRecord;
 using Neusoft.HISFC.Models.Fee.Outpatient;
 using Neusoft.FrameWork.Function;
 using Neusoft.HISFC.Models.Base;

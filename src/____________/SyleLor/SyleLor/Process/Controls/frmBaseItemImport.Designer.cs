@@ -33,20 +33,20 @@ namespace SyleLor.Process.Controls
             FarPoint.Win.Spread.TipAppearance tipAppearance4 = new FarPoint.Win.Spread.TipAppearance();
             FarPoint.Win.Spread.TipAppearance tipAppearance5 = new FarPoint.Win.Spread.TipAppearance();
             FarPoint.Win.Spread.TipAppearance tipAppearance6 = new FarPoint.Win.Spread.TipAppearance();
-            this.btDownLoadDrugList = new Zalribex.FrameWork.WinForms.Controls.NeuButton();
-            this.btImportDrugList = new Zalribex.FrameWork.WinForms.Controls.NeuButton();
-            this.btImportUndrugList = new Zalribex.FrameWork.WinForms.Controls.NeuButton();
-            this.btImportDiagnoseList = new Zalribex.FrameWork.WinForms.Controls.NeuButton();
-            this.btDownLoadUndrugList = new Zalribex.FrameWork.WinForms.Controls.NeuButton();
-            this.btDownLoadDiagnoseList = new Zalribex.FrameWork.WinForms.Controls.NeuButton();
-            this.lblDownLoadDrugList = new Zalribex.FrameWork.WinForms.Controls.NeuLabel();
-            this.lblImportDrugList = new Zalribex.FrameWork.WinForms.Controls.NeuLabel();
-            this.lblDownLoadUndrugList = new Zalribex.FrameWork.WinForms.Controls.NeuLabel();
-            this.lblImportUndrugList = new Zalribex.FrameWork.WinForms.Controls.NeuLabel();
-            this.lblDownLoadDiagnoseList = new Zalribex.FrameWork.WinForms.Controls.NeuLabel();
-            this.lblImportDiagnoseList = new Zalribex.FrameWork.WinForms.Controls.NeuLabel();
-            this.neuGroupBox1 = new Zalribex.FrameWork.WinForms.Controls.NeuGroupBox();
-            this.btnImportDiagnoseSet = new Zalribex.FrameWork.WinForms.Controls.NeuButton();
+            this.btDownLoadDrugList = new Neusoft.FrameWork.WinForms.Controls.NeuButton();
+            this.btImportDrugList = new Neusoft.FrameWork.WinForms.Controls.NeuButton();
+            this.btImportUndrugList = new Neusoft.FrameWork.WinForms.Controls.NeuButton();
+            this.btImportDiagnoseList = new Neusoft.FrameWork.WinForms.Controls.NeuButton();
+            this.btDownLoadUndrugList = new Neusoft.FrameWork.WinForms.Controls.NeuButton();
+            this.btDownLoadDiagnoseList = new Neusoft.FrameWork.WinForms.Controls.NeuButton();
+            this.lblDownLoadDrugList = new Neusoft.FrameWork.WinForms.Controls.NeuLabel();
+            this.lblImportDrugList = new Neusoft.FrameWork.WinForms.Controls.NeuLabel();
+            this.lblDownLoadUndrugList = new Neusoft.FrameWork.WinForms.Controls.NeuLabel();
+            this.lblImportUndrugList = new Neusoft.FrameWork.WinForms.Controls.NeuLabel();
+            this.lblDownLoadDiagnoseList = new Neusoft.FrameWork.WinForms.Controls.NeuLabel();
+            this.lblImportDiagnoseList = new Neusoft.FrameWork.WinForms.Controls.NeuLabel();
+            this.neuGroupBox1 = new Neusoft.FrameWork.WinForms.Controls.NeuGroupBox();
+            this.btnImportDiagnoseSet = new Neusoft.FrameWork.WinForms.Controls.NeuButton();
             this.lblImportMedicalService = new System.Windows.Forms.Label();
             this.btnImportMedicalService = new System.Windows.Forms.Button();
             this.lblDownLoadDiagnoseSet = new System.Windows.Forms.Label();
@@ -57,27 +57,27 @@ namespace SyleLor.Process.Controls
             this.lblDownLoadFeeDetail = new System.Windows.Forms.Label();
             this.btImportFeeDetail = new System.Windows.Forms.Button();
             this.btDownLoadFeeDetail = new System.Windows.Forms.Button();
-            this.neuTabControl1 = new Zalribex.FrameWork.WinForms.Controls.NeuTabControl();
+            this.neuTabControl1 = new Neusoft.FrameWork.WinForms.Controls.NeuTabControl();
             this.tabPage1 = new System.Windows.Forms.TabPage();
-            this.spDrugItem = new Zalribex.FrameWork.WinForms.Controls.NeuSpread();
+            this.spDrugItem = new Neusoft.FrameWork.WinForms.Controls.NeuSpread();
             this.spDrugItem_Sheet1 = new FarPoint.Win.Spread.SheetView();
             this.tabPage4 = new System.Windows.Forms.TabPage();
-            this.spUndrugItem = new Zalribex.FrameWork.WinForms.Controls.NeuSpread();
+            this.spUndrugItem = new Neusoft.FrameWork.WinForms.Controls.NeuSpread();
             this.spUndrugItem_Sheet1 = new FarPoint.Win.Spread.SheetView();
             this.tabPage5 = new System.Windows.Forms.TabPage();
-            this.spServiceItem = new Zalribex.FrameWork.WinForms.Controls.NeuSpread();
+            this.spServiceItem = new Neusoft.FrameWork.WinForms.Controls.NeuSpread();
             this.spServiceItem_Sheet1 = new FarPoint.Win.Spread.SheetView();
             this.tabPage3 = new System.Windows.Forms.TabPage();
-            this.spDiagnose = new Zalribex.FrameWork.WinForms.Controls.NeuSpread();
+            this.spDiagnose = new Neusoft.FrameWork.WinForms.Controls.NeuSpread();
             this.spDiagnose_Sheet1 = new FarPoint.Win.Spread.SheetView();
             this.tabPage7 = new System.Windows.Forms.TabPage();
-            this.spDiagnoseSet = new Zalribex.FrameWork.WinForms.Controls.NeuSpread();
+            this.spDiagnoseSet = new Neusoft.FrameWork.WinForms.Controls.NeuSpread();
             this.spDiagnoseSet_Sheet1 = new FarPoint.Win.Spread.SheetView();
             this.tabPage6 = new System.Windows.Forms.TabPage();
-            this.spFeeState = new Zalribex.FrameWork.WinForms.Controls.NeuSpread();
+            this.spFeeState = new Neusoft.FrameWork.WinForms.Controls.NeuSpread();
             this.spFeeState_Sheet1 = new FarPoint.Win.Spread.SheetView();
-            this.neuGroupBox2 = new Zalribex.FrameWork.WinForms.Controls.NeuGroupBox();
-            this.btExit = new Zalribex.FrameWork.WinForms.Controls.NeuButton();
+            this.neuGroupBox2 = new Neusoft.FrameWork.WinForms.Controls.NeuGroupBox();
+            this.btExit = new Neusoft.FrameWork.WinForms.Controls.NeuButton();
             this.neuGroupBox1.SuspendLayout();
             this.neuTabControl1.SuspendLayout();
             this.tabPage1.SuspendLayout();
@@ -106,10 +106,10 @@ namespace SyleLor.Process.Controls
             this.btDownLoadDrugList.Location = new System.Drawing.Point(6, 20);
             this.btDownLoadDrugList.Name = "btDownLoadDrugList";
             this.btDownLoadDrugList.Size = new System.Drawing.Size(148, 23);
-            this.btDownLoadDrugList.Style = Zalribex.FrameWork.WinForms.Controls.StyleType.Flat;
+            this.btDownLoadDrugList.Style = Neusoft.FrameWork.WinForms.Controls.StyleType.Flat;
             this.btDownLoadDrugList.TabIndex = 0;
             this.btDownLoadDrugList.Text = "下载药品目录数据";
-            this.btDownLoadDrugList.Type = Zalribex.FrameWork.WinForms.Controls.General.ButtonType.None;
+            this.btDownLoadDrugList.Type = Neusoft.FrameWork.WinForms.Controls.General.ButtonType.None;
             this.btDownLoadDrugList.UseVisualStyleBackColor = true;
             this.btDownLoadDrugList.Click += new System.EventHandler(this.btDownLoadDrugList_Click);
             // 
@@ -119,10 +119,10 @@ namespace SyleLor.Process.Controls
             this.btImportDrugList.Location = new System.Drawing.Point(6, 43);
             this.btImportDrugList.Name = "btImportDrugList";
             this.btImportDrugList.Size = new System.Drawing.Size(148, 23);
-            this.btImportDrugList.Style = Zalribex.FrameWork.WinForms.Controls.StyleType.Flat;
+            this.btImportDrugList.Style = Neusoft.FrameWork.WinForms.Controls.StyleType.Flat;
             this.btImportDrugList.TabIndex = 0;
             this.btImportDrugList.Text = "导入药品目录数据";
-            this.btImportDrugList.Type = Zalribex.FrameWork.WinForms.Controls.General.ButtonType.None;
+            this.btImportDrugList.Type = Neusoft.FrameWork.WinForms.Controls.General.ButtonType.None;
             this.btImportDrugList.UseVisualStyleBackColor = true;
             this.btImportDrugList.Click += new System.EventHandler(this.btImportDrugList_Click);
             // 
@@ -132,10 +132,10 @@ namespace SyleLor.Process.Controls
             this.btImportUndrugList.Location = new System.Drawing.Point(6, 98);
             this.btImportUndrugList.Name = "btImportUndrugList";
             this.btImportUndrugList.Size = new System.Drawing.Size(148, 23);
-            this.btImportUndrugList.Style = Zalribex.FrameWork.WinForms.Controls.StyleType.Flat;
+            this.btImportUndrugList.Style = Neusoft.FrameWork.WinForms.Controls.StyleType.Flat;
             this.btImportUndrugList.TabIndex = 0;
             this.btImportUndrugList.Text = "导入诊疗项目目录";
-            this.btImportUndrugList.Type = Zalribex.FrameWork.WinForms.Controls.General.ButtonType.None;
+            this.btImportUndrugList.Type = Neusoft.FrameWork.WinForms.Controls.General.ButtonType.None;
             this.btImportUndrugList.UseVisualStyleBackColor = true;
             this.btImportUndrugList.Click += new System.EventHandler(this.btImportUndrugList_Click);
             // 
@@ -145,10 +145,10 @@ namespace SyleLor.Process.Controls
             this.btImportDiagnoseList.Location = new System.Drawing.Point(403, 44);
             this.btImportDiagnoseList.Name = "btImportDiagnoseList";
             this.btImportDiagnoseList.Size = new System.Drawing.Size(148, 23);
-            this.btImportDiagnoseList.Style = Zalribex.FrameWork.WinForms.Controls.StyleType.Flat;
+            this.btImportDiagnoseList.Style = Neusoft.FrameWork.WinForms.Controls.StyleType.Flat;
             this.btImportDiagnoseList.TabIndex = 0;
             this.btImportDiagnoseList.Text = "导入病种信息";
-            this.btImportDiagnoseList.Type = Zalribex.FrameWork.WinForms.Controls.General.ButtonType.None;
+            this.btImportDiagnoseList.Type = Neusoft.FrameWork.WinForms.Controls.General.ButtonType.None;
             this.btImportDiagnoseList.UseVisualStyleBackColor = true;
             this.btImportDiagnoseList.Click += new System.EventHandler(this.btImportDiagnoseList_Click);
             // 
@@ -157,10 +157,10 @@ namespace SyleLor.Process.Controls
             this.btDownLoadUndrugList.Location = new System.Drawing.Point(6, 75);
             this.btDownLoadUndrugList.Name = "btDownLoadUndrugList";
             this.btDownLoadUndrugList.Size = new System.Drawing.Size(148, 23);
-            this.btDownLoadUndrugList.Style = Zalribex.FrameWork.WinForms.Controls.StyleType.Flat;
+            this.btDownLoadUndrugList.Style = Neusoft.FrameWork.WinForms.Controls.StyleType.Flat;
             this.btDownLoadUndrugList.TabIndex = 0;
             this.btDownLoadUndrugList.Text = "下载诊疗项目目录";
-            this.btDownLoadUndrugList.Type = Zalribex.FrameWork.WinForms.Controls.General.ButtonType.None;
+            this.btDownLoadUndrugList.Type = Neusoft.FrameWork.WinForms.Controls.General.ButtonType.None;
             this.btDownLoadUndrugList.UseVisualStyleBackColor = true;
             this.btDownLoadUndrugList.Click += new System.EventHandler(this.btDownLoadUndrugList_Click);
             // 
@@ -169,10 +169,10 @@ namespace SyleLor.Process.Controls
             this.btDownLoadDiagnoseList.Location = new System.Drawing.Point(403, 20);
             this.btDownLoadDiagnoseList.Name = "btDownLoadDiagnoseList";
             this.btDownLoadDiagnoseList.Size = new System.Drawing.Size(148, 23);
-            this.btDownLoadDiagnoseList.Style = Zalribex.FrameWork.WinForms.Controls.StyleType.Flat;
+            this.btDownLoadDiagnoseList.Style = Neusoft.FrameWork.WinForms.Controls.StyleType.Flat;
             this.btDownLoadDiagnoseList.TabIndex = 0;
             this.btDownLoadDiagnoseList.Text = "下载病种信息";
-            this.btDownLoadDiagnoseList.Type = Zalribex.FrameWork.WinForms.Controls.General.ButtonType.None;
+            this.btDownLoadDiagnoseList.Type = Neusoft.FrameWork.WinForms.Controls.General.ButtonType.None;
             this.btDownLoadDiagnoseList.UseVisualStyleBackColor = true;
             this.btDownLoadDiagnoseList.Click += new System.EventHandler(this.btDownLoadDiagnoseList_Click);
             // 
@@ -182,7 +182,7 @@ namespace SyleLor.Process.Controls
             this.lblDownLoadDrugList.Location = new System.Drawing.Point(162, 26);
             this.lblDownLoadDrugList.Name = "lblDownLoadDrugList";
             this.lblDownLoadDrugList.Size = new System.Drawing.Size(35, 12);
-            this.lblDownLoadDrugList.Style = Zalribex.FrameWork.WinForms.Controls.StyleType.Flat;
+            this.lblDownLoadDrugList.Style = Neusoft.FrameWork.WinForms.Controls.StyleType.Flat;
             this.lblDownLoadDrugList.TabIndex = 1;
             this.lblDownLoadDrugList.Text = "     ";
             // 
@@ -193,7 +193,7 @@ namespace SyleLor.Process.Controls
             this.lblImportDrugList.Location = new System.Drawing.Point(162, 49);
             this.lblImportDrugList.Name = "lblImportDrugList";
             this.lblImportDrugList.Size = new System.Drawing.Size(35, 12);
-            this.lblImportDrugList.Style = Zalribex.FrameWork.WinForms.Controls.StyleType.Flat;
+            this.lblImportDrugList.Style = Neusoft.FrameWork.WinForms.Controls.StyleType.Flat;
             this.lblImportDrugList.TabIndex = 1;
             this.lblImportDrugList.Text = "     ";
             // 
@@ -203,7 +203,7 @@ namespace SyleLor.Process.Controls
             this.lblDownLoadUndrugList.Location = new System.Drawing.Point(162, 81);
             this.lblDownLoadUndrugList.Name = "lblDownLoadUndrugList";
             this.lblDownLoadUndrugList.Size = new System.Drawing.Size(35, 12);
-            this.lblDownLoadUndrugList.Style = Zalribex.FrameWork.WinForms.Controls.StyleType.Flat;
+            this.lblDownLoadUndrugList.Style = Neusoft.FrameWork.WinForms.Controls.StyleType.Flat;
             this.lblDownLoadUndrugList.TabIndex = 1;
             this.lblDownLoadUndrugList.Text = "     ";
             // 
@@ -213,7 +213,7 @@ namespace SyleLor.Process.Controls
             this.lblImportUndrugList.Location = new System.Drawing.Point(162, 104);
             this.lblImportUndrugList.Name = "lblImportUndrugList";
             this.lblImportUndrugList.Size = new System.Drawing.Size(35, 12);
-            this.lblImportUndrugList.Style = Zalribex.FrameWork.WinForms.Controls.StyleType.Flat;
+            this.lblImportUndrugList.Style = Neusoft.FrameWork.WinForms.Controls.StyleType.Flat;
             this.lblImportUndrugList.TabIndex = 1;
             this.lblImportUndrugList.Text = "     ";
             // 
@@ -223,7 +223,7 @@ namespace SyleLor.Process.Controls
             this.lblDownLoadDiagnoseList.Location = new System.Drawing.Point(557, 25);
             this.lblDownLoadDiagnoseList.Name = "lblDownLoadDiagnoseList";
             this.lblDownLoadDiagnoseList.Size = new System.Drawing.Size(35, 12);
-            this.lblDownLoadDiagnoseList.Style = Zalribex.FrameWork.WinForms.Controls.StyleType.Flat;
+            this.lblDownLoadDiagnoseList.Style = Neusoft.FrameWork.WinForms.Controls.StyleType.Flat;
             this.lblDownLoadDiagnoseList.TabIndex = 1;
             this.lblDownLoadDiagnoseList.Text = "     ";
             // 
@@ -233,7 +233,7 @@ namespace SyleLor.Process.Controls
             this.lblImportDiagnoseList.Location = new System.Drawing.Point(557, 49);
             this.lblImportDiagnoseList.Name = "lblImportDiagnoseList";
             this.lblImportDiagnoseList.Size = new System.Drawing.Size(35, 12);
-            this.lblImportDiagnoseList.Style = Zalribex.FrameWork.WinForms.Controls.StyleType.Flat;
+            this.lblImportDiagnoseList.Style = Neusoft.FrameWork.WinForms.Controls.StyleType.Flat;
             this.lblImportDiagnoseList.TabIndex = 1;
             this.lblImportDiagnoseList.Text = "     ";
             // 
@@ -267,7 +267,7 @@ namespace SyleLor.Process.Controls
             this.neuGroupBox1.Location = new System.Drawing.Point(0, 0);
             this.neuGroupBox1.Name = "neuGroupBox1";
             this.neuGroupBox1.Size = new System.Drawing.Size(915, 540);
-            this.neuGroupBox1.Style = Zalribex.FrameWork.WinForms.Controls.StyleType.Flat;
+            this.neuGroupBox1.Style = Neusoft.FrameWork.WinForms.Controls.StyleType.Flat;
             this.neuGroupBox1.TabIndex = 2;
             this.neuGroupBox1.TabStop = false;
             // 
@@ -277,10 +277,10 @@ namespace SyleLor.Process.Controls
             this.btnImportDiagnoseSet.Location = new System.Drawing.Point(404, 99);
             this.btnImportDiagnoseSet.Name = "btnImportDiagnoseSet";
             this.btnImportDiagnoseSet.Size = new System.Drawing.Size(148, 23);
-            this.btnImportDiagnoseSet.Style = Zalribex.FrameWork.WinForms.Controls.StyleType.Flat;
+            this.btnImportDiagnoseSet.Style = Neusoft.FrameWork.WinForms.Controls.StyleType.Flat;
             this.btnImportDiagnoseSet.TabIndex = 14;
             this.btnImportDiagnoseSet.Text = "导入病种定额信息";
-            this.btnImportDiagnoseSet.Type = Zalribex.FrameWork.WinForms.Controls.General.ButtonType.None;
+            this.btnImportDiagnoseSet.Type = Neusoft.FrameWork.WinForms.Controls.General.ButtonType.None;
             this.btnImportDiagnoseSet.UseVisualStyleBackColor = true;
             this.btnImportDiagnoseSet.Click += new System.EventHandler(this.btnImportDiagnoseSet_Click);
             // 
@@ -397,7 +397,7 @@ namespace SyleLor.Process.Controls
             this.neuTabControl1.Name = "neuTabControl1";
             this.neuTabControl1.SelectedIndex = 0;
             this.neuTabControl1.Size = new System.Drawing.Size(903, 331);
-            this.neuTabControl1.Style = Zalribex.FrameWork.WinForms.Controls.StyleType.Flat;
+            this.neuTabControl1.Style = Neusoft.FrameWork.WinForms.Controls.StyleType.Flat;
             this.neuTabControl1.TabIndex = 3;
             // 
             // tabPage1
@@ -426,7 +426,7 @@ namespace SyleLor.Process.Controls
             this.spDrugItem.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] {
             this.spDrugItem_Sheet1});
             this.spDrugItem.Size = new System.Drawing.Size(889, 299);
-            this.spDrugItem.Style = Zalribex.FrameWork.WinForms.Controls.StyleType.Flat;
+            this.spDrugItem.Style = Neusoft.FrameWork.WinForms.Controls.StyleType.Flat;
             this.spDrugItem.TabIndex = 2;
             tipAppearance1.BackColor = System.Drawing.SystemColors.Info;
             tipAppearance1.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
@@ -474,7 +474,7 @@ namespace SyleLor.Process.Controls
             this.spUndrugItem.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] {
             this.spUndrugItem_Sheet1});
             this.spUndrugItem.Size = new System.Drawing.Size(889, 299);
-            this.spUndrugItem.Style = Zalribex.FrameWork.WinForms.Controls.StyleType.Flat;
+            this.spUndrugItem.Style = Neusoft.FrameWork.WinForms.Controls.StyleType.Flat;
             this.spUndrugItem.TabIndex = 3;
             tipAppearance2.BackColor = System.Drawing.SystemColors.Info;
             tipAppearance2.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
@@ -522,7 +522,7 @@ namespace SyleLor.Process.Controls
             this.spServiceItem.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] {
             this.spServiceItem_Sheet1});
             this.spServiceItem.Size = new System.Drawing.Size(889, 299);
-            this.spServiceItem.Style = Zalribex.FrameWork.WinForms.Controls.StyleType.Flat;
+            this.spServiceItem.Style = Neusoft.FrameWork.WinForms.Controls.StyleType.Flat;
             this.spServiceItem.TabIndex = 4;
             tipAppearance3.BackColor = System.Drawing.SystemColors.Info;
             tipAppearance3.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
@@ -569,7 +569,7 @@ namespace SyleLor.Process.Controls
             this.spDiagnose.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] {
             this.spDiagnose_Sheet1});
             this.spDiagnose.Size = new System.Drawing.Size(895, 305);
-            this.spDiagnose.Style = Zalribex.FrameWork.WinForms.Controls.StyleType.Flat;
+            this.spDiagnose.Style = Neusoft.FrameWork.WinForms.Controls.StyleType.Flat;
             this.spDiagnose.TabIndex = 3;
             tipAppearance4.BackColor = System.Drawing.SystemColors.Info;
             tipAppearance4.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
@@ -617,7 +617,7 @@ namespace SyleLor.Process.Controls
             this.spDiagnoseSet.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] {
             this.spDiagnoseSet_Sheet1});
             this.spDiagnoseSet.Size = new System.Drawing.Size(889, 299);
-            this.spDiagnoseSet.Style = Zalribex.FrameWork.WinForms.Controls.StyleType.Flat;
+            this.spDiagnoseSet.Style = Neusoft.FrameWork.WinForms.Controls.StyleType.Flat;
             this.spDiagnoseSet.TabIndex = 3;
             tipAppearance5.BackColor = System.Drawing.SystemColors.Info;
             tipAppearance5.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
@@ -665,7 +665,7 @@ namespace SyleLor.Process.Controls
             this.spFeeState.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] {
             this.spFeeState_Sheet1});
             this.spFeeState.Size = new System.Drawing.Size(889, 299);
-            this.spFeeState.Style = Zalribex.FrameWork.WinForms.Controls.StyleType.Flat;
+            this.spFeeState.Style = Neusoft.FrameWork.WinForms.Controls.StyleType.Flat;
             this.spFeeState.TabIndex = 0;
             tipAppearance6.BackColor = System.Drawing.SystemColors.Info;
             tipAppearance6.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
@@ -694,7 +694,7 @@ namespace SyleLor.Process.Controls
             this.neuGroupBox2.Location = new System.Drawing.Point(0, 540);
             this.neuGroupBox2.Name = "neuGroupBox2";
             this.neuGroupBox2.Size = new System.Drawing.Size(915, 49);
-            this.neuGroupBox2.Style = Zalribex.FrameWork.WinForms.Controls.StyleType.Flat;
+            this.neuGroupBox2.Style = Neusoft.FrameWork.WinForms.Controls.StyleType.Flat;
             this.neuGroupBox2.TabIndex = 3;
             this.neuGroupBox2.TabStop = false;
             // 
@@ -703,10 +703,10 @@ namespace SyleLor.Process.Controls
             this.btExit.Location = new System.Drawing.Point(511, 14);
             this.btExit.Name = "btExit";
             this.btExit.Size = new System.Drawing.Size(75, 23);
-            this.btExit.Style = Zalribex.FrameWork.WinForms.Controls.StyleType.Flat;
+            this.btExit.Style = Neusoft.FrameWork.WinForms.Controls.StyleType.Flat;
             this.btExit.TabIndex = 1;
             this.btExit.Text = "关闭";
-            this.btExit.Type = Zalribex.FrameWork.WinForms.Controls.General.ButtonType.None;
+            this.btExit.Type = Neusoft.FrameWork.WinForms.Controls.General.ButtonType.None;
             this.btExit.UseVisualStyleBackColor = true;
             this.btExit.Click += new System.EventHandler(this.btExit_Click);
             // 
@@ -749,32 +749,32 @@ namespace SyleLor.Process.Controls
 
         #endregion
 
-        private Zalribex.FrameWork.WinForms.Controls.NeuButton btDownLoadDrugList;
-        private Zalribex.FrameWork.WinForms.Controls.NeuButton btImportDrugList;
-        private Zalribex.FrameWork.WinForms.Controls.NeuButton btImportUndrugList;
-        private Zalribex.FrameWork.WinForms.Controls.NeuButton btImportDiagnoseList;
-        private Zalribex.FrameWork.WinForms.Controls.NeuButton btDownLoadUndrugList;
-        private Zalribex.FrameWork.WinForms.Controls.NeuButton btDownLoadDiagnoseList;
-        private Zalribex.FrameWork.WinForms.Controls.NeuLabel lblDownLoadDrugList;
-        private Zalribex.FrameWork.WinForms.Controls.NeuLabel lblImportDrugList;
-        private Zalribex.FrameWork.WinForms.Controls.NeuLabel lblDownLoadUndrugList;
-        private Zalribex.FrameWork.WinForms.Controls.NeuLabel lblImportUndrugList;
-        private Zalribex.FrameWork.WinForms.Controls.NeuLabel lblDownLoadDiagnoseList;
-        private Zalribex.FrameWork.WinForms.Controls.NeuLabel lblImportDiagnoseList;
-        private Zalribex.FrameWork.WinForms.Controls.NeuGroupBox neuGroupBox1;
-        private Zalribex.FrameWork.WinForms.Controls.NeuGroupBox neuGroupBox2;
-        private Zalribex.FrameWork.WinForms.Controls.NeuButton btExit;
-        private Zalribex.FrameWork.WinForms.Controls.NeuTabControl neuTabControl1;
+        private Neusoft.FrameWork.WinForms.Controls.NeuButton btDownLoadDrugList;
+        private Neusoft.FrameWork.WinForms.Controls.NeuButton btImportDrugList;
+        private Neusoft.FrameWork.WinForms.Controls.NeuButton btImportUndrugList;
+        private Neusoft.FrameWork.WinForms.Controls.NeuButton btImportDiagnoseList;
+        private Neusoft.FrameWork.WinForms.Controls.NeuButton btDownLoadUndrugList;
+        private Neusoft.FrameWork.WinForms.Controls.NeuButton btDownLoadDiagnoseList;
+        private Neusoft.FrameWork.WinForms.Controls.NeuLabel lblDownLoadDrugList;
+        private Neusoft.FrameWork.WinForms.Controls.NeuLabel lblImportDrugList;
+        private Neusoft.FrameWork.WinForms.Controls.NeuLabel lblDownLoadUndrugList;
+        private Neusoft.FrameWork.WinForms.Controls.NeuLabel lblImportUndrugList;
+        private Neusoft.FrameWork.WinForms.Controls.NeuLabel lblDownLoadDiagnoseList;
+        private Neusoft.FrameWork.WinForms.Controls.NeuLabel lblImportDiagnoseList;
+        private Neusoft.FrameWork.WinForms.Controls.NeuGroupBox neuGroupBox1;
+        private Neusoft.FrameWork.WinForms.Controls.NeuGroupBox neuGroupBox2;
+        private Neusoft.FrameWork.WinForms.Controls.NeuButton btExit;
+        private Neusoft.FrameWork.WinForms.Controls.NeuTabControl neuTabControl1;
         private System.Windows.Forms.TabPage tabPage1;
-        private Zalribex.FrameWork.WinForms.Controls.NeuSpread spDrugItem;
+        private Neusoft.FrameWork.WinForms.Controls.NeuSpread spDrugItem;
         private FarPoint.Win.Spread.SheetView spDrugItem_Sheet1;
         private System.Windows.Forms.TabPage tabPage3;
-        private Zalribex.FrameWork.WinForms.Controls.NeuSpread spDiagnose;
+        private Neusoft.FrameWork.WinForms.Controls.NeuSpread spDiagnose;
         private FarPoint.Win.Spread.SheetView spDiagnose_Sheet1;
         private System.Windows.Forms.Button btImportFeeDetail;
         private System.Windows.Forms.Button btDownLoadFeeDetail;
         private System.Windows.Forms.TabPage tabPage6;
-        private Zalribex.FrameWork.WinForms.Controls.NeuSpread spFeeState;
+        private Neusoft.FrameWork.WinForms.Controls.NeuSpread spFeeState;
         private FarPoint.Win.Spread.SheetView spFeeState_Sheet1;
         private System.Windows.Forms.Label lblImportFeeDetail;
         private System.Windows.Forms.Label lblDownLoadFeeDetail;
@@ -782,17 +782,17 @@ namespace SyleLor.Process.Controls
         private System.Windows.Forms.Label lblDownloadMedicalService;
         private FarPoint.Win.Spread.SheetView spServiceItem_Sheet1;
         private System.Windows.Forms.TabPage tabPage5;
-        private Zalribex.FrameWork.WinForms.Controls.NeuSpread spServiceItem;
+        private Neusoft.FrameWork.WinForms.Controls.NeuSpread spServiceItem;
         private System.Windows.Forms.TabPage tabPage4;
         private FarPoint.Win.Spread.SheetView spUndrugItem_Sheet1;
-        private Zalribex.FrameWork.WinForms.Controls.NeuSpread spUndrugItem;
+        private Neusoft.FrameWork.WinForms.Controls.NeuSpread spUndrugItem;
         private System.Windows.Forms.Button btnDownLoadDiagnoseSet;
         private System.Windows.Forms.Label lblDownLoadDiagnoseSet;
         private System.Windows.Forms.TabPage tabPage7;
-        private Zalribex.FrameWork.WinForms.Controls.NeuSpread spDiagnoseSet;
+        private Neusoft.FrameWork.WinForms.Controls.NeuSpread spDiagnoseSet;
         private FarPoint.Win.Spread.SheetView spDiagnoseSet_Sheet1;
         private System.Windows.Forms.Button btnImportMedicalService;
-        private Zalribex.FrameWork.WinForms.Controls.NeuButton btnImportDiagnoseSet;
+        private Neusoft.FrameWork.WinForms.Controls.NeuButton btnImportDiagnoseSet;
         private System.Windows.Forms.Label lblImportMedicalService;
     }
 }

@@ -5,25 +5,23 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO;
 
-using Zalribex.HISFC.Models.Report;
-using Zalribex.FrameWork.Management;
-using Zalribex.FrameWork.Function;
-using Zalribex.FrameWork.WinForms.Classes;
-using Zalribex.FrameWork.WinForms.Controls;
-using Zalribex.FrameWork.WinForms.Forms;
-using Zalribex.HISFC.BizProcess.Interface.FeeInterface;
-using Zalribex.HISFC.BizProcess.Integrate;
+using Neusoft.FrameWork.Management;
+using Neusoft.FrameWork.Function;
+using Neusoft.FrameWork.WinForms.Classes;
+using Neusoft.FrameWork.WinForms.Controls;
+using Neusoft.FrameWork.WinForms.Forms;
+using Neusoft.HISFC.BizProcess.Interface.FeeInterface;
+using Neusoft.HISFC.BizProcess.Integrate;
 
-using Zalribex.HISFC.Models.Base;
-using Zalribex.HISFC.Models.Fee;
-using Zalribex.HISFC.Models.RADT;
-using Zalribex.HISFC.Models.Fee.Inpatient;
-using Zalribex.FrameWork.Models;
+using Neusoft.HISFC.Models.Base;
+using Neusoft.HISFC.Models.Fee;
+using Neusoft.HISFC.Models.RADT;
+using Neusoft.HISFC.Models.Fee.Inpatient;
+using Neusoft.FrameWork.Models;
 
 using SyleLor.Process.Logic;
 using SyleLor.Process.Logic.Model;
 using FarPoint.Win.Spread.CellType;
-using Zalribex.HISFC.BizLogic.RADT;
 
 namespace SyleLor.Process.Controls
 {
@@ -63,7 +61,7 @@ namespace SyleLor.Process.Controls
         /// <summary>
         /// 常数管理类
         /// </summary>
-        Zalribex.HISFC.BizLogic.Manager.Constant constManager = new Zalribex.HISFC.BizLogic.Manager.Constant();
+        Neusoft.HISFC.BizLogic.Manager.Constant constManager = new Neusoft.HISFC.BizLogic.Manager.Constant();
 
         /// <summary>
         /// 入参实体
@@ -124,15 +122,15 @@ namespace SyleLor.Process.Controls
                 string dateTime = localManager.GetSysDateTime("yyyyMMddHHmmss");
                 string memo = "";
                 string operCode = localManager.Operator.ID;//当前用户
-                Zalribex.FrameWork.Management.PublicTrans.BeginTransaction();
+                Neusoft.FrameWork.Management.PublicTrans.BeginTransaction();
                 i = localManager.InsertDownloadInfo(dataCode, dateTime, memo, operCode);
                 if (i == -1)
                 {
-                    Zalribex.FrameWork.Management.PublicTrans.RollBack();
+                    Neusoft.FrameWork.Management.PublicTrans.RollBack();
                     lblDownLoadDrugList.Text = "医院端：插入本次下载时间出错！" + localManager.Err;
                     return;
                 }
-                Zalribex.FrameWork.Management.PublicTrans.Commit();
+                Neusoft.FrameWork.Management.PublicTrans.Commit();
 
 
 
@@ -246,7 +244,7 @@ namespace SyleLor.Process.Controls
                 if (MessageBox.Show("没有导入的数据。如果导入将删除现有数据。是否继续？", "提示",
                     MessageBoxButtons.YesNo, MessageBoxIcon.Information, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
-                    Zalribex.FrameWork.Management.PublicTrans.BeginTransaction();
+                    Neusoft.FrameWork.Management.PublicTrans.BeginTransaction();
 
                     List<SIDrugItem> listDrugItemBase = new List<SIDrugItem>();
 
@@ -254,11 +252,11 @@ namespace SyleLor.Process.Controls
 
                    if (i == -1)
                     {
-                        Zalribex.FrameWork.Management.PublicTrans.RollBack();
+                        Neusoft.FrameWork.Management.PublicTrans.RollBack();
                         MessageBox.Show("更新药品数据目录出错！" + localManager.Err);
                         return;
                     }
-                    Zalribex.FrameWork.Management.PublicTrans.Commit();
+                    Neusoft.FrameWork.Management.PublicTrans.Commit();
                     MessageBox.Show("保存数据成功！");
                 }
             }
@@ -288,14 +286,14 @@ namespace SyleLor.Process.Controls
                     }
                 }
 
-                Zalribex.FrameWork.Management.PublicTrans.BeginTransaction();
+                Neusoft.FrameWork.Management.PublicTrans.BeginTransaction();
 
                 i = localManager.InsertDrugItems("6666", listDrugItemBase);   
 
                 if (i == -1)
                 {
 
-                    Zalribex.FrameWork.Management.PublicTrans.RollBack();
+                    Neusoft.FrameWork.Management.PublicTrans.RollBack();
                     MessageBox.Show("医院端：更新药品数据目录出错！" + localManager.Err);
                     return;
                 }
@@ -305,7 +303,7 @@ namespace SyleLor.Process.Controls
 
                     localManager.CreateQueryCode("FIN_COM_SIDURG_PLATFORM", "NAME", "SPELL_CODE", "", 8);
 
-                    Zalribex.FrameWork.Management.PublicTrans.Commit();
+                    Neusoft.FrameWork.Management.PublicTrans.Commit();
                     MessageBox.Show("保存数据成功！");
                 }
             }
@@ -349,16 +347,16 @@ namespace SyleLor.Process.Controls
                 string dateTime = localManager.GetSysDateTime("yyyyMMddHHmmss");
                 string memo = "";
                 string operCode = localManager.Operator.ID;//当前用户
-                Zalribex.FrameWork.Management.PublicTrans.BeginTransaction();
+                Neusoft.FrameWork.Management.PublicTrans.BeginTransaction();
                 i = localManager.InsertDownloadInfo(dataCode, dateTime, memo, operCode);
                 if (i == -1)
                 {
-                    Zalribex.FrameWork.Management.PublicTrans.RollBack();
+                    Neusoft.FrameWork.Management.PublicTrans.RollBack();
                     lblDownLoadUndrugList.Text = "医院端：插入本次下载时间出错！" + localManager.Err;
                 
                     return;
                 }
-                Zalribex.FrameWork.Management.PublicTrans.Commit();
+                Neusoft.FrameWork.Management.PublicTrans.Commit();
 
 
 
@@ -452,7 +450,7 @@ namespace SyleLor.Process.Controls
                 if (MessageBox.Show("没有需要导入的非药品数据。如果导入将删除现有数据。是否继续？", "提示",
                     MessageBoxButtons.YesNo, MessageBoxIcon.Information, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
-                    Zalribex.FrameWork.Management.PublicTrans.BeginTransaction();
+                    Neusoft.FrameWork.Management.PublicTrans.BeginTransaction();
 
                     List<SIUndrugItem> listUndrugItemBase = new List<SIUndrugItem>();
 
@@ -461,13 +459,13 @@ namespace SyleLor.Process.Controls
                     if (i == -1)
                     {
 
-                        Zalribex.FrameWork.Management.PublicTrans.RollBack();
+                        Neusoft.FrameWork.Management.PublicTrans.RollBack();
                         MessageBox.Show("医院端：更新非药品数据目录出错！" + localManager.Err);
                         return;
                     }
                     else
                     {
-                        Zalribex.FrameWork.Management.PublicTrans.Commit();
+                        Neusoft.FrameWork.Management.PublicTrans.Commit();
                         MessageBox.Show("保存非药品目录数据成功！");
                     }
                 }
@@ -499,14 +497,14 @@ namespace SyleLor.Process.Controls
 
                     }
                 }
-                Zalribex.FrameWork.Management.PublicTrans.BeginTransaction();
+                Neusoft.FrameWork.Management.PublicTrans.BeginTransaction();
 
                 i = localManager.InsertUndrugItems("6666", listUndrugItemBase);
 
                 if (i == -1)
                 {
 
-                    Zalribex.FrameWork.Management.PublicTrans.RollBack();
+                    Neusoft.FrameWork.Management.PublicTrans.RollBack();
                     MessageBox.Show("医院端：更新非药品数据目录出错！" + localManager.Err);
                     return;
 
@@ -515,7 +513,7 @@ namespace SyleLor.Process.Controls
                 {
                     //取DrugQueryCode
                     localManager.CreateQueryCode("FIN_COM_SIUNDRUG_PLATFORM", "NAME", "SPELL_CODE", "", 8);
-                    Zalribex.FrameWork.Management.PublicTrans.Commit();
+                    Neusoft.FrameWork.Management.PublicTrans.Commit();
                     MessageBox.Show("保存非药品目录数据成功！");
                 }
             }
@@ -559,16 +557,16 @@ namespace SyleLor.Process.Controls
                 string dateTime = localManager.GetSysDateTime("yyyyMMddHHmmss");
                 string memo = "";
                 string operCode = localManager.Operator.ID;//当前用户
-                Zalribex.FrameWork.Management.PublicTrans.BeginTransaction();
+                Neusoft.FrameWork.Management.PublicTrans.BeginTransaction();
                 i = localManager.InsertDownloadInfo(dataCode, dateTime, memo, operCode);
                 if (i == -1)
                 {
-                    Zalribex.FrameWork.Management.PublicTrans.RollBack();
+                    Neusoft.FrameWork.Management.PublicTrans.RollBack();
                     lblDownloadMedicalService.Text = "医院端：插入本次下载时间出错！" + localManager.Err;
                 
                     return;
                 }
-                Zalribex.FrameWork.Management.PublicTrans.Commit();
+                Neusoft.FrameWork.Management.PublicTrans.Commit();
 
 
 
@@ -649,7 +647,7 @@ namespace SyleLor.Process.Controls
                 if (MessageBox.Show("没有需要导入的医疗服务设施项目。如果导入将删除现有数据。是否继续？", "提示",
                     MessageBoxButtons.YesNo, MessageBoxIcon.Information, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
-                    Zalribex.FrameWork.Management.PublicTrans.BeginTransaction();
+                    Neusoft.FrameWork.Management.PublicTrans.BeginTransaction();
                     List<SIServiceItem> listUndrugItemBase = new List<SIServiceItem>();
 
                     i = localManager.InsertMedicalServiceItems("6666", listUndrugItemBase);
@@ -657,13 +655,13 @@ namespace SyleLor.Process.Controls
                     if (i == -1)
                     {
 
-                        Zalribex.FrameWork.Management.PublicTrans.RollBack();
+                        Neusoft.FrameWork.Management.PublicTrans.RollBack();
                         MessageBox.Show("医院端：更新医疗服务设施目录出错！" + localManager.Err);
                         return;
                     }
                     else
                     {
-                        Zalribex.FrameWork.Management.PublicTrans.Commit();
+                        Neusoft.FrameWork.Management.PublicTrans.Commit();
                         MessageBox.Show("保存医疗服务设施目录成功！");
                     }
                 }
@@ -680,14 +678,14 @@ namespace SyleLor.Process.Controls
 
                     }
                 }
-                Zalribex.FrameWork.Management.PublicTrans.BeginTransaction();
+                Neusoft.FrameWork.Management.PublicTrans.BeginTransaction();
 
                 i = localManager.InsertMedicalServiceItems("6666", listServiceItem);
 
                 if (i == -1)
                 {
 
-                    Zalribex.FrameWork.Management.PublicTrans.RollBack();
+                    Neusoft.FrameWork.Management.PublicTrans.RollBack();
                     MessageBox.Show("医院端：更新医疗服务设施目录出错！" + localManager.Err);
                     return;
 
@@ -696,7 +694,7 @@ namespace SyleLor.Process.Controls
                 {
                     //取DrugQueryCode
                     localManager.CreateQueryCode("FIN_COM_SIISERVICE_PLATFORM", "ICD_NAME", "ICD_SPELL", "", 8);
-                    Zalribex.FrameWork.Management.PublicTrans.Commit();
+                    Neusoft.FrameWork.Management.PublicTrans.Commit();
                     MessageBox.Show("保存医疗服务设施目录成功！");
                 }
             }
@@ -738,15 +736,15 @@ namespace SyleLor.Process.Controls
                 string dateTime = localManager.GetSysDateTime("yyyyMMddHHmmss");
                 string memo = "";
                 string operCode = localManager.Operator.ID;//当前用户
-                Zalribex.FrameWork.Management.PublicTrans.BeginTransaction();
+                Neusoft.FrameWork.Management.PublicTrans.BeginTransaction();
                 i = localManager.InsertDownloadInfo(dataCode, dateTime, memo, operCode);
                 if (i == -1)
                 {
-                    Zalribex.FrameWork.Management.PublicTrans.RollBack();
+                    Neusoft.FrameWork.Management.PublicTrans.RollBack();
                     lblDownLoadDiagnoseList.Text = "医院端：插入本次下载时间出错！" + localManager.Err;
                     return;
                 }
-                Zalribex.FrameWork.Management.PublicTrans.Commit();
+                Neusoft.FrameWork.Management.PublicTrans.Commit();
 
                 SyleLor.Process.Logic.Model.BizOutParam outparam = new BizOutParam();
                 outparam.SetFormatString(outputstr.ToString());
@@ -824,7 +822,7 @@ namespace SyleLor.Process.Controls
                 if (MessageBox.Show("没有需要导入的疾病数据。如果导入将删除现有数据。是否继续？", "提示",
                     MessageBoxButtons.YesNo, MessageBoxIcon.Information, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
-                    Zalribex.FrameWork.Management.PublicTrans.BeginTransaction();
+                    Neusoft.FrameWork.Management.PublicTrans.BeginTransaction();
                     List<SIDiagnose> listDiagnoseBase = new List<SIDiagnose>();
 
                     i = localManager.InsertDiagnoseItems("6666", listDiagnoseBase);
@@ -832,13 +830,13 @@ namespace SyleLor.Process.Controls
                     if (i == -1)
                     {
 
-                        Zalribex.FrameWork.Management.PublicTrans.RollBack();
+                        Neusoft.FrameWork.Management.PublicTrans.RollBack();
                         MessageBox.Show("医院端：更新疾病数据目录出错！" + localManager.Err);
                         return;
                     }
                     else
                     {
-                        Zalribex.FrameWork.Management.PublicTrans.Commit();
+                        Neusoft.FrameWork.Management.PublicTrans.Commit();
                         MessageBox.Show("保存疾病目录数据成功！");
                     }
                 }
@@ -854,13 +852,13 @@ namespace SyleLor.Process.Controls
                         listDiagnoseBase.Add(spDiagnose_Sheet1.Rows[j].Tag as SIDiagnose);
                     }
                 }
-                Zalribex.FrameWork.Management.PublicTrans.BeginTransaction();
+                Neusoft.FrameWork.Management.PublicTrans.BeginTransaction();
                 i = localManager.InsertDiagnoseItems("6666", listDiagnoseBase);
 
                 if (i == -1)
                 {
 
-                    Zalribex.FrameWork.Management.PublicTrans.RollBack();
+                    Neusoft.FrameWork.Management.PublicTrans.RollBack();
                     MessageBox.Show("医院端：更新疾病数据目录出错！" + localManager.Err);
                     return;
                 }
@@ -870,7 +868,7 @@ namespace SyleLor.Process.Controls
                     localManager.CreateQueryCode("FIN_COM_SIDIAGONSE_PLATFORM", "ICD_NAME", "ICD_SPELL", "", 8);
                     //更新疾病version
                     localManager.UpdateCacheVersion("FIN_COM_SIDIAGONSE_PLATFORM");
-                    Zalribex.FrameWork.Management.PublicTrans.Commit();
+                    Neusoft.FrameWork.Management.PublicTrans.Commit();
                     MessageBox.Show("保存疾病目录数据成功！");
                 }
             }
@@ -914,15 +912,15 @@ namespace SyleLor.Process.Controls
                 string dateTime = localManager.GetSysDateTime("yyyyMMddHHmmss");
                 string memo = "";
                 string operCode = localManager.Operator.ID;//当前用户
-                Zalribex.FrameWork.Management.PublicTrans.BeginTransaction();
+                Neusoft.FrameWork.Management.PublicTrans.BeginTransaction();
                 i = localManager.InsertDownloadInfo(dataCode, dateTime, memo, operCode);
                 if (i == -1)
                 {
-                    Zalribex.FrameWork.Management.PublicTrans.RollBack();
+                    Neusoft.FrameWork.Management.PublicTrans.RollBack();
                     lblDownLoadDiagnoseSet.Text = "医院端：插入本次下载时间出错！" + localManager.Err;
                     return;
                 }
-                Zalribex.FrameWork.Management.PublicTrans.Commit();
+                Neusoft.FrameWork.Management.PublicTrans.Commit();
 
                 SyleLor.Process.Logic.Model.BizOutParam outparam = new BizOutParam();
                 outparam.SetFormatString(outputstr.ToString());
@@ -985,7 +983,7 @@ namespace SyleLor.Process.Controls
                 if (MessageBox.Show("没有需要导入的病种定额信息。如果导入将删除现有数据。是否继续？", "提示",
                     MessageBoxButtons.YesNo, MessageBoxIcon.Information, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
-                    Zalribex.FrameWork.Management.PublicTrans.BeginTransaction();
+                    Neusoft.FrameWork.Management.PublicTrans.BeginTransaction();
                     List<SIDiagnoseSet> listDiagnoseBase = new List<SIDiagnoseSet>();
 
                     i = localManager.InsertDiagnoseSetItems("6666", listDiagnoseBase);
@@ -993,13 +991,13 @@ namespace SyleLor.Process.Controls
                     if (i == -1)
                     {
 
-                        Zalribex.FrameWork.Management.PublicTrans.RollBack();
+                        Neusoft.FrameWork.Management.PublicTrans.RollBack();
                         MessageBox.Show("医院端：更新疾病数据目录出错！" + localManager.Err);
                         return;
                     }
                     else
                     {
-                        Zalribex.FrameWork.Management.PublicTrans.Commit();
+                        Neusoft.FrameWork.Management.PublicTrans.Commit();
                         MessageBox.Show("保存疾病目录数据成功！");
                     }
                 }
@@ -1015,7 +1013,7 @@ namespace SyleLor.Process.Controls
                         lstDiagnoseSet.Add(spDiagnoseSet_Sheet1.Rows[j].Tag as SIDiagnoseSet);
                     }
                 }
-                Zalribex.FrameWork.Management.PublicTrans.BeginTransaction();
+                Neusoft.FrameWork.Management.PublicTrans.BeginTransaction();
                 i = localManager.InsertDiagnoseSetItems("6666", lstDiagnoseSet);
 
 
@@ -1023,7 +1021,7 @@ namespace SyleLor.Process.Controls
                 if (i == -1)
                 {
 
-                    Zalribex.FrameWork.Management.PublicTrans.RollBack();
+                    Neusoft.FrameWork.Management.PublicTrans.RollBack();
                     MessageBox.Show("医院端：更新疾病数据目录出错！" + localManager.Err);
                     return;
 
@@ -1032,7 +1030,7 @@ namespace SyleLor.Process.Controls
                 {
                     //取DrugQueryCode
                     localManager.CreateQueryCode("FIN_COM_SIDIAGSET_PLATFORM", "ICD_NAME", "ICD_SPELL", "", 8);
-                    Zalribex.FrameWork.Management.PublicTrans.Commit();
+                    Neusoft.FrameWork.Management.PublicTrans.Commit();
                     MessageBox.Show("保存疾病目录数据成功！");
                 }
             }
@@ -1077,15 +1075,15 @@ namespace SyleLor.Process.Controls
                 string dateTime = localManager.GetSysDateTime("yyyyMMddHHmmss");
                 string memo = "";
                 string operCode = localManager.Operator.ID;//当前用户
-                Zalribex.FrameWork.Management.PublicTrans.BeginTransaction();
+                Neusoft.FrameWork.Management.PublicTrans.BeginTransaction();
                 i = localManager.InsertDownloadInfo(dataCode, dateTime, memo, operCode);
                 if (i == -1)
                 {
-                    Zalribex.FrameWork.Management.PublicTrans.RollBack();
+                    Neusoft.FrameWork.Management.PublicTrans.RollBack();
                     lblDownLoadDiagnoseList.Text = "医院端：插入本次下载时间出错！" + localManager.Err;
                     return;
                 }
-                Zalribex.FrameWork.Management.PublicTrans.Commit();
+                Neusoft.FrameWork.Management.PublicTrans.Commit();
 
                 SyleLor.Process.Logic.Model.BizOutParam outparam = new BizOutParam();
                 outparam.SetFormatString(outputstr.ToString());
@@ -1102,7 +1100,7 @@ namespace SyleLor.Process.Controls
                     {
                         string[] sValues = Interface.SplitString(s, '\t');
 
-                        Zalribex.HISFC.Models.Base.Const sFeeDetail = new Zalribex.HISFC.Models.Base.Const();
+                        Neusoft.HISFC.Models.Base.Const sFeeDetail = new Neusoft.HISFC.Models.Base.Const();
 
                         spFeeState_Sheet1.RowCount++;
 
@@ -1140,7 +1138,7 @@ namespace SyleLor.Process.Controls
                 if (MessageBox.Show("没有需要导入的费用类别数据。如果导入将删除现有数据。是否继续？", "提示",
                     MessageBoxButtons.YesNo, MessageBoxIcon.Information, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
-                    Zalribex.FrameWork.Management.PublicTrans.BeginTransaction();
+                    Neusoft.FrameWork.Management.PublicTrans.BeginTransaction();
 
                     //首先将医保项目残余数据删除
                     i = localManager.DeleteConstant("CENTERFEECODE");
@@ -1148,37 +1146,37 @@ namespace SyleLor.Process.Controls
                     if (i == -1)
                     {
 
-                        Zalribex.FrameWork.Management.PublicTrans.RollBack();
+                        Neusoft.FrameWork.Management.PublicTrans.RollBack();
                         MessageBox.Show("医院端：更新费用类别数据目录出错！" + localManager.Err);
                         return;
                     }
                     else
                     {
-                        Zalribex.FrameWork.Management.PublicTrans.Commit();
+                        Neusoft.FrameWork.Management.PublicTrans.Commit();
                         MessageBox.Show("保存费用类别目录数据成功！");
                     }
                 }
             }
             else
             {
-                Zalribex.FrameWork.Management.PublicTrans.BeginTransaction();
+                Neusoft.FrameWork.Management.PublicTrans.BeginTransaction();
                 for (int j = 0; j < spFeeState_Sheet1.RowCount; j++)
                 {
-                    if (spFeeState_Sheet1.Rows[j].Tag != null && spFeeState_Sheet1.Rows[j].Tag is Zalribex.HISFC.Models.Base.Const)
+                    if (spFeeState_Sheet1.Rows[j].Tag != null && spFeeState_Sheet1.Rows[j].Tag is Neusoft.HISFC.Models.Base.Const)
                     {
-                        i = constManager.InsertItem("CENTERFEECODE", spFeeState_Sheet1.Rows[j].Tag as Zalribex.HISFC.Models.Base.Const);
+                        i = constManager.InsertItem("CENTERFEECODE", spFeeState_Sheet1.Rows[j].Tag as Neusoft.HISFC.Models.Base.Const);
 
                         if (i == -1)
                         {
-                            Zalribex.FrameWork.Management.PublicTrans.RollBack();
+                            Neusoft.FrameWork.Management.PublicTrans.RollBack();
                             MessageBox.Show("医院端：更新费用类别目录出错！" + localManager.Err);
                             return;
                         }
                     }
 
                 }
-                Zalribex.FrameWork.Management.CacheManager.SetDataVersion(Zalribex.FrameWork.Models.CacheDataType.BASE);
-                Zalribex.FrameWork.Management.PublicTrans.Commit();
+                Neusoft.FrameWork.Management.CacheManager.SetDataVersion(Neusoft.FrameWork.Models.CacheDataType.BASE);
+                Neusoft.FrameWork.Management.PublicTrans.Commit();
                 MessageBox.Show("保存费用类别数据成功！");
             }
         }
@@ -1192,8 +1190,8 @@ namespace SyleLor.Process.Controls
         {
             //HOSCODE VARCHAR(32) 不允许为空     - 医院编码  *医保使用
             //HOSNAME VARCHAR(64) 不允许为空     - 医院名称  *医保使用
-            string hospitalCode = Zalribex.FrameWork.WinForms.Classes.Function.ReadPrivateProfile("LOCAL", "HOSCODE", Zalribex.FrameWork.WinForms.Classes.Function.CurrentPath + "\\HNSIPlatform.INI");
-            string hospitalName = Zalribex.FrameWork.WinForms.Classes.Function.ReadPrivateProfile("LOCAL", "HOSNAME", Zalribex.FrameWork.WinForms.Classes.Function.CurrentPath + "\\HNSIPlatform.INI");
+            string hospitalCode = Neusoft.FrameWork.WinForms.Classes.Function.ReadPrivateProfile("LOCAL", "HOSCODE", Neusoft.FrameWork.WinForms.Classes.Function.CurrentPath + "\\HNSIPlatform.INI");
+            string hospitalName = Neusoft.FrameWork.WinForms.Classes.Function.ReadPrivateProfile("LOCAL", "HOSNAME", Neusoft.FrameWork.WinForms.Classes.Function.CurrentPath + "\\HNSIPlatform.INI");
             if (string.IsNullOrEmpty(hospitalCode))
                 MessageBox.Show("请配置好医保配置文件HNSIPlatform.INI文件中医院编码后再进行业务操作。");
             else
@@ -1250,7 +1248,7 @@ namespace SyleLor.Process.Controls
             ArrayList arr = SyleLor.Process.Logic.Convert.ConvertEnumToHISArray(EnumOutIndex1300批量数据查询下载_药品信息下载文件.备注30);
 
             this.spDrugItem_Sheet1.Columns.Count = arr.Count;
-            foreach (Zalribex.FrameWork.Models.NeuObject obj in arr)
+            foreach (Neusoft.FrameWork.Models.NeuObject obj in arr)
             {
                 this.spDrugItem_Sheet1.Columns[NConvert.ToInt32(obj.ID)].Label = obj.Name;
 
@@ -1268,7 +1266,7 @@ namespace SyleLor.Process.Controls
             // 单位	生产厂家	限制使用范围	规格	价格	使用单位	经办人	经办日期
             arr = SyleLor.Process.Logic.Convert.ConvertEnumToHISArray(EnumOutIndex1300批量数据查询下载_诊疗项目下载文件.备注12);
             this.spUndrugItem_Sheet1.Columns.Count = arr.Count;
-            foreach (Zalribex.FrameWork.Models.NeuObject obj in arr)
+            foreach (Neusoft.FrameWork.Models.NeuObject obj in arr)
             {
                 this.spUndrugItem_Sheet1.Columns[NConvert.ToInt32(obj.ID)].Label = obj.Name;
 
@@ -1282,7 +1280,7 @@ namespace SyleLor.Process.Controls
             #region 医疗服务设备项目格式设置
             arr = SyleLor.Process.Logic.Convert.ConvertEnumToHISArray(EnumOutIndex1300批量数据查询下载_服务设施下载文件.病床等级15);
             this.spServiceItem_Sheet1.Columns.Count = arr.Count;
-            foreach (Zalribex.FrameWork.Models.NeuObject obj in arr)
+            foreach (Neusoft.FrameWork.Models.NeuObject obj in arr)
             {
                 this.spServiceItem_Sheet1.Columns[NConvert.ToInt32(obj.ID)].Label = obj.Name;
 
@@ -1296,7 +1294,7 @@ namespace SyleLor.Process.Controls
             #region 疾病格式设置
             arr = SyleLor.Process.Logic.Convert.ConvertEnumToHISArray(EnumOutIndex1300批量数据查询下载_疾病信息下载文件.备注15);
             this.spDiagnose_Sheet1.Columns.Count = arr.Count;
-            foreach (Zalribex.FrameWork.Models.NeuObject obj in arr)
+            foreach (Neusoft.FrameWork.Models.NeuObject obj in arr)
             {
                 this.spDiagnose_Sheet1.Columns[NConvert.ToInt32(obj.ID)].Label = obj.Name;
 
@@ -1311,7 +1309,7 @@ namespace SyleLor.Process.Controls
             #region 费用类别格式设置
             arr = SyleLor.Process.Logic.Convert.ConvertEnumToHISArray(EnumOutIndex1300批量数据查询下载_收费大类信息下载文件.费用类别编码0);
             this.spFeeState_Sheet1.Columns.Count = arr.Count;
-            foreach (Zalribex.FrameWork.Models.NeuObject obj in arr)
+            foreach (Neusoft.FrameWork.Models.NeuObject obj in arr)
             {
                 this.spFeeState_Sheet1.Columns[NConvert.ToInt32(obj.ID)].Label = obj.Name;
 
@@ -1325,7 +1323,7 @@ namespace SyleLor.Process.Controls
             #region 疾病定额信息格式设置
             arr = SyleLor.Process.Logic.Convert.ConvertEnumToHISArray(EnumOutIndex1300批量数据查询下载_病种定额信息下载文件.特病分类0);
             this.spDiagnoseSet_Sheet1.Columns.Count = arr.Count;
-            foreach (Zalribex.FrameWork.Models.NeuObject obj in arr)
+            foreach (Neusoft.FrameWork.Models.NeuObject obj in arr)
             {
                 this.spDiagnoseSet_Sheet1.Columns[NConvert.ToInt32(obj.ID)].Label = obj.Name;
 

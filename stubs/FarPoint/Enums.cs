@@ -1,0 +1,125 @@
+// FarPoint Spread 表格控件（FarPoint.Win.Spread）的替身：设计器设置的小类型和枚举（边框、滚动条、操作模式、提示外观、皮肤、单元格点击事件参数、Model 枚举）。
+using System.Drawing;
+
+namespace FarPoint.Win
+{
+    /// <summary>
+    /// 视觉样式（设计器设置，不影响显示）
+    /// </summary>
+    public enum VisualStyles { Auto, On, Off }
+
+    /// <summary>
+    /// 线条边框（设计器设置）
+    /// </summary>
+    public class LineBorder
+    {
+        public LineBorder(Color color, int thickness, bool left, bool top, bool right, bool bottom)
+        {
+            this.Color = color;
+            this.Thickness = thickness;
+            this.Left = left;
+            this.Top = top;
+            this.Right = right;
+            this.Bottom = bottom;
+        }
+
+        public Color Color { get; set; }
+        public int Thickness { get; set; }
+        public bool Left { get; set; }
+        public bool Top { get; set; }
+        public bool Right { get; set; }
+        public bool Bottom { get; set; }
+    }
+}
+
+namespace FarPoint.Win.Spread
+{
+    /// <summary>
+    /// 滚动条显示方式
+    /// </summary>
+    public enum ScrollBarPolicy { AsNeeded, Always, Never }
+
+    /// <summary>
+    /// 表单操作模式：ReadOnly 不可编辑；RowMode 整行选择
+    /// </summary>
+    public enum OperationMode { Normal, ReadOnly, RowMode, SingleSelect, MultiSelect, ExtendedSelect }
+
+    /// <summary>
+    /// 提示框外观（设计器设置）
+    /// </summary>
+    public class TipAppearance
+    {
+        public Color BackColor { get; set; }
+        public Color ForeColor { get; set; }
+        public Font Font { get; set; }
+    }
+
+    /// <summary>
+    /// 表单皮肤（设计器设置，不影响显示）
+    /// </summary>
+    public class SheetSkin
+    {
+        public SheetSkin(string name) { this.Name = name; }
+        public string Name { get; private set; }
+    }
+
+    /// <summary>
+    /// 内置皮肤
+    /// </summary>
+    public static class DefaultSkins
+    {
+        public static readonly SheetSkin Colorful4 = new SheetSkin("Colorful4");
+        public static readonly SheetSkin Professional3 = new SheetSkin("Professional3");
+    }
+
+    /// <summary>
+    /// 单元格点击事件
+    /// </summary>
+    public delegate void CellClickEventHandler(object sender, CellClickEventArgs e);
+
+    /// <summary>
+    /// 单元格点击事件参数：Row/Column 为表单的行列；点在列头上时 ColumnHeader 为 true
+    /// </summary>
+    public class CellClickEventArgs : System.EventArgs
+    {
+        public CellClickEventArgs(SheetView view, int row, int column, int x, int y, System.Windows.Forms.MouseButtons button, bool columnHeader, bool rowHeader)
+        {
+            this.View = view;
+            this.Row = row;
+            this.Column = column;
+            this.X = x;
+            this.Y = y;
+            this.Button = button;
+            this.ColumnHeader = columnHeader;
+            this.RowHeader = rowHeader;
+        }
+
+        public SheetView View { get; private set; }
+        public int Row { get; private set; }
+        public int Column { get; private set; }
+        public int X { get; private set; }
+        public int Y { get; private set; }
+        public System.Windows.Forms.MouseButtons Button { get; private set; }
+        public bool ColumnHeader { get; private set; }
+        public bool RowHeader { get; private set; }
+        public bool Cancel { get; set; }
+    }
+}
+
+namespace FarPoint.Win.Spread.Model
+{
+    /// <summary>
+    /// 公式引用样式（设计器设置）
+    /// </summary>
+    public enum ReferenceStyle { A1, R1C1 }
+
+    /// <summary>
+    /// 选择单位
+    /// </summary>
+    public enum SelectionUnit { Cell, Row, Column }
+
+    /// <summary>
+    /// 导出时包含的表头
+    /// </summary>
+    public enum IncludeHeaders { None, ColumnHeadersCustomOnly, RowHeadersCustomOnly, BothCustomOnly }
+}
