@@ -11,12 +11,13 @@
 #   stubs/Neusoft/Sql/*.sql   HIS tables, functions and sequences (the host's part)
 #   src/Sql/*.sql             the plug-in's own tables and sequences
 #   example/HisHost/demo.sql  demo rows, if the file exists
-# Settings (environment): DB_PORT (3306), DB_DATADIR (<repo>/.db).
+# Settings (environment): DB_PORT (3306), DB_DATADIR (<repo>/.db), DB_NAME (his).
 set -eu
 
 ROOT=$(cd "$(dirname "$0")/.." && pwd)
 HOST=127.0.0.1
 PORT=${DB_PORT:-3306}
+DB_NAME=${DB_NAME:-his}
 DATADIR=${DB_DATADIR:-$ROOT/.db}
 SOCK=$DATADIR/mysqld.sock
 MODE="SET sql_mode='ORACLE,NO_BACKSLASH_ESCAPES';"
@@ -78,8 +79,8 @@ CNF
 CREATE DATABASE IF NOT EXISTS his CHARACTER SET utf8mb4 COLLATE utf8mb4_general_ci;
 CREATE USER IF NOT EXISTS 'his'@'%' IDENTIFIED BY 'his';
 CREATE USER IF NOT EXISTS 'his'@'localhost' IDENTIFIED BY 'his';
-GRANT ALL PRIVILEGES ON his.* TO 'his'@'%';
-GRANT ALL PRIVILEGES ON his.* TO 'his'@'localhost';
+GRANT ALL PRIVILEGES ON *.* TO 'his'@'%';
+GRANT ALL PRIVILEGES ON *.* TO 'his'@'localhost';
 FLUSH PRIVILEGES;
 SQL
     fi
@@ -89,17 +90,17 @@ SQL
 
 load() {
     echo "db.sh: loading $1"
-    { echo "$MODE"; cat "$1"; } | as_his his
+    { echo "$MODE"; cat "$1"; } | as_his "$DB_NAME"
 }
 
 reset() {
     start
-    as_his -e "DROP DATABASE IF EXISTS his; CREATE DATABASE his CHARACTER SET utf8mb4 COLLATE utf8mb4_general_ci;"
+    as_his -e "DROP DATABASE IF EXISTS $DB_NAME; CREATE DATABASE $DB_NAME CHARACTER SET utf8mb4 COLLATE utf8mb4_general_ci;"
     for f in "$ROOT"/stubs/Neusoft/Sql/*.sql "$ROOT"/src/Sql/*.sql; do
         [ -f "$f" ] && load "$f"
     done
     [ -f "$ROOT/example/HisHost/demo.sql" ] && load "$ROOT/example/HisHost/demo.sql"
-    echo "db.sh: database his is ready on $HOST:$PORT (user his/his)"
+    echo "db.sh: database $DB_NAME is ready on $HOST:$PORT (user his/his)"
 }
 
 stop() {

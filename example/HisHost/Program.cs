@@ -100,6 +100,7 @@ namespace HisHost
         static void RegisterJobs()
         {
             RegisterJobsPart();
+            RegisterInpatientJobs();
         }
     }
 }

@@ -16,6 +16,7 @@ using Neusoft.HISFC.Models.Fee;
 using System.Windows.Forms;
 using Neusoft.FrameWork.WinForms.Classes;
 using Convert = SyleLor.Process.Logic.Convert;
+using Constant = SyleLor.Process.Logic.Constant;
 
 namespace SyleLor
 {

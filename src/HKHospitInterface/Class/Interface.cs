@@ -26,6 +26,8 @@ using SyleLor.Process;
 using SyleLor.Process.Logic;
 using SyleLor.Process.Logic.Model;
 using SyleLor.Loger;
+using Interface = SyleLor.Process.Interface;
+using Constant = SyleLor.Process.Logic.Constant;
 namespace SyleLor
 {
     public partial class MedicareAchieve : Neusoft.HISFC.BizProcess.Interface.FeeInterface.IMedcare, Neusoft.HISFC.BizProcess.Interface.FeeInterface.IMedcareTranscation

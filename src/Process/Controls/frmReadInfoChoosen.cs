@@ -717,7 +717,7 @@ namespace SyleLor.Process.Controls
                         break;
                     case Logic.Enum读取基本信息类别.IP:
                         //读取磁卡业务
-                        temp1 = Logic.Convert.MyGetProcessInParamHeader(this.hospitalInfo.ID, this.localManager.ID, "2160", sign.SigninBizCycleNO);
+                        temp1 = Logic.Convert.MyGetProcessInParamHeader(this.hospitalInfo.ID, this.localManager.Operator.ID, "2160", sign.SigninBizCycleNO);
                         temp3 = Logic.Convert.MyGetProcessInParamEnder(sign.MacAddress, sign.Users, false);
 
                         bizInParam.SetFormatString(temp1 + temp3);

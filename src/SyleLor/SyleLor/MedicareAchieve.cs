@@ -20,6 +20,7 @@ using Neusoft.FrameWork.Management;
 using Neusoft.FrameWork.WinForms.Classes;
 using Neusoft.FrameWork.Public;
 using Neusoft.FrameWork.WinForms.Forms;
+using Constant = SyleLor.Process.Logic.Constant;
 
 
 namespace SyleLor

@@ -23,6 +23,7 @@ using System.Data;
 using Neusoft.FrameWork.Function;
 using Neusoft.HISFC.BizProcess.Interface.FeeInterface;
 using SyleLor.Process.Logic;
+using Constant = SyleLor.Process.Logic.Constant;
 
 
 namespace SyleLor

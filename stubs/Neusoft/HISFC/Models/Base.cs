@@ -42,6 +42,7 @@ namespace Neusoft.HISFC.Models.Base
     {
         public bool IsValid { get; set; } = true;
         public int SortID { get; set; }
+        public OperEnvironment OperEnvironment { get; set; } = new OperEnvironment();
     }
 
     /// <summary>合同单位</summary>

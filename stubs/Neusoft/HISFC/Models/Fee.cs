@@ -53,7 +53,7 @@ namespace Neusoft.HISFC.Models.Fee.Item
 namespace Neusoft.HISFC.Models.Pharmacy
 {
     /// <summary>药品名称集合</summary>
-    public class NameService : NeuObject
+    public class NameService : Spell
     {
         public string RegularName { get; set; } = "";
         public Spell RegularSpell { get; set; } = new Spell();

@@ -221,7 +221,7 @@ namespace SyleLor
             //病区编码
             parmetStringList[12] = "";
             //病区名称
-            parmetStringList[13] = patient.SIMainInfo.MedicalType.ID == ((int)Enum医疗类别_住院.生育医疗).ToString() ? patient.SIMainInfo.MedicalType.User01 : "";
+            parmetStringList[13] = patient.SIMainInfo.MedicalType.ID == ((int)Enum医疗类别_住院.生育普通住院).ToString() ? patient.SIMainInfo.MedicalType.User01 : "";
             //医疗类别
             parmetStringList[14] = "";
             //病情
@@ -233,7 +233,7 @@ namespace SyleLor
             //操作员姓名
             parmetStringList[18] = "";
             //特殊人群统筹类别	 
-            parmetStringList[19] = patient.SIMainInfo.MedicalType.ID == ((int)Enum医疗类别_住院.工伤医疗).ToString() ? patient.SIMainInfo.MedicalType.User01 : "";
+            parmetStringList[19] = patient.SIMainInfo.MedicalType.ID == ((int)Enum医疗类别_住院.工伤普通住院).ToString() ? patient.SIMainInfo.MedicalType.User01 : "";
 
             string inputString = "";
 

@@ -93,7 +93,7 @@ namespace SyleLor
             inParamList[6] = this.HISworkname;
             string inParamStr = String.Empty; //一级三级参数混合结构。
             SyleLor.Process.Interface.MakeParameter(Process.Interface.EnumParameterLevel.Three,
-                false, out inParamStr, inParamList.ToArray());
+                false, ref inParamStr, inParamList.ToArray());
 
             //拼成交易的入参。
 
@@ -224,7 +224,7 @@ namespace SyleLor
             strXzType = GetMedicareXztypeInfo(tempPatient.SIMainInfo);
 
             SyleLor.Process.Interface.MakeParameter(SyleLor.Process.Interface.EnumParameterLevel.Three,
-                false, out inParamStr, tempPatient.SSN, "", "",
+                false, ref inParamStr, tempPatient.SSN, "", "",
                  strXzType);
 
             //拼成交易的入参。
@@ -266,7 +266,7 @@ namespace SyleLor
             inParamList[6] = this.HISworkname;
             string inParamStr1 = ""; //一级三级参数混合结构。
             SyleLor.Process.Interface.MakeParameter(Process.Interface.EnumParameterLevel.Three,
-                false, out inParamStr1, inParamList.ToArray());
+                false, ref inParamStr1, inParamList.ToArray());
 
             //拼成交易的入参。
             biz1.SetFormatString(businessHeader1 + inParamStr1 + "^" + this.isConnectValid);
@@ -400,7 +400,7 @@ namespace SyleLor
                 inParamP[7] = "1";
 
                 string inParamStr = ""; //一级三级参数混合结构。
-                SyleLor.Process.Interface.MakeParameter(SyleLor.Process.Interface.EnumParameterLevel.One, false, out inParamStr, inParamP.ToArray());
+                SyleLor.Process.Interface.MakeParameter(SyleLor.Process.Interface.EnumParameterLevel.One, false, ref inParamStr, inParamP.ToArray());
 
 
                 biz.SetFormatString(inParamStr);
@@ -409,7 +409,7 @@ namespace SyleLor
             biz.ProcessKind = "2320";
             //交易流水号
             string hisBizSeqNO = string.Empty;
-            SyleLor.Process.Logic.Convert.GetBusinessSeqNO(hospitalInfo.ID, out hisBizSeqNO);
+            SyleLor.Process.Logic.Convert.GetBusinessSeqNO(hospitalInfo.ID, ref hisBizSeqNO);
             biz.HISBizSeqNO = hisBizSeqNO;
 
             //处理交易入参。
@@ -423,7 +423,7 @@ namespace SyleLor
             inParamList[5] = "";
 
             string inParamStr1 = ""; //一级三级参数混合结构。
-            SyleLor.Process.Interface.MakeParameter(SyleLor.Process.Interface.EnumParameterLevel.Three, false, out inParamStr1, inParamList.ToArray());
+            SyleLor.Process.Interface.MakeParameter(SyleLor.Process.Interface.EnumParameterLevel.Three, false, ref inParamStr1, inParamList.ToArray());
 
             //交易入参。
             biz.Parameter = inParamStr1;
@@ -456,7 +456,7 @@ namespace SyleLor
 
             string tempInParamStr = ""; //一级三级参数混合结构。
             SyleLor.Process.Interface.MakeParameter(SyleLor.Process.Interface.EnumParameterLevel.Three,
-                false, out tempInParamStr, tempInParamList.ToArray());
+                false, ref tempInParamStr, tempInParamList.ToArray());
 
             //拼成交易的入参。
             biz.SetFormatString(businessHeader + tempInParamStr + "^" + this.isConnectValid);
@@ -523,7 +523,7 @@ namespace SyleLor
 
             string rollBackInParamStr1 = ""; //一级三级参数混合结构。
             SyleLor.Process.Interface.MakeParameter(SyleLor.Process.Interface.EnumParameterLevel.Three,
-                false, out rollBackInParamStr1, rollBackInParamList.ToArray());
+                false, ref rollBackInParamStr1, rollBackInParamList.ToArray());
 
             
             List<string> rollBackInParamList11 = SyleLor.Process.Logic.Convert.ConvertEnumToIndexStringList(EnumInIndexFINLLYOPERKEY_更新登记交易流水号信息.住院号);
@@ -535,7 +535,7 @@ namespace SyleLor
 
             string rollBackInParamStr11 = ""; //一级三级参数混合结构。
             SyleLor.Process.Interface.MakeParameter(SyleLor.Process.Interface.EnumParameterLevel.Three,
-                false, out rollBackInParamStr11, rollBackInParamList11.ToArray());
+                false, ref rollBackInParamStr11, rollBackInParamList11.ToArray());
 
             rollBackBiz1.Name = "FKEY_UPDATE_REG_BIZSEQNO";
             rollBackBiz1.Memo = rollBackInParamStr11;
