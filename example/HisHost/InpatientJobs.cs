@@ -22,8 +22,20 @@ namespace HisHost
             }, a));
             Verb("auto-prebalance", "auto-prebalance <住院流水号>: AutoPreBalance（中心 2420，存分项）", a => Run(m => { PatientInfo p = Inpatient(a); int ret = m.AutoPreBalance(p); Console.WriteLine("FT 总 " + p.FT.TotCost + " 统筹 " + p.FT.PubCost + " 自付 " + p.FT.OwnCost); return ret; }, a));
             Verb("prebalance-inpatient", "prebalance-inpatient <住院流水号>: PreBalanceInpatient（本地合计）", a => Run(m => { PatientInfo p = Inpatient(a); ArrayList al = new ArrayList(); int ret = m.PreBalanceInpatient(p, ref al); Console.WriteLine("FT 总 " + p.FT.TotCost + " 统筹 " + p.FT.PubCost + " 账户 " + p.FT.PayCost + " 自付 " + p.FT.OwnCost); return ret; }, a));
-            Verb("balance-inpatient", "balance-inpatient <住院流水号>: BalanceInpatient", a => Run(m => { PatientInfo p = Inpatient(a); ArrayList al = new ArrayList(); int ret = Show(m.BalanceInpatient(p, ref al), p); DumpMain(p.ID); return ret; }, a));
-            Verb("cancel-balance-inpatient", "cancel-balance-inpatient <住院流水号>: CancelBalanceInpatient", a => Run(m => { PatientInfo p = Inpatient(a); ArrayList al = new ArrayList(); int ret = Show(m.CancelBalanceInpatient(p, ref al), p); DumpMain(p.ID); return ret; }, a));
+            Verb("balance-inpatient", "balance-inpatient <住院流水号> [发票号]: 由费用清单生成未生成的医保明细后 BalanceInpatient", a => Run(m =>
+            {
+                PatientInfo p = Inpatient(a);
+                SyleLor.Process.Logic.LocalManager local = new SyleLor.Process.Logic.LocalManager();
+                local.CreateDrugFeeDetail(p.ID, false);
+                local.CreateUndrugFeeDetail(p.ID, false);
+                p.SIMainInfo.InvoiceNo = Invoice(a);
+                ArrayList al = new ArrayList();
+                int ret = Show(m.BalanceInpatient(p, ref al), p);
+                DumpMain(p.ID);
+                Dump("select receipt_no, sequence_no, item_code, tot_cost, si_cost, detail_id, upload_flag, balance_flag from fin_ipb_sifeedetail_platform where inpatient_no = '" + p.ID + "'");
+                return ret;
+            }, a));
+            Verb("cancel-balance-inpatient", "cancel-balance-inpatient <住院流水号> <发票号>: CancelBalanceInpatient", a => Run(m => { PatientInfo p = Inpatient(a); p.SIMainInfo.InvoiceNo = a.Length > 1 ? a[1] : ""; ArrayList al = new ArrayList(); int ret = Show(m.CancelBalanceInpatient(p, ref al), p); DumpMain(p.ID); return ret; }, a));
             Verb("cancel-reg-inpatient", "cancel-reg-inpatient <住院流水号>: CancelRegInfoInpatient", a => Run(m => { PatientInfo p = Inpatient(a); int ret = Show(m.CancelRegInfoInpatient(p), p); DumpMain(p.ID); return ret; }, a));
             Verb("discharge", "discharge <住院流水号>: MZLogoutInpatient（出院登记 2220）", a => Run(m =>
             {
@@ -31,8 +43,6 @@ namespace HisHost
                 Register r = new Register();
                 r.ID = p.ID;
                 r.Pact.ID = p.Pact.ID;
-                r.SSN = p.SSN;
-                r.PVisit = p.PVisit;
                 return m.MZLogoutInpatient(r);
             }, a));
             Verb("update-patient", "update-patient <住院流水号>: UpdatePatientInfo（修改登记与诊断 2230/2231）", a => Run(m =>
@@ -79,6 +89,14 @@ namespace HisHost
         }
 
         static PatientInfo lastPatient;
+
+        /// <summary>
+        /// HIS 为本次结算分配的发票号：命令行给出的，或按时间生成
+        /// </summary>
+        static string Invoice(string[] args)
+        {
+            return args.Length > 1 && !args[1].StartsWith("--") ? args[1] : "FP" + DateTime.Now.ToString("MMddHHmmss");
+        }
 
         /// <summary>
         /// 按住院流水号取在院患者（HIS 的住院主表）

@@ -31,8 +31,8 @@ namespace HisHost
                 return ret;
             }, a));
             Verb("prebalance-outpatient", "prebalance-outpatient <门诊流水号>: 收费时的上传明细后 PreBalanceOutpatient", a => Run(m => Charge(m, a, false), a));
-            Verb("balance-outpatient", "balance-outpatient <门诊流水号>: 收费时的上传明细、PreBalanceOutpatient 后 BalanceOutpatient", a => Run(m => Charge(m, a, true), a));
-            Verb("cancel-balance-outpatient", "cancel-balance-outpatient <门诊流水号>: CancelBalanceOutpatient", a => Run(m => { Register r = Reg(a); ArrayList fees = OutpatientFees(r, null, null); return Show(m.CancelBalanceOutpatient(r, ref fees), r); }, a));
+            Verb("balance-outpatient", "balance-outpatient <门诊流水号> [发票号]: 收费时的上传明细、PreBalanceOutpatient 后 BalanceOutpatient", a => Run(m => Charge(m, a, true), a));
+            Verb("cancel-balance-outpatient", "cancel-balance-outpatient <门诊流水号> <发票号>: CancelBalanceOutpatient", a => Run(m => { Register r = Reg(a); r.SIMainInfo.InvoiceNo = a.Length > 1 ? a[1] : ""; ArrayList fees = OutpatientFees(r, null, null); return Show(m.CancelBalanceOutpatient(r, ref fees), r); }, a));
             Verb("cancel-reg-outpatient", "cancel-reg-outpatient <门诊流水号>: CancelRegInfoOutpatient（2240）", a => Run(m => { Register r = Reg(a); return Show(m.CancelRegInfoOutpatient(r), r); }, a));
             Verb("blacklist-outpatient", "blacklist-outpatient <门诊流水号>: IsInBlackList(Register)（退号通知 2240）", a => Run(m => { bool b = m.IsInBlackList(Reg(a)); Console.WriteLine("IsInBlackList = " + b); return b ? 1 : -1; }, a));
         }
@@ -49,6 +49,7 @@ namespace HisHost
             if (m.UploadFeeDetailsOutpatient(r, ref fees) == -1) return -1;
             int ret = Show(m.PreBalanceOutpatient(r, ref fees), r);
             if (ret == -1 || !balance) return ret;
+            r.SIMainInfo.InvoiceNo = Invoice(a);
             ret = Show(m.BalanceOutpatient(r, ref fees), r);
             Dump("select inpatient_no, balance_no, trans_type, balance_state, valid_flag, register_id, invoice_no, tot_cost, pub_cost, pay_cost, own_cost from fin_ipr_siinmaininfo_local where inpatient_no = '" + r.ID + "' order by balance_no");
             Dump("select receipt_no, sequence_no, item_code, tot_cost, upload_flag, balance_flag, invoice_no from fin_ipb_sifeedetail_platform where inpatient_no = '" + r.ID + "'");

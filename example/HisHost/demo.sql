@@ -232,3 +232,12 @@ insert into met_com_diagnose (inpatient_no, happen_no, card_type, patient_no, di
 ('ZY0000000002', 2, '1', '0000000002', '1', 'E11.900', '2型糖尿病', curdate() - interval 2 day + interval 10 hour, '100002', '陈医生', '0', '100002', sysdate),
 ('MZ0001', 1, '2', '0000000001', '1', 'J00', '急性鼻咽炎', sysdate - interval 1 hour, '100001', '李医生', '1', '100001', sysdate),
 ('MZ0002', 1, '2', '0000000002', '1', 'I10.x00', '原发性高血压', sysdate - interval 1 hour, '100001', '李医生', '1', '100001', sysdate);
+
+-- 已从医保中心下载的疾病目录（1300 类别 05），住院登记窗口的入院诊断取自这里
+insert into fin_com_sidiagonse_platform (icd_code, icd_name, icd_spell, icd_wb, valid_flag, disease_kind, disease_class, special_class, pact_code) values ('J00', '急性鼻咽炎', 'JXBYY', 'QNKK', '1', '1', '普通', '', '6666');
+insert into fin_com_sidiagonse_platform (icd_code, icd_name, icd_spell, icd_wb, valid_flag, disease_kind, disease_class, special_class, pact_code) values ('J18.900', '肺炎', 'FY', 'EEOO', '1', '1', '普通', '', '6666');
+insert into fin_com_sidiagonse_platform (icd_code, icd_name, icd_spell, icd_wb, valid_flag, disease_kind, disease_class, special_class, pact_code) values ('I10.x00', '原发性高血压', 'YFXGXY', 'DNNY', '1', '2', '慢性病', 'M01', '6666');
+insert into fin_com_sidiagonse_platform (icd_code, icd_name, icd_spell, icd_wb, valid_flag, disease_kind, disease_class, special_class, pact_code) values ('E11.900', '2型糖尿病', '2XTNB', 'GKUN', '1', '2', '慢性病', 'M02', '6666');
+insert into fin_com_sidiagonse_platform (icd_code, icd_name, icd_spell, icd_wb, valid_flag, disease_kind, disease_class, special_class, pact_code) values ('K35.900', '急性阑尾炎', 'JXLWY', 'QNUU', '1', '1', '普通', '', '6666');
+insert into fin_com_sidiagonse_platform (icd_code, icd_name, icd_spell, icd_wb, valid_flag, disease_kind, disease_class, special_class, pact_code) values ('N18.500', '慢性肾脏病5期', 'MXSZB5Q', 'NNEE', '1', '3', '特殊病', 'T01', '6666');
+insert into fin_com_sidiagonse_platform (icd_code, icd_name, icd_spell, icd_wb, valid_flag, disease_kind, disease_class, special_class, pact_code) values ('C34.900', '肺恶性肿瘤', 'FEXZL', 'EGNE', '1', '3', '特殊病', 'T02', '6666');

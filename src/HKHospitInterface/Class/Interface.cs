@@ -177,7 +177,7 @@ namespace SyleLor
                     }
                     else
                     {
-                        inParam.Parameter = "$" + paramInBody;
+                        inParam.Parameter = inParam.Parameter + "$" + paramInBody;
                     }
 
                     isSplit = true;

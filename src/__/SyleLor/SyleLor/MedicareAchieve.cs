@@ -579,7 +579,7 @@ namespace SyleLor
 
             List<string> listParams = Convert.ConvertEnumToIndexStringList(EnumInIndex2220出院登记.住院流水号0);
 
-            listParams[0] = regPatientInfo.SIMainInfo.ProceatePcNo.ToString();                      //住院流水号
+            listParams[0] = regPatientInfo.SIMainInfo.User01.ToString();                            //住院流水号
             listParams[1] = regPatientInfo.SIMainInfo.MedicalType.ID;                               //病种分类 
             listParams[2] = regPatientInfo.SIMainInfo.InDiagnose.Memo;                              //入院诊断
             listParams[3] = regPatientInfo.PVisit.PatientLocation.Dept.Name;                        //病区

@@ -331,7 +331,7 @@ namespace SyleLor
                 return -1;
             }
 
-            inParam = strInParamHeader + sign.SigninBizCycleNO + "^" + sign.SigninHISBizSeqNO + "^0000^" + patient.ID + "01||李华|^" + sign.MacAddress + "|^";
+            inParam = strInParamHeader + sign.SigninBizCycleNO + "^" + sign.SigninHISBizSeqNO + "^0000^" + patient.ID + "01||||" + this.localManager.Operator.Name + "|^" + sign.MacAddress + "|^";
             returnValue = SyleLor.Process.Interface.BUSINESS_HANDLE(inParam, outParam);
             if (outParam.ToString(0, 1) == "^")
             {
