@@ -22,11 +22,14 @@ namespace HisHost
         static partial void RegisterJobsPart()
         {
             Verb("connect", "连接医保（读 INI、INIT），开始、提交事务并断开", a => Run(m => 1));
-            Verb("upload-outpatient", "upload-outpatient <门诊流水号> [处方号 序号]: UploadFeeDetailsOutpatient，或只传一条 UploadFeeDetailOutpatient", a => Run(m =>
+            Verb("upload-outpatient", "upload-outpatient <门诊流水号> [处方号 序号]: UploadFeeDetailsOutpatient；给出一条时先传其余各条，再在同一挂号实体上 UploadFeeDetailOutpatient 传这一条", a => Run(m =>
             {
                 Register r = Reg(a);
-                ArrayList fees = OutpatientFees(r, a.Length > 2 ? a[1] : null, a.Length > 2 ? a[2] : null);
-                int ret = a.Length > 2 && fees.Count == 1 ? m.UploadFeeDetailOutpatient(r, (OutFeeItemList)fees[0]) : m.UploadFeeDetailsOutpatient(r, ref fees);
+                ArrayList fees = OutpatientFees(r, null, null);
+                OutFeeItemList one = a.Length > 2 ? fees.Cast<OutFeeItemList>().FirstOrDefault(f => f.RecipeNO == a[1] && f.SequenceNO.ToString() == a[2]) : null;
+                if (one != null) fees.Remove(one);
+                int ret = m.UploadFeeDetailsOutpatient(r, ref fees);
+                if (ret != -1 && one != null) ret = m.UploadFeeDetailOutpatient(r, one);
                 Dump("select inpatient_no, receipt_no, sequence_no, trans_type, item_code, item_name, tot_cost, si_cost, si_ownpaycost, si_owncost, detail_id, upload_flag, balance_flag from fin_ipb_sifeedetail_platform where inpatient_no = '" + r.ID + "'");
                 return ret;
             }, a));

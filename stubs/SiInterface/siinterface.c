@@ -415,9 +415,17 @@ static int tx_register(void)
     if (empty(visit)) return fail(-1, "门诊住院流水号不能为空");
     if (!isnum(medtype)) return fail(-1, "医疗类别错误：[%s]", medtype);
     int inp = inpatient(medtype);
-    Row *r = addrow(tab(T_REGS));
+    /* a cancelled registration of the same visit and person is taken up again under its own id */
+    Row *r = NULL;
+    Table *regs = tab(T_REGS);
+    for (int i = 0; i < regs->n && !r; i++)
+        if (eq(regs->r[i].f[R_VISIT], visit) && eq(regs->r[i].f[R_PERSON], p->f[P_NO]) && eq(regs->r[i].f[R_STATUS], "0"))
+            r = &regs->r[i];
+    if (!r) {
+        r = addrow(regs);
+        set(r, R_ID, next_id("reg", inp ? "ZY" : "MZ", 8));
+    }
     g_dirty[T_REGS] = 1;
-    set(r, R_ID, next_id("reg", inp ? "ZY" : "MZ", 8));
     set(r, R_VISIT, visit);
     set(r, R_PERSON, p->f[P_NO]);
     set(r, R_MEDTYPE, medtype);
@@ -430,7 +438,7 @@ static int tx_register(void)
     set(r, R_BED, in(0, 7));
     set(r, R_DOCTOR, in(0, 9));
     set(r, R_STATUS, "1");
-    set(r, R_FEEID, next_id("settle", "JS", 8));
+    if (empty(r->f[R_FEEID])) set(r, R_FEEID, next_id("settle", "JS", 8));
     set(r, R_HISSEQ, C->hisseq);
     set(r, R_SYSCODE, empty(C->sys) ? p->f[P_SYSCODE] : C->sys);
     set(r, R_HOSP, C->hosp);
@@ -734,7 +742,7 @@ static int undo_settle(Row *s, const char *status)
     Table *t = tab(T_DETAILS);
     for (int i = 0; i < t->n; i++)
         if (eq(t->r[i].f[D_SETTLE], s->f[S_ID])) set(&t->r[i], D_SETTLE, "");
-    set(r, R_FEEID, next_id("settle", "JS", 8));
+    if (empty(r->f[R_FEEID])) set(r, R_FEEID, next_id("settle", "JS", 8));
     g_dirty[T_SETTLES] = g_dirty[T_DETAILS] = g_dirty[T_ACCOUNTS] = g_dirty[T_REGS] = 1;
     fld(&C->out, s->f[S_ID]);
     fld(&C->out, m2s(acct));

@@ -1,8 +1,6 @@
 namespace SyleLor.Process.Logic
 {
-    /// <summary>
-    /// 医保连接（ucCompare 的字段类型，未使用）
-    /// </summary>
+    /// <summary>医保连接（ucCompare 中未使用的字段 myConnectSI 的类型）</summary>
     public class ConnectSI
     {
     }

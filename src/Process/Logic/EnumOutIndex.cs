@@ -12,17 +12,17 @@ namespace SyleLor.Process.Logic
         /// </summary>
         medinsur_indi_code = 0,
         /// <summary>
-        /// 项目编码（文件字段5）
+        /// 费用发生时间（文件字段5）
         /// </summary>
-        item_code = 1,
+        fee_time = 1,
         /// <summary>
-        /// 项目名称（文件字段7）
+        /// 中心项目编码（文件字段7）
         /// </summary>
-        item_name = 2,
+        item_code = 2,
         /// <summary>
-        /// 费用发生时间（文件字段26）
+        /// 中心项目名称（文件字段26）
         /// </summary>
-        fee_time = 3,
+        item_name = 3,
         /// <summary>
         /// 单价（文件字段15）
         /// </summary>
@@ -48,9 +48,9 @@ namespace SyleLor.Process.Logic
         /// </summary>
         ownpay_amount = 9,
         /// <summary>
-        /// 处方号（文件字段10）
+        /// 上传时间（文件字段10）
         /// </summary>
-        recipe_no = 10
+        upload_time = 10
     }
 
     /// <summary>

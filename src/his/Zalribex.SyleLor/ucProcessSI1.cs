@@ -429,7 +429,7 @@ namespace SyleLor.Process.Controls
                                     siFeeDetail.Memo = parameterArr[7];
                                     siFeeDetail.ReceiptSeuqence = bizOutParam.BizSeqNO;
                                     siFeeDetail.UploadFlag = "1";
-                                    siFeeDetail.UploadDate = feeDetail.FeeDate;
+                                    siFeeDetail.UploadDate = siFeeDetail.FeeDate;
                                     siFeeDetail.His_bizseqno = this.inparam.HISBizSeqNO;
                                     siFeeDetail.Si_cycleno = bizOutParam.BizCyclyNO;
                                     returnValue = this.localManager.UpdateFeeDetailUploadInfo(siFeeDetail);

@@ -229,7 +229,7 @@ namespace SyleLor.Process.Controls.SIReport
             radioButton1.Checked = true;//默认为门诊
             ncbUnit.Tag = "6666";
             cmbRegion.SelectedIndex = 0;//地区分类，默认为 全部
-            cbPersonType.SelectedIndex = 0;//人员类别默认值为 全部
+            cbPersonType.SelectedIndex = 7;//人员类别默认值为 全部
             ncbMedicalType.SelectedIndex = 0;//医疗类别默认值为全部
             cmbtype.SelectedIndex = 0;//统计分类默认为 汇总
             CmbSYGSType.SelectedIndex = 0;//报销类别默认为全部

@@ -95,7 +95,7 @@ namespace SyleLor
                 else if (intReturn == 0)
                 {
                     r.SSN = r1.SSN;
-                    this.GetRegInfoOutpatient(r);
+                    if (this.GetRegInfoOutpatient(r) == -1) return -1;
                     intReturn = this.UploadRegInfoOutpatient(r);
                     if (intReturn == -1)
                     {
@@ -126,7 +126,7 @@ namespace SyleLor
                 if (!isReadCardWiter && (balanceCount == -1 || balanceCount > 0))//如果由于彩读卡增加了登记信息 
                 {
                     r.SSN = r1.SSN;
-                    this.GetRegInfoOutpatient(r);
+                    if (this.GetRegInfoOutpatient(r) == -1) return -1;
                     intReturn = this.UploadRegInfoOutpatient(r);
                     if (intReturn == -1)
                     {

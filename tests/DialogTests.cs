@@ -1,0 +1,157 @@
+// Issue 5: the plug-in's dialogs as MedicareAchieve opens them (InitFrmReadInfoChoosen, then Clear, the patient
+// of the HIS, ShowDialog), driven and answered from a timer; the centre stand-in answers 1400.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using FarPoint.Win.Spread;
+using Neusoft.FrameWork.Models;
+using Neusoft.HISFC.Models.RADT;
+using Neusoft.HISFC.Models.Registration;
+using SyleLor.Process.Controls;
+using SyleLor.Process.Logic;
+using Xunit;
+using InpatientRegInfo = SyleLor.Process.Controls.Inpatient.frmRegInfo;
+
+namespace SyleLor.Tests
+{
+    public class DialogTests
+    {
+        public DialogTests() { TestEnv.Init(); }
+
+        [Fact]
+        public void ReadInfo_PersonalNumber_ConfirmedPersonIsTheReadLine()
+        {
+            frmReadInfoChoosen frm = Opened(new Register { Name = "张三" });
+            var shown = new List<string>();
+            DialogResult r;
+            using (Answer(frm, shown, "P0001", f => TestEnv.Press(f, "确定")))
+                r = frm.ShowDialog();
+
+            Assert.Equal(DialogResult.OK, r);
+            Assert.Equal(new[] { "是否选择张三？" }, shown);
+            string[] line = frm.ReadInfoLine.Split('|');
+            Assert.Equal(new[] { "P0001", "460100196805120011", "张三" }, new[] { line[0], line[2], line[3] });
+            Assert.Equal(Enum读取基本信息类别.NONE, frm.ReadInfokind);
+        }
+
+        [Fact]
+        public void ReadInfo_IDCardWithTwoPersons_DoubleClickedOneIsTheReadLine()
+        {
+            frmReadInfoChoosen frm = Opened(new Register { Name = "王五" });
+            var shown = new List<string>();
+            int rows = 0;
+            DialogResult r;
+            using (Answer(frm, shown, "460100198011110033", f =>
+            {
+                var sp = (FpSpread)Field(f, "spPatientList");
+                rows = sp.ActiveSheet.RowCount;
+                typeof(FpSpread).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(sp, new object[] { new CellClickEventArgs(sp.ActiveSheet, 1, 0, 0, 0, MouseButtons.Left, false, false) });
+                TestEnv.Press(f, "确定");
+            }, idCard: true))
+                r = frm.ShowDialog();
+
+            Assert.Equal(DialogResult.OK, r);
+            Assert.Equal(2, rows); // P0003 and P0004 share the ID card
+            Assert.Equal(new[] { "是否选择王五？" }, shown);
+            Assert.StartsWith("P0004|", frm.ReadInfoLine);
+        }
+
+        [Fact]
+        public void ReadInfo_EmptyField_AsksForTheNumber()
+        {
+            frmReadInfoChoosen frm = Opened(new Register());
+            var shown = new List<string>();
+            using (Answer(frm, shown, "", f => TestEnv.Press(f, "退出")))
+                Assert.Equal(DialogResult.Cancel, frm.ShowDialog());
+
+            Assert.Equal(new[] { "无卡人员和身份证检索时需要输入编码。" }, shown);
+            Assert.Equal("", frm.ReadInfoLine);
+        }
+
+        [Fact]
+        public void InpatientRegInfo_ChosenItems_ComeBack()
+        {
+            var frm = new InpatientRegInfo();
+            frm.Clear();
+            frm.MedicalTreatmentList = Items("21", "普通住院", "64", "生育普通住院");
+            frm.DiagnoseList = Items("J18.900", "肺炎", "I10.x00", "原发性高血压");
+            frm.MedicalSYList = Items("1", "顺产", "2", "剖宫产");
+            frm.MedicalGSList = Items("1", "工伤");
+            var p = new PatientInfo { ID = "ZY0000000001", Name = "赵六" };
+            frm.Patient = p;
+            frm.ClearShow();
+            var changed = new List<string>();
+            frm.SelectItemChanagedEvent += (s, patient, item, kind) => changed.Add(kind + " " + item?.ID + " " + patient.Name);
+
+            DialogResult r;
+            using (TestEnv.AnswerDialogs(f =>
+            {
+                if (f != frm) return false;
+                Combo(f, "cmbMedicalTreatment").SelectedIndex = 1;
+                Combo(f, "cmbDiagnose").SelectedIndex = 1;
+                Combo(f, "cmbMedicalSY").SelectedIndex = 1;
+                TestEnv.Press(f, "确定");
+                return true;
+            }))
+                r = frm.ShowDialog();
+
+            Assert.Equal(DialogResult.OK, r);
+            Assert.Equal(new[] { "64", "I10.x00", "2" }, new[] { frm.SelectedMedicalTreatment.ID, frm.SelectedInDiagnose.ID, frm.SelectedMedicalSY.ID });
+            Assert.Null(frm.SelectedMedicalGS);
+            Assert.Equal(new[] { "MedicalTreatment 64 赵六", "InDiagnose I10.x00 赵六", "MedicalSY 2 赵六" }, changed);
+        }
+
+        /// <summary>As MedicareAchieve: InitFrmReadInfoChoosen (inner processing, empty ReadInfoEvent), Clear, the HIS's register.</summary>
+        private static frmReadInfoChoosen Opened(Register old)
+        {
+            var frm = new frmReadInfoChoosen();
+            frm.IsProcessInner = true;
+            frm.ReadInfoEvent += delegate { };
+            frm.Clear();
+            frm.ROld = old;
+            return frm;
+        }
+
+        /// <summary>
+        /// Types the number (身份证号 when idCard) into frmReadInfoChoosen, presses 读取, then then(form); message boxes are
+        /// noted and answered (Yes to 是否选择…？, else OK). Closes the form with 退出 if it is still open after that.
+        /// </summary>
+        private static IDisposable Answer(Form frm, List<string> shown, string number, Action<Form> then, bool idCard = false)
+        {
+            return TestEnv.AnswerDialogs(f =>
+            {
+                if (TestEnv.IsMessageBox(f))
+                {
+                    string text = TestEnv.MessageText(f);
+                    shown.Add(text);
+                    return TestEnv.Press(f, text.StartsWith("是否选择") ? "Yes" : "OK");
+                }
+                if (f != frm) return false;
+                if (idCard) TestEnv.All(f).OfType<RadioButton>().First(b => b.Text == "身份证号").Checked = true;
+                TestEnv.All(f).OfType<TextBox>().First(t => t.Name == "txtSSN").Text = number;
+                TestEnv.Press(f, "读取");
+                then(f);
+                if (f.Visible && f.DialogResult == DialogResult.None) TestEnv.Press(f, "退出");
+                return true;
+            });
+        }
+
+        private static ArrayList Items(params string[] idName)
+        {
+            var al = new ArrayList();
+            for (int i = 0; i < idName.Length; i += 2) al.Add(new NeuObject { ID = idName[i], Name = idName[i + 1] });
+            return al;
+        }
+
+        private static ComboBox Combo(Form f, string name) { return TestEnv.All(f).OfType<ComboBox>().First(c => c.Name == name); }
+
+        private static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+    }
+}

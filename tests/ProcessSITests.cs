@@ -1,0 +1,264 @@
+// Issue 8 (item 6): the screen ucProcessSI, one test a job, through the control's own handlers (invoked by
+// reflection) and its ucQueryInpatientNo (number typed, Enter); message boxes answered from a timer. Each test
+// works on its own inpatient: a copy of demo inpatient ZY0000000001 (赵六 P0005, seven fee lines, 466.00) under
+// new keys, registered with the centre as register-inpatient does (GetRegInfoInpatient, UploadRegInfoInpatient).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using FarPoint.Win.Spread;
+using Neusoft.FrameWork.Management;
+using Neusoft.HISFC.Components.Common.Controls;
+using Neusoft.HISFC.Models.RADT;
+using SyleLor.Process.Controls;
+using SyleLor.Process.Logic;
+using Xunit;
+
+namespace SyleLor.Tests
+{
+    public class ProcessSITests
+    {
+        private static int count;
+        private readonly List<string> shown = new List<string>();
+
+        public ProcessSITests() { TestEnv.Init(); }
+
+        [Fact]
+        public void Enter_ShowsThePatientAndTheLocalDetailsWithTheirTotal()
+        {
+            string id = Registered();
+            var lm = new LocalManager();
+            lm.CreateDrugFeeDetail(id, false);
+            lm.CreateUndrugFeeDetail(id, false);
+
+            ucProcessSI uc = Screen(id);
+            Assert.Empty(shown);
+            Assert.Contains("姓名：赵六 个人编号：P0005 住院号：" + id, Text(uc, "lblPatientInfo"));
+            Assert.Equal("合计金额：466.00", Text(uc, "lblFeeDetailMessage"));
+            SheetView local = Sheet(uc, "neuSpread1_Sheet1");
+            Assert.Equal(7, local.RowCount);
+            Assert.All(Enumerable.Range(0, 7), i => Assert.Equal("0", local.Cells[i, 13].Text)); // 上传标志: not yet uploaded
+        }
+
+        [Fact]
+        public void Enter_UnknownNumber_SaysPatientNotFound()
+        {
+            Screen("ZT9NOSUCH01");
+            Assert.Equal(new[] { "未找到该患者！" }, shown);
+        }
+
+        [Fact]
+        public void Upload_CreatesAndUploadsTheMissingDetails()
+        {
+            string id = Registered();
+            ucProcessSI uc = Screen(id);
+
+            Click(uc, "btUpload_Click");
+            Assert.Equal(new[] { "上传费用成功！" + Environment.NewLine }, shown);
+            Assert.Equal("7 7", One("select concat(count(*), ' ', sum(case when upload_flag = '1' and detail_id is not null then 1 else 0 end)) from fin_ipb_sifeedetail_platform where inpatient_no = '" + id + "'"));
+            Assert.Equal(7, Centre("details.txt").Count(d => d[1] == Reg(id) && d[20] == "1")); // 2310
+            Assert.Equal("0", One("select count(*) from fin_ipb_sifeedetail_platform where inpatient_no = '" + id + "' and upload_date <> fee_date")); // each its own
+            Assert.Equal("合计金额：466.00", Text(uc, "lblFeeDetailMessage"));
+        }
+
+        [Fact]
+        public void ReCreate_RebuildsTheDetailsFromTheHisFeeLists()
+        {
+            string id = Uploaded();
+            Exec("delete from fin_ipb_sifeedetail_platform where inpatient_no = '" + id + "' and item_code = 'F00002'");
+            ucProcessSI uc = Screen(id);
+            Assert.Equal(6, Sheet(uc, "neuSpread1_Sheet1").RowCount);
+
+            Click(uc, "btReCreateSIFeeDetail_Click");
+            Assert.Equal("是否确定重新生成上传明细？", shown.Last());
+            Assert.Equal("7 0", One("select concat(count(*), ' ', sum(case when upload_flag = '1' then 1 else 0 end)) from fin_ipb_sifeedetail_platform where inpatient_no = '" + id + "'"));
+            Assert.Equal(7, Sheet(uc, "neuSpread1_Sheet1").RowCount);
+        }
+
+        [Fact]
+        public void ReUpload_CancelsAtTheCentre_UploadsAgain_PreSettles()
+        {
+            string id = Uploaded();
+            List<string> before = Details(id);
+            ucProcessSI uc = Screen(id);
+
+            Click(uc, "btReUpload_Click");
+            Assert.Equal(new[] { "重新上传明细成功！" }, shown);
+            List<string> after = Details(id);
+            Assert.Equal(7, after.Count);
+            Assert.Empty(before.Intersect(after));
+            var centre = Centre("details.txt").Where(d => d[1] == Reg(id)).ToList();
+            Assert.True(before.All(b => centre.Single(d => d[0] == b)[20] == "0"), "2320 left details open"); // revoked
+            Assert.True(after.All(a => centre.Single(d => d[0] == a)[20] == "1"));                            // 2310 again
+            PatientInfo p = (PatientInfo)Field(uc, "currentPatientInfo");
+            Assert.Equal(466m, p.SIMainInfo.TotCost);                                                          // 2420
+        }
+
+        [Fact]
+        public void CentreDetails_ShowsTheCentresDetailsAndTheirTotal()
+        {
+            string id = Uploaded();
+            ucProcessSI uc = Screen(id);
+
+            Click(uc, "btGetCenterFeeDetail_Click");
+            Assert.Empty(shown);
+            SheetView centre = Sheet(uc, "spCenterFeeList_Sheet1");
+            Assert.Equal(8, centre.RowCount); // seven details (1200) and the total
+            Assert.Equal("合  计", centre.Cells[7, 0].Text);
+            Assert.Equal("466.00", centre.Cells[7, (int)EnumOutIndex1200费用明细信息查询_文件格式.amount].Text);
+            Assert.Contains(Enumerable.Range(0, 7), i => centre.Cells[i, (int)EnumOutIndex1200费用明细信息查询_文件格式.item_name].Text == "血常规检查");
+        }
+
+        [Fact]
+        public void PreBalance_UploadsAndShowsThePreSettlementAmounts()
+        {
+            string id = Registered();
+            ucProcessSI uc = Screen(id);
+
+            Click(uc, "btPreBalance_Click");
+            Assert.Single(shown);
+            Assert.StartsWith("患者的总金额：466.00  患者报销金额：", shown[0]);
+            PatientInfo p = (PatientInfo)Field(uc, "currentPatientInfo");
+            Assert.Equal("患者的总金额：466.00  患者报销金额：" + p.SIMainInfo.PubCost + "  患者自费金额：" + p.SIMainInfo.OwnCost, shown[0]);
+            Assert.Equal(466m, p.SIMainInfo.PubCost + p.SIMainInfo.OwnCost);
+            Assert.Equal("0", One("select count(*) from fin_ipb_sifeedetail_platform where inpatient_no = '" + id + "' and upload_flag = '0'"));
+        }
+
+        #region the screen
+
+        /// <summary>The screen loaded as the host shows it, the number typed into ucQueryInpatientNo and Enter; boxes noted in shown.</summary>
+        private ucProcessSI Screen(string number)
+        {
+            var uc = new ucProcessSI();
+            using (Answering())
+            {
+                Invoke(uc, "ucProcessSI_Load", null, EventArgs.Empty);
+                var query = (ucQueryInpatientNo)Field(uc, "ucQueryInpatientNo1");
+                query.TextBox.Text = number;
+                query.Query();
+            }
+            return uc;
+        }
+
+        /// <summary>A button's Click handler, message boxes answered.</summary>
+        private void Click(ucProcessSI uc, string handler)
+        {
+            using (Answering()) Invoke(uc, handler, null, EventArgs.Empty);
+        }
+
+        /// <summary>Notes each message box and answers Yes to a question, else OK; the other dialogs as register-inpatient.</summary>
+        private IDisposable Answering()
+        {
+            return TestEnv.AnswerDialogs(f =>
+            {
+                if (TestEnv.IsMessageBox(f))
+                {
+                    string text = TestEnv.MessageText(f);
+                    shown.Add(text);
+                    return TestEnv.Press(f, text.StartsWith("是否") ? "Yes" : "OK");
+                }
+                if (f is frmReadInfoChoosen)
+                {
+                    TestEnv.All(f).OfType<TextBox>().First(t => t.Name == "txtSSN").Text = "P0005";
+                    TestEnv.Press(f, "读取");
+                    TestEnv.Press(f, "确定");
+                    if (f.DialogResult != DialogResult.OK) TestEnv.Press(f, "退出");
+                    return true;
+                }
+                if (f is SyleLor.Process.Controls.Inpatient.frmRegInfo)
+                {
+                    TestEnv.All(f).OfType<ComboBox>().First(c => c.Name == "cmbDiagnose").SelectedIndex = 0;
+                    TestEnv.Press(f, "确定");
+                    if (f.DialogResult != DialogResult.OK) TestEnv.Press(f, "取消");
+                    return true;
+                }
+                return false;
+            });
+        }
+
+        private static object Invoke(object o, string method, params object[] args)
+        {
+            return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
+        }
+
+        private static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        private static string Text(ucProcessSI uc, string label) { return ((Control)Field(uc, label)).Text; }
+
+        private static SheetView Sheet(ucProcessSI uc, string name) { return (SheetView)Field(uc, name); }
+
+        #endregion
+
+        #region the inpatient
+
+        /// <summary>A new inpatient (copy of ZY0000000001) registered with the centre through the plug-in's dialogs.</summary>
+        private string Registered()
+        {
+            string id = "ZT9" + System.Threading.Interlocked.Increment(ref count).ToString("000000000");
+            foreach (string table in new[] { "fin_ipr_inmaininfo", "fin_ipb_medicinelist", "fin_ipb_itemlist", "met_com_diagnose" })
+            {
+                Exec("create temporary table t9 as select * from " + table + " where inpatient_no = 'ZY0000000001'");
+                Exec("update t9 set inpatient_no = '" + id + "'" + (table.EndsWith("list") ? ", recipe_no = concat(substr(recipe_no, 1, 2), '" + id + "')" : ""));
+                Exec("insert into " + table + " select * from t9");
+                Exec("drop temporary table t9");
+            }
+            PatientInfo p = new Neusoft.HISFC.BizProcess.Integrate.RADT().QueryPatientInfoByInpatientNO(id);
+            var m = new MedicareAchieve();
+            PublicTrans.BeginTransaction();
+            m.SetTrans(PublicTrans.Trans);
+            Assert.Equal(1, m.Connect());
+            m.BeginTranscation();
+            int ret;
+            using (Answering()) ret = m.GetRegInfoInpatient(p) == -1 ? -1 : m.UploadRegInfoInpatient(p);
+            if (ret == 1) { PublicTrans.Commit(); m.Commit(); }
+            else { PublicTrans.RollBack(); m.Rollback(); }
+            m.Disconnect();
+            Assert.True(ret == 1, m.ErrMsg + " | " + string.Join(" | ", shown));
+            shown.Clear();
+            return id;
+        }
+
+        /// <summary>A registered inpatient whose seven details are created and uploaded (补传数据).</summary>
+        private string Uploaded()
+        {
+            string id = Registered();
+            Click(Screen(id), "btUpload_Click");
+            Assert.Equal("0", One("select count(*) from fin_ipb_sifeedetail_platform where inpatient_no = '" + id + "' and upload_flag = '0'"));
+            shown.Clear();
+            return id;
+        }
+
+        private static string Reg(string id) { return One("select register_id from fin_ipr_siinmaininfo_local where inpatient_no = '" + id + "' and balance_state = '0' and valid_flag = '1'"); }
+
+        private static List<string> Details(string id)
+        {
+            var db = new Database();
+            var l = new List<string>();
+            Assert.NotEqual(-1, db.ExecQuery("select detail_id from fin_ipb_sifeedetail_platform where inpatient_no = '" + id + "' order by detail_id"));
+            using (var rd = db.Reader) while (rd.Read()) l.Add(rd[0].ToString());
+            return l;
+        }
+
+        private static void Exec(string sql)
+        {
+            var db = new Database();
+            Assert.True(db.ExecNoQuery(sql) >= 0, db.Err + "\n" + sql);
+        }
+
+        private static string One(string sql) { return new Database().ExecSqlReturnOne(sql); }
+
+        /// <summary>Rows of a centre stand-in file (SI_DATA, tab-separated).</summary>
+        private static List<string[]> Centre(string file)
+        {
+            string path = Path.Combine(Environment.GetEnvironmentVariable("SI_DATA"), file);
+            return File.Exists(path) ? File.ReadAllLines(path).Select(l => l.Split('\t')).ToList() : new List<string[]>();
+        }
+
+        #endregion
+    }
+}
