@@ -248,5 +248,43 @@ namespace SyleLor.Tests
             string pid = "";
             Assert.Equal(1, lm.CreateSIPID(ref pid));
         }
+
+        [Fact]
+        public void EverySqlConstant_RunsAgainstTheSchema()
+        {
+            // where-fragments run behind the select that LocalManager puts them after; three need names or lists
+            var frag = new Dictionary<string, string> {
+                { "GetSIInmainInfoRegPlatForm", "GetSIInmainInfoPlatForm" }, { "GetSIInmainInfoRegPlatFormALL", "GetSIInmainInfoPlatForm" },
+                { "GetSIInmainInfoRegTempForPlat", "GetSIInmainInfoPlatForm" }, { "GetSIInMainInfoByInvoiceNO", "GetSIInmainInfoPlatForm" },
+                { "GetFeeInfoByInpatient", "GetFeeInfoPlatForm" }, { "GetFeeDetailByInpatientNO", "GetFeeDetailMainPlatForm" },
+                { "GetFeeDetailByInpatientNOAndUploadFlag", "GetFeeDetailMainPlatForm" }, { "GetFeeDetailByInpatientNOAndInvoiceNO", "GetFeeDetailMain" },
+                { "GetFeeDetailByInpatientNOAndReciptInfo", "GetFeeDetailMain" }, { "GetSignInfoByOperAndSigninFlag", "GetSignInfoMain" },
+                { "GetSignInfoByOperAndSigninFlagAndSignDate", "GetSignInfoMain" } };
+            var special = new Dictionary<string, object[]> {
+                { "CreateQuerySpellCode", new object[] { "FIN_COM_SIDURG_PLATFORM", "NAME", "SPELL_CODE", "", "8" } },
+                { "CreateQueryWBCode", new object[] { "FIN_COM_SIDIAGONSE_PLATFORM", "ICD_NAME", "", "ICD_WB", "8" } },
+                { "GetUploadCompareListForPlat", new object[] { "6666", "'X','C','Z','1'", "ALL" } } };
+            var dates = new Dictionary<string, string> { { "yyyy-mm-dd hh24:mi:ss", "2024-01-02 03:04:05" }, { "yyyymmddhh24miss", "20240102030405" }, { "yyyy-mm-dd", "2024-01-02" } };
+            Type sqlType = typeof(LocalManager).Assembly.GetType("SyleLor.Process.Logic.SQL.SQL");
+            var failed = new List<string>();
+            foreach (var f in sqlType.GetFields())
+            {
+                string sql = (frag.ContainsKey(f.Name) ? (string)sqlType.GetField(frag[f.Name]).GetValue(null) : "") + (string)f.GetValue(null);
+                object[] args;
+                if (!special.TryGetValue(f.Name, out args))
+                {
+                    int n = System.Text.RegularExpressions.Regex.Matches(sql, @"\{(\d+)\}").Cast<System.Text.RegularExpressions.Match>()
+                        .Select(m => int.Parse(m.Groups[1].Value) + 1).DefaultIfEmpty(0).Max();
+                    args = Enumerable.Repeat((object)"1", n).ToArray();
+                    foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(sql, @"to_date\('\{(\d+)\}', '([^']+)'\)"))
+                        args[int.Parse(m.Groups[1].Value)] = dates[m.Groups[2].Value];
+                }
+                PublicTrans.BeginTransaction();
+                var db = new Database();
+                if (db.ExecQuery(string.Format(sql, args)) == -1) failed.Add(f.Name + ": " + db.Err);
+                PublicTrans.RollBack();
+            }
+            Assert.True(failed.Count == 0, string.Join("\n", failed));
+        }
     }
 }
