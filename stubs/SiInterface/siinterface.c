@@ -1087,7 +1087,12 @@ EXPORT int INIT(char *err, char *a, char *b)
         close(fd);
     }
     afree_all();
-    if (err) { strncpy(err, msg, 1000); err[1000] = 0; }
+    if (err) {  /* the caller's buffer size is unknown: write the message only, at most 255 bytes of whole characters */
+        size_t n = strlen(msg);
+        if (n > 255) for (n = 255; n > 0 && (msg[n] & 0xC0) == 0x80; n--) ;
+        memcpy(err, msg, n);
+        err[n] = 0;
+    }
     pthread_mutex_unlock(&g_lock);
     return rc;
 }
