@@ -11,7 +11,12 @@ namespace HisHost
     {
         static void RegisterInpatientJobs()
         {
-            Verb("read-inpatient", "read-inpatient <住院流水号>: GetRegInfoInpatient", a => Run(m => Show(m.GetRegInfoInpatient(Inpatient(a)), lastPatient), a));
+            Verb("read-inpatient", "read-inpatient <住院流水号>: GetRegInfoInpatient（读卡窗口，或已登记者直接从中心读）", a => Run(m =>
+            {
+                int ret = Show(m.GetRegInfoInpatient(Inpatient(a)), lastPatient);
+                Console.WriteLine("  读到 " + lastPatient.SIMainInfo.Memo);
+                return ret;
+            }, a));
             Verb("register-inpatient", "register-inpatient <住院流水号>: GetRegInfoInpatient 后 UploadRegInfoInpatient（住院登记窗口）", a => Run(m =>
             {
                 PatientInfo p = Inpatient(a);
