@@ -100,7 +100,7 @@ namespace SyleLor
                 return -1;
             }
 
-            StringBuilder request = new StringBuilder(2048);
+            StringBuilder request = new StringBuilder(30048);
             List<SIFeeDetail> alFeeDetails = new List<SIFeeDetail>();
 
             iRes = this.localManager.GetFeeDetail(patient.ID, false, ref alFeeDetails);
