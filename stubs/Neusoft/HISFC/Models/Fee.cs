@@ -130,7 +130,21 @@ namespace Neusoft.HISFC.Models.SIInterface
         public decimal Rate { get; set; }
         public decimal Price { get; set; }
         public DateTime OperDate { get; set; }
-        public Base.Spell SpellCode { get; set; } = new Base.Spell();
+        public ItemSpell SpellCode { get; set; } = new ItemSpell();
+    }
+
+    /// <summary>中心项目的拼音码：src/ 既以字符串读写它，也读写它的 SpellCode</summary>
+    public class ItemSpell : Base.Spell
+    {
+        public static implicit operator ItemSpell(string spellCode)
+        {
+            return new ItemSpell { SpellCode = spellCode ?? "" };
+        }
+
+        public override string ToString()
+        {
+            return this.SpellCode;
+        }
     }
 
     /// <summary>HIS 项目与医保中心项目的对照</summary>

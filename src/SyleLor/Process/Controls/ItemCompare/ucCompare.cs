@@ -1055,7 +1055,7 @@ namespace SyleLor.Process.Controls.ItemCompare {
                         row["本地项目名称"] = compare.Name;
                         row["本地项目别名"] = compare.RegularName;
                         row["医保剂型"] = compare.CenterItem.DoseCode;
-                        row["医保拼音代码"] = compare.CenterItem.SpellCode.SpellCode;
+                        row["医保拼音代码"] = compare.CenterItem.SpellCode;
                         row["医保费用分类代码"] = compare.CenterItem.FeeCode;
                         row["医保目录级别"] = compare.CenterItem.ItemType;
                         row["医保目录等级"] = compare.CenterItem.ItemGrade;
@@ -1109,7 +1109,7 @@ namespace SyleLor.Process.Controls.ItemCompare {
                         row["中心项目英文名"] = item.EnglishName;
                         row["规格"] = item.Specs;
                         row["剂型"] = item.DoseCode;
-                        row["中心拼音码"] = item.SpellCode.SpellCode;
+                        row["中心拼音码"] = item.SpellCode;
                         row["费用分类"] = item.FeeCode;
                         row["目录级别"] = item.ItemType;
                         row["目录等级"] = item.ItemGrade;
@@ -1137,7 +1137,7 @@ namespace SyleLor.Process.Controls.ItemCompare {
                         row["本地项目名称"] = compare.Name;
                         row["本地项目别名"] = compare.RegularName;
                         row["医保剂型"] = compare.CenterItem.DoseCode;
-                        row["医保拼音代码"] = compare.CenterItem.SpellCode.SpellCode;
+                        row["医保拼音代码"] = compare.CenterItem.SpellCode;
                         row["医保费用分类代码"] = compare.CenterItem.FeeCode;
                         row["医保目录级别"] = compare.CenterItem.ItemType;
                         row["医保目录等级"] = compare.CenterItem.ItemGrade;
@@ -1473,7 +1473,7 @@ namespace SyleLor.Process.Controls.ItemCompare {
             }
             item.Specs = row["规格"].ToString();
             item.DoseCode = row["剂型"].ToString();
-            item.SpellCode.SpellCode = row["中心拼音码"].ToString();
+            item.SpellCode = row["中心拼音码"].ToString();
             item.FeeCode = row["费用分类"].ToString();
             item.ItemType = row["目录级别"].ToString();
             item.ItemGrade = row["目录等级"].ToString();
@@ -1517,7 +1517,7 @@ namespace SyleLor.Process.Controls.ItemCompare {
                 row["本地项目别名"] = item.NameCollection.RegularName;
                 row["医保剂型"] = centerItem.DoseCode;
                 row["医保规格"] = centerItem.Specs;
-                row["医保拼音代码"] =  centerItem.SpellCode.SpellCode;
+                row["医保拼音代码"] =  centerItem.SpellCode;
                 row["医保费用分类代码"] =  centerItem.FeeCode;
                 row["医保目录级别"] = centerItem.ItemType;
                 row["医保目录等级"] = centerItem.ItemGrade;
@@ -1601,7 +1601,7 @@ namespace SyleLor.Process.Controls.ItemCompare {
                 row["本地项目别名"] = "";
                 row["医保剂型"] = centerItem.DoseCode;
                 row["医保规格"] = centerItem.Specs;
-                row["医保拼音代码"] = centerItem.SpellCode.SpellCode;
+                row["医保拼音代码"] = centerItem.SpellCode;
                 row["医保费用分类代码"] = centerItem.FeeCode;
                 row["医保目录级别"] = centerItem.ItemType;
                 row["医保目录等级"] = centerItem.ItemGrade;
@@ -1806,7 +1806,7 @@ namespace SyleLor.Process.Controls.ItemCompare {
                     compare.RegularName = Row["本地项目别名"].ToString();
                     compare.CenterItem.DoseCode = Row["医保剂型"].ToString();
                     compare.CenterItem.Specs = Row["医保规格"].ToString();
-                    compare.CenterItem.SpellCode.SpellCode = Row["医保拼音代码"].ToString();
+                    compare.CenterItem.SpellCode = Row["医保拼音代码"].ToString();
                     compare.CenterItem.FeeCode = Row["医保费用分类代码"].ToString();
                     compare.CenterItem.ItemType = Row["医保目录级别"].ToString();
                     compare.CenterItem.ItemGrade = Row["医保目录等级"].ToString();
@@ -1851,7 +1851,7 @@ namespace SyleLor.Process.Controls.ItemCompare {
                     compare.RegularName = Row["本地项目别名"].ToString();
                     compare.CenterItem.DoseCode = Row["医保剂型"].ToString();
                     compare.CenterItem.Specs = Row["医保规格"].ToString();
-                    compare.CenterItem.SpellCode.SpellCode = Row["医保拼音代码"].ToString();
+                    compare.CenterItem.SpellCode = Row["医保拼音代码"].ToString();
                     compare.CenterItem.FeeCode = Row["医保费用分类代码"].ToString();
                     compare.CenterItem.ItemType = Row["医保目录级别"].ToString();
                     compare.CenterItem.ItemGrade = Row["医保目录等级"].ToString();
@@ -2008,7 +2008,7 @@ namespace SyleLor.Process.Controls.ItemCompare {
 							row["中心项目英文名"] = item.EnglishName;
 							row["规格"] = item.Specs;
 							row["剂型"] = item.DoseCode;
-							row["中心拼音码"] = item.SpellCode.SpellCode;
+							row["中心拼音码"] = item.SpellCode;
 							row["费用分类"] = item.FeeCode;
 							row["目录级别"] = item.ItemType;
 							row["目录等级"] = item.ItemGrade;
