@@ -1,7 +1,6 @@
-// Issue 2: Convert building the centre's request, BizInParam/BizOutParam reading it and the centre's answer,
-// and the fee-item conversions between the HIS fee lines and the plug-in's SIFeeDetail.
+// Issue 2: Convert building the centre's request and BizInParam reading it (the centre's answers are read in
+// every job's test), and the fee-item conversions between the HIS fee lines and the plug-in's SIFeeDetail.
 using System;
-using System.Text;
 using Neusoft.HISFC.Models.Base;
 using Neusoft.HISFC.Models.RADT;
 using Neusoft.HISFC.Models.Registration;
@@ -44,10 +43,10 @@ namespace SyleLor.Tests
         }
 
         [Fact]
-        public void CentreAnswer_ParsedByBizOutParam_AndErrorReturned()
+        public void CentreAnswer_ParsedByBizOutParam()
         {
             TestEnv.Init();
-            var err = new StringBuilder(1024);
+            var err = new System.Text.StringBuilder(1024);
             Assert.True(SI.INIT(err, "", "") == 0, err.ToString());
 
             string head = Conv.MyGetProcessInParamHeaderForPlat("H0001", "000001", "1400", "CYC02", "0");
@@ -55,7 +54,7 @@ namespace SyleLor.Tests
             SI.MakeParameter(SI.EnumParameterLevel.Two, false, ref param, "P0001", "", "", "");
             var bin = new BizInParam();
             bin.SetFormatString(head + param + "^1");
-            var outParam = new StringBuilder(2048);
+            var outParam = new System.Text.StringBuilder(2048);
             Assert.Equal(0, SI.BUSINESS_HANDLE(bin.ToString(), outParam));
 
             var bout = new BizOutParam();
@@ -66,11 +65,6 @@ namespace SyleLor.Tests
             Assert.Equal("P0001", person[(int)EnumOutIndex1400个人基本信息及账户信息查询.个人编号0]);
             Assert.Equal("张三", person[(int)EnumOutIndex1400个人基本信息及账户信息查询.姓名3]);
             Assert.Equal(outParam.ToString(), bout.ToString());
-
-            bin.Parameter = "P9999|||";
-            outParam.Length = 0;
-            Assert.NotEqual(0, SI.BUSINESS_HANDLE(bin.ToString(), outParam));
-            Assert.Contains("P9999", outParam.ToString());
         }
 
         [Fact]

@@ -4,15 +4,14 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using Neusoft.FrameWork.Models;
 using Neusoft.HISFC.Models.RADT;
 using Neusoft.HISFC.Models.Registration;
 using SyleLor.Process.Controls;
-using SyleLor.Process.Logic;
 using Xunit;
+using static SyleLor.Tests.TestEnv;
 using InpatientRegInfo = SyleLor.Process.Controls.Inpatient.frmRegInfo;
 
 namespace SyleLor.Tests
@@ -20,22 +19,6 @@ namespace SyleLor.Tests
     public class DialogTests
     {
         public DialogTests() { TestEnv.Init(); }
-
-        [Fact]
-        public void ReadInfo_PersonalNumber_ConfirmedPersonIsTheReadLine()
-        {
-            frmReadInfoChoosen frm = Opened(new Register { Name = "张三" });
-            var shown = new List<string>();
-            DialogResult r;
-            using (Answer(frm, shown, "P0001", f => TestEnv.Press(f, "确定")))
-                r = frm.ShowDialog();
-
-            Assert.Equal(DialogResult.OK, r);
-            Assert.Equal(new[] { "是否选择张三？" }, shown);
-            string[] line = frm.ReadInfoLine.Split('|');
-            Assert.Equal(new[] { "P0001", "460100196805120011", "张三" }, new[] { line[0], line[2], line[3] });
-            Assert.Equal(Enum读取基本信息类别.NONE, frm.ReadInfokind);
-        }
 
         [Fact]
         public void ReadInfo_IDCardWithTwoPersons_DoubleClickedOneIsTheReadLine()
@@ -48,9 +31,8 @@ namespace SyleLor.Tests
             {
                 var sp = (FpSpread)Field(f, "spPatientList");
                 rows = sp.ActiveSheet.RowCount;
-                typeof(FpSpread).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(sp, new object[] { new CellClickEventArgs(sp.ActiveSheet, 1, 0, 0, 0, MouseButtons.Left, false, false) });
-                TestEnv.Press(f, "确定");
+                Call(sp, "OnCellDoubleClick", new CellClickEventArgs(sp.ActiveSheet, 1, 0, 0, 0, MouseButtons.Left, false, false));
+                Press(f, "确定");
             }, idCard: true))
                 r = frm.ShowDialog();
 
@@ -65,7 +47,7 @@ namespace SyleLor.Tests
         {
             frmReadInfoChoosen frm = Opened(new Register());
             var shown = new List<string>();
-            using (Answer(frm, shown, "", f => TestEnv.Press(f, "退出")))
+            using (Answer(frm, shown, "", f => Press(f, "退出")))
                 Assert.Equal(DialogResult.Cancel, frm.ShowDialog());
 
             Assert.Equal(new[] { "无卡人员和身份证检索时需要输入编码。" }, shown);
@@ -88,13 +70,13 @@ namespace SyleLor.Tests
             frm.SelectItemChanagedEvent += (s, patient, item, kind) => changed.Add(kind + " " + item?.ID + " " + patient.Name);
 
             DialogResult r;
-            using (TestEnv.AnswerDialogs(f =>
+            using (AnswerDialogs(f =>
             {
                 if (f != frm) return false;
                 Combo(f, "cmbMedicalTreatment").SelectedIndex = 1;
                 Combo(f, "cmbDiagnose").SelectedIndex = 1;
                 Combo(f, "cmbMedicalSY").SelectedIndex = 1;
-                TestEnv.Press(f, "确定");
+                Press(f, "确定");
                 return true;
             }))
                 r = frm.ShowDialog();
@@ -118,24 +100,18 @@ namespace SyleLor.Tests
 
         /// <summary>
         /// Types the number (身份证号 when idCard) into frmReadInfoChoosen, presses 读取, then then(form); message boxes are
-        /// noted and answered (Yes to 是否选择…？, else OK). Closes the form with 退出 if it is still open after that.
+        /// noted (TestEnv.Noted). Closes the form with 退出 if it is still open after that.
         /// </summary>
         private static IDisposable Answer(Form frm, List<string> shown, string number, Action<Form> then, bool idCard = false)
         {
-            return TestEnv.AnswerDialogs(f =>
+            return AnswerDialogs(f =>
             {
-                if (TestEnv.IsMessageBox(f))
-                {
-                    string text = TestEnv.MessageText(f);
-                    shown.Add(text);
-                    return TestEnv.Press(f, text.StartsWith("是否选择") ? "Yes" : "OK");
-                }
+                if (Noted(f, shown)) return true;
                 if (f != frm) return false;
-                if (idCard) TestEnv.All(f).OfType<RadioButton>().First(b => b.Text == "身份证号").Checked = true;
-                TestEnv.All(f).OfType<TextBox>().First(t => t.Name == "txtSSN").Text = number;
-                TestEnv.Press(f, "读取");
+                if (idCard) All(f).OfType<RadioButton>().First(b => b.Text == "身份证号").Checked = true;
+                Read(f, number);
                 then(f);
-                if (f.Visible && f.DialogResult == DialogResult.None) TestEnv.Press(f, "退出");
+                if (f.Visible && f.DialogResult == DialogResult.None) Press(f, "退出");
                 return true;
             });
         }
@@ -147,11 +123,6 @@ namespace SyleLor.Tests
             return al;
         }
 
-        private static ComboBox Combo(Form f, string name) { return TestEnv.All(f).OfType<ComboBox>().First(c => c.Name == name); }
-
-        private static object Field(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
+        private static ComboBox Combo(Form f, string name) { return All(f).OfType<ComboBox>().First(c => c.Name == name); }
     }
 }

@@ -10,6 +10,7 @@ using Neusoft.HISFC.Models.SIInterface;
 using SyleLor.Process.Logic;
 using SyleLor.Process.Logic.Model;
 using Xunit;
+using static SyleLor.Tests.TestEnv;
 
 namespace SyleLor.Tests
 {
@@ -18,14 +19,6 @@ namespace SyleLor.Tests
         private readonly LocalManager lm = new LocalManager();
 
         public LocalManagerTests() { TestEnv.Init(); }
-
-        private static void Exec(string sql)
-        {
-            var db = new Database();
-            Assert.True(db.ExecNoQuery(sql) >= 0, db.Err + "\n" + sql);
-        }
-
-        private static string One(string sql) => new Database().ExecSqlReturnOne(sql);
 
         private static T Filled<T>(T p, string id, bool balanced) where T : PatientInfo
         {

@@ -4,23 +4,20 @@
 // new keys, registered with the centre as register-inpatient does (GetRegInfoInpatient, UploadRegInfoInpatient).
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
-using Neusoft.FrameWork.Management;
 using Neusoft.HISFC.Components.Common.Controls;
 using Neusoft.HISFC.Models.RADT;
 using SyleLor.Process.Controls;
 using SyleLor.Process.Logic;
 using Xunit;
+using static SyleLor.Tests.TestEnv;
 
 namespace SyleLor.Tests
 {
     public class ProcessSITests
     {
-        private static int count;
         private readonly List<string> shown = new List<string>();
 
         public ProcessSITests() { TestEnv.Init(); }
@@ -28,10 +25,8 @@ namespace SyleLor.Tests
         [Fact]
         public void Enter_ShowsThePatientAndTheLocalDetailsWithTheirTotal()
         {
-            string id = Registered();
-            var lm = new LocalManager();
-            lm.CreateDrugFeeDetail(id, false);
-            lm.CreateUndrugFeeDetail(id, false);
+            string id = Registered().ID;
+            HisHost.Program.CreateDetails(id);
 
             ucProcessSI uc = Screen(id);
             Assert.Empty(shown);
@@ -52,13 +47,13 @@ namespace SyleLor.Tests
         [Fact]
         public void Upload_CreatesAndUploadsTheMissingDetails()
         {
-            string id = Registered();
+            string id = Registered().ID;
             ucProcessSI uc = Screen(id);
 
             Click(uc, "btUpload_Click");
             Assert.Equal(new[] { "上传费用成功！" + Environment.NewLine }, shown);
             Assert.Equal("7 7", One("select concat(count(*), ' ', sum(case when upload_flag = '1' and detail_id is not null then 1 else 0 end)) from fin_ipb_sifeedetail_platform where inpatient_no = '" + id + "'"));
-            Assert.Equal(7, Centre("details.txt").Count(d => d[1] == Reg(id) && d[20] == "1")); // 2310
+            Assert.Equal(7, Centre("details.txt").Count(d => d[1] == RegisterId(id) && d[20] == "1")); // 2310
             Assert.Equal("0", One("select count(*) from fin_ipb_sifeedetail_platform where inpatient_no = '" + id + "' and upload_date <> fee_date")); // each its own
             Assert.Equal("合计金额：466.00", Text(uc, "lblFeeDetailMessage"));
         }
@@ -89,7 +84,7 @@ namespace SyleLor.Tests
             List<string> after = Details(id);
             Assert.Equal(7, after.Count);
             Assert.Empty(before.Intersect(after));
-            var centre = Centre("details.txt").Where(d => d[1] == Reg(id)).ToList();
+            var centre = Centre("details.txt").Where(d => d[1] == RegisterId(id)).ToList();
             Assert.True(before.All(b => centre.Single(d => d[0] == b)[20] == "0"), "2320 left details open"); // revoked
             Assert.True(after.All(a => centre.Single(d => d[0] == a)[20] == "1"));                            // 2310 again
             PatientInfo p = (PatientInfo)Field(uc, "currentPatientInfo");
@@ -114,7 +109,7 @@ namespace SyleLor.Tests
         [Fact]
         public void PreBalance_UploadsAndShowsThePreSettlementAmounts()
         {
-            string id = Registered();
+            string id = Registered().ID;
             ucProcessSI uc = Screen(id);
 
             Click(uc, "btPreBalance_Click");
@@ -128,13 +123,13 @@ namespace SyleLor.Tests
 
         #region the screen
 
-        /// <summary>The screen loaded as the host shows it, the number typed into ucQueryInpatientNo and Enter; boxes noted in shown.</summary>
+        /// <summary>The screen loaded as the host shows it, the number typed into ucQueryInpatientNo and Enter; boxes noted in shown (TestEnv.Noted).</summary>
         private ucProcessSI Screen(string number)
         {
             var uc = new ucProcessSI();
-            using (Answering())
+            using (Registering("P0005", shown))
             {
-                Invoke(uc, "ucProcessSI_Load", null, EventArgs.Empty);
+                Call(uc, "ucProcessSI_Load", null, EventArgs.Empty);
                 var query = (ucQueryInpatientNo)Field(uc, "ucQueryInpatientNo1");
                 query.TextBox.Text = number;
                 query.Query();
@@ -145,47 +140,7 @@ namespace SyleLor.Tests
         /// <summary>A button's Click handler, message boxes answered.</summary>
         private void Click(ucProcessSI uc, string handler)
         {
-            using (Answering()) Invoke(uc, handler, null, EventArgs.Empty);
-        }
-
-        /// <summary>Notes each message box and answers Yes to a question, else OK; the other dialogs as register-inpatient.</summary>
-        private IDisposable Answering()
-        {
-            return TestEnv.AnswerDialogs(f =>
-            {
-                if (TestEnv.IsMessageBox(f))
-                {
-                    string text = TestEnv.MessageText(f);
-                    shown.Add(text);
-                    return TestEnv.Press(f, text.StartsWith("是否") ? "Yes" : "OK");
-                }
-                if (f is frmReadInfoChoosen)
-                {
-                    TestEnv.All(f).OfType<TextBox>().First(t => t.Name == "txtSSN").Text = "P0005";
-                    TestEnv.Press(f, "读取");
-                    TestEnv.Press(f, "确定");
-                    if (f.DialogResult != DialogResult.OK) TestEnv.Press(f, "退出");
-                    return true;
-                }
-                if (f is SyleLor.Process.Controls.Inpatient.frmRegInfo)
-                {
-                    TestEnv.All(f).OfType<ComboBox>().First(c => c.Name == "cmbDiagnose").SelectedIndex = 0;
-                    TestEnv.Press(f, "确定");
-                    if (f.DialogResult != DialogResult.OK) TestEnv.Press(f, "取消");
-                    return true;
-                }
-                return false;
-            });
-        }
-
-        private static object Invoke(object o, string method, params object[] args)
-        {
-            return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
-        }
-
-        private static object Field(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+            using (Registering("P0005", shown)) Call(uc, handler, null, EventArgs.Empty);
         }
 
         private static string Text(ucProcessSI uc, string label) { return ((Control)Field(uc, label)).Text; }
@@ -194,70 +149,19 @@ namespace SyleLor.Tests
 
         #endregion
 
-        #region the inpatient
-
-        /// <summary>A new inpatient (copy of ZY0000000001) registered with the centre through the plug-in's dialogs.</summary>
-        private string Registered()
-        {
-            string id = "ZT9" + System.Threading.Interlocked.Increment(ref count).ToString("000000000");
-            foreach (string table in new[] { "fin_ipr_inmaininfo", "fin_ipb_medicinelist", "fin_ipb_itemlist", "met_com_diagnose" })
-            {
-                Exec("create temporary table t9 as select * from " + table + " where inpatient_no = 'ZY0000000001'");
-                Exec("update t9 set inpatient_no = '" + id + "'" + (table.EndsWith("list") ? ", recipe_no = concat(substr(recipe_no, 1, 2), '" + id + "')" : ""));
-                Exec("insert into " + table + " select * from t9");
-                Exec("drop temporary table t9");
-            }
-            PatientInfo p = new Neusoft.HISFC.BizProcess.Integrate.RADT().QueryPatientInfoByInpatientNO(id);
-            var m = new MedicareAchieve();
-            PublicTrans.BeginTransaction();
-            m.SetTrans(PublicTrans.Trans);
-            Assert.Equal(1, m.Connect());
-            m.BeginTranscation();
-            int ret;
-            using (Answering()) ret = m.GetRegInfoInpatient(p) == -1 ? -1 : m.UploadRegInfoInpatient(p);
-            if (ret == 1) { PublicTrans.Commit(); m.Commit(); }
-            else { PublicTrans.RollBack(); m.Rollback(); }
-            m.Disconnect();
-            Assert.True(ret == 1, m.ErrMsg + " | " + string.Join(" | ", shown));
-            shown.Clear();
-            return id;
-        }
+        #region the inpatient (TestEnv.Registered: a copy of ZY0000000001 registered through the dialogs)
 
         /// <summary>A registered inpatient whose seven details are created and uploaded (补传数据).</summary>
         private string Uploaded()
         {
-            string id = Registered();
+            string id = Registered().ID;
             Click(Screen(id), "btUpload_Click");
             Assert.Equal("0", One("select count(*) from fin_ipb_sifeedetail_platform where inpatient_no = '" + id + "' and upload_flag = '0'"));
             shown.Clear();
             return id;
         }
 
-        private static string Reg(string id) { return One("select register_id from fin_ipr_siinmaininfo_local where inpatient_no = '" + id + "' and balance_state = '0' and valid_flag = '1'"); }
-
-        private static List<string> Details(string id)
-        {
-            var db = new Database();
-            var l = new List<string>();
-            Assert.NotEqual(-1, db.ExecQuery("select detail_id from fin_ipb_sifeedetail_platform where inpatient_no = '" + id + "' order by detail_id"));
-            using (var rd = db.Reader) while (rd.Read()) l.Add(rd[0].ToString());
-            return l;
-        }
-
-        private static void Exec(string sql)
-        {
-            var db = new Database();
-            Assert.True(db.ExecNoQuery(sql) >= 0, db.Err + "\n" + sql);
-        }
-
-        private static string One(string sql) { return new Database().ExecSqlReturnOne(sql); }
-
-        /// <summary>Rows of a centre stand-in file (SI_DATA, tab-separated).</summary>
-        private static List<string[]> Centre(string file)
-        {
-            string path = Path.Combine(Environment.GetEnvironmentVariable("SI_DATA"), file);
-            return File.Exists(path) ? File.ReadAllLines(path).Select(l => l.Split('\t')).ToList() : new List<string[]>();
-        }
+        private static List<string> Details(string id) { return Column("select detail_id from fin_ipb_sifeedetail_platform where inpatient_no = '" + id + "' order by detail_id"); }
 
         #endregion
     }

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using Neusoft.FrameWork.Management;
@@ -13,6 +12,7 @@ using SyleLor.Process.Controls;
 using SyleLor.Process.Controls.ItemCompare;
 using SyleLor.Process.Controls.SIReport;
 using Xunit;
+using static SyleLor.Tests.TestEnv;
 
 namespace SyleLor.Tests
 {
@@ -21,22 +21,9 @@ namespace SyleLor.Tests
         private readonly List<string> messages = new List<string>();
         private readonly Queue<string> answers = new Queue<string>();
 
+        public ScreensTests() { TestEnv.Init(); }
+
         #region helpers
-
-        private static object Get(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                if (f != null) return f.GetValue(o);
-            }
-            throw new MissingFieldException(o.GetType().Name, name);
-        }
-
-        private static object Call(object o, string name, params object[] args)
-        {
-            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
-        }
 
         /// <summary>Runs a private Click handler (sender, EventArgs)</summary>
         private static void Click(object o, string handler)
@@ -55,37 +42,19 @@ namespace SyleLor.Tests
             }
         }
 
-        /// <summary>Shows a form, or a control in a form with the toolbar the HIS would make</summary>
+        /// <summary>Shows a form, or a control in a window with the toolbar the HIS would make (as example/HisHost's screen)</summary>
         private static Form Show(Control c)
         {
-            Form form = c as Form;
-            if (form == null)
-            {
-                form = new Form { Width = 1000, Height = 600 };
-                c.Dock = DockStyle.Fill;
-                form.Controls.Add(c);
-                ToolStrip ts = ((Neusoft.FrameWork.WinForms.Controls.ucBaseControl)c).CreateToolBar(form, null, null);
-                form.Controls.Add(ts);
-            }
+            Form form = HisHost.Program.Window(c);
             form.Show();
             Pump(300);
             return form;
         }
 
-        /// <summary>Answers every message box (next queued button, else OK) and records its text</summary>
+        /// <summary>Answers every message box (the next queued button, else as TestEnv.Noted) and records its text</summary>
         private IDisposable Answer()
         {
-            return TestEnv.AnswerDialogs(f =>
-            {
-                if (!TestEnv.IsMessageBox(f)) return false;
-                this.messages.Add(TestEnv.MessageText(f));
-                return TestEnv.Press(f, this.answers.Count > 0 ? this.answers.Dequeue() : "OK");
-            });
-        }
-
-        private static string One(string sql)
-        {
-            return new Database().ExecSqlReturnOne(sql);
+            return AnswerDialogs(f => IsMessageBox(f) && Noted(f, this.messages, this.answers.Count > 0 ? this.answers.Dequeue() : null));
         }
 
         private static int Find(SheetView sheet, int col, string text)
@@ -105,8 +74,8 @@ namespace SyleLor.Tests
             try
             {
                 Click(frm, "btDownLoadDrugList_Click");
-                Assert.Equal("下载成功！", ((Control)Get(frm, "lblDownLoadDrugList")).Text);
-                int rows = ((SheetView)Get(frm, "spDrugItem_Sheet1")).RowCount;
+                Assert.Equal("下载成功！", ((Control)Field(frm, "lblDownLoadDrugList")).Text);
+                int rows = ((SheetView)Field(frm, "spDrugItem_Sheet1")).RowCount;
                 Click(frm, "btImportDrugList_Click");
                 Assert.Contains("保存数据成功！", this.messages);
                 return rows;
@@ -122,7 +91,6 @@ namespace SyleLor.Tests
         [Fact]
         public void CatalogueDownloadAndImport()
         {
-            TestEnv.Init();
             using (this.Answer())
             {
                 new Database().ExecNoQuery("delete from fin_com_sidurg_platform");
@@ -147,7 +115,6 @@ namespace SyleLor.Tests
         [Fact]
         public void MappingSaveAndDelete()
         {
-            TestEnv.Init();
             using (this.Answer())
             {
                 this.DownloadAndImportDrugs();
@@ -156,9 +123,9 @@ namespace SyleLor.Tests
                 Form form = Show(uc);
                 try
                 {
-                    SheetView his = (SheetView)Get(uc, "fpHisItem_Sheet1");
-                    SheetView center = (SheetView)Get(uc, "fpCenterItem_Sheet1");
-                    SheetView compare = (SheetView)Get(uc, "fpCompareItem_Sheet1");
+                    SheetView his = (SheetView)Field(uc, "fpHisItem_Sheet1");
+                    SheetView center = (SheetView)Field(uc, "fpCenterItem_Sheet1");
+                    SheetView compare = (SheetView)Field(uc, "fpCompareItem_Sheet1");
                     ToolStrip toolStrip = form.Controls.OfType<ToolStrip>().First();
                     Func<string, ToolStripItem> button = text => toolStrip.Items.Cast<ToolStripItem>().First(i => i.Text == text);
 
@@ -167,7 +134,7 @@ namespace SyleLor.Tests
                     Assert.True(his.ActiveRowIndex >= 0);
                     Call(uc, "fpHisItem_CellDoubleClick", his, null);
                     // centre drugs by spell code (Enter), pick the first
-                    TextBox tbCenterSpell = (TextBox)Get(uc, "tbCenterSpell");
+                    TextBox tbCenterSpell = (TextBox)Field(uc, "tbCenterSpell");
                     tbCenterSpell.Text = "AMX";
                     Call(uc, "tbCenterSpell_KeyDown", tbCenterSpell, new KeyEventArgs(Keys.Return));
                     Assert.Equal("YP0001", center.Cells[0, 0].Text);
@@ -200,7 +167,6 @@ namespace SyleLor.Tests
         [Fact]
         public void MappingUpload()
         {
-            TestEnv.Init();
             using (this.Answer())
             {
                 new Database().ExecNoQuery("update fin_com_compare set upload_flag = '0' where pact_code = '6666'");
@@ -209,7 +175,7 @@ namespace SyleLor.Tests
                 Show(frm);
                 try
                 {
-                    SheetView sheet = (SheetView)Get(frm, "spCompareInfo_Sheet1");
+                    SheetView sheet = (SheetView)Field(frm, "spCompareInfo_Sheet1");
                     Click(frm, "btLoad_Click");
                     Assert.Equal(count, sheet.RowCount.ToString());
                     Assert.True(Find(sheet, 2, "Y00001") >= 0);
@@ -232,7 +198,6 @@ namespace SyleLor.Tests
         [Fact]
         public void SettlementStatistics()
         {
-            TestEnv.Init();
             Database db = new Database();
             db.ExecNoQuery("delete from fin_ipr_siinmaininfo_local where invoice_no like 'TST%'");
             string insert = "insert into fin_ipr_siinmaininfo_local (inpatient_no, balance_no, invoice_no, medical_type, name, pact_code, pact_name, " +
@@ -248,32 +213,32 @@ namespace SyleLor.Tests
                 Form form = Show(uc);
                 try
                 {
-                    ((DateTimePicker)Get(uc, "dtBeginDate")).Value = new DateTime(2001, 2, 3);
-                    ((DateTimePicker)Get(uc, "dtEndDate")).Value = new DateTime(2001, 2, 3);
+                    ((DateTimePicker)Field(uc, "dtBeginDate")).Value = new DateTime(2001, 2, 3);
+                    ((DateTimePicker)Field(uc, "dtEndDate")).Value = new DateTime(2001, 2, 3);
                     Click(uc, "btQuery_Click");
-                    SheetView sum = (SheetView)Get(Get(uc, "ucBalanceFeeTempStat1"), "neuSpread1_Sheet1");
+                    SheetView sum = (SheetView)Field(Field(uc, "ucBalanceFeeTempStat1"), "neuSpread1_Sheet1");
                     Assert.Equal(1, sum.RowCount);
                     Assert.Equal("普通门诊|2|92.80|35.24|50.00|7.56",
                         string.Join("|", Enumerable.Range(0, 6).Select(c => sum.Cells[0, c].Text)));
 
-                    ((ComboBox)Get(uc, "cmbtype")).SelectedIndex = 1;
+                    ((ComboBox)Field(uc, "cmbtype")).SelectedIndex = 1;
                     Click(uc, "btQuery_Click");
-                    SheetView detail = (SheetView)Get(Get(uc, "ucBalanceFeeDetailTempStat1"), "neuSpread1_Sheet1");
-                    Assert.True(((Control)Get(uc, "ucBalanceFeeDetailTempStat1")).Visible);
+                    SheetView detail = (SheetView)Field(Field(uc, "ucBalanceFeeDetailTempStat1"), "neuSpread1_Sheet1");
+                    Assert.True(((Control)Field(uc, "ucBalanceFeeDetailTempStat1")).Visible);
                     Assert.Equal(2, detail.RowCount);
                     Assert.Equal("张三", detail.Cells[0, 2].Text);
                     Assert.Equal("李四", detail.Cells[1, 2].Text);
 
                     // person type 退休人员 only; inpatient none
-                    ((ComboBox)Get(uc, "cbPersonType")).SelectedIndex = 1;
+                    ((ComboBox)Field(uc, "cbPersonType")).SelectedIndex = 1;
                     Click(uc, "btQuery_Click");
                     Assert.Equal(1, detail.RowCount);
                     Assert.Equal("李四", detail.Cells[0, 2].Text);
-                    ((RadioButton)Get(uc, "radioButton2")).Checked = true;
+                    ((RadioButton)Field(uc, "radioButton2")).Checked = true;
                     Click(uc, "btQuery_Click");
                     Assert.Equal(0, detail.RowCount);
 
-                    ((DateTimePicker)Get(uc, "dtBeginDate")).Value = new DateTime(2001, 2, 4);
+                    ((DateTimePicker)Field(uc, "dtBeginDate")).Value = new DateTime(2001, 2, 4);
                     Click(uc, "btQuery_Click");
                     Assert.Contains("开始日期不能大于结束日期！", this.messages);
                     Assert.DoesNotContain("统计患者费用明细出错！", this.messages);

@@ -1,13 +1,13 @@
 // Issue 9: settlement query, confirmation and request, the cancel of a registration's uploaded details, the ID
 // card and the number lookups, through MedicareAchieve as the HIS calls them (example/HisHost InpatientJobs.cs).
-// The settlement is one inpatient settled once (InpatientTests.Settled: a copy of ZY0000000001 赵六 P0005, 466.00).
+// The settlement is one inpatient settled once (TestEnv.Settled: a copy of ZY0000000001 赵六 P0005, 466.00).
 using System;
 using System.Linq;
 using Neusoft.FrameWork.Management;
 using Neusoft.HISFC.Models.RADT;
-using SyleLor.Process.Logic;
 using Xunit;
-using static SyleLor.Tests.InpatientTests;
+using static HisHost.Program;
+using static SyleLor.Tests.TestEnv;
 
 namespace SyleLor.Tests
 {
@@ -40,6 +40,7 @@ namespace SyleLor.Tests
         public void BalanceFeeCommit_ConfirmsOnce_ThenTheCentresMessage()
         {
             PatientInfo p = Settlement(out string fee);
+            string lastErr = null;
             Func<string, int> commit = id => His(m =>
             {
                 string param = "";
@@ -55,13 +56,11 @@ namespace SyleLor.Tests
             Assert.EndsWith("未找到结算记录 [JS99999999]", lastErr);
         }
 
-        private static string lastErr;
-
         [Fact]
         public void YBSendFee_TheCentreRecordsTheRequest()
         {
             PatientInfo p = Settlement(out string fee);
-            string reg = One("select register_id from fin_ipr_siinmaininfo_local where inpatient_no = '" + p.ID + "' and balance_state = '0'");
+            string reg = RegisterId(p.ID);
 
             Ok(m =>
             {
@@ -76,12 +75,10 @@ namespace SyleLor.Tests
         public void DeleteUpLoadFeeDetailsInpatient_CancelsTheRegistrationsLiveDetails()
         {
             PatientInfo p = Inpatient(Registered().ID);
-            string reg = One("select register_id from fin_ipr_siinmaininfo_local where inpatient_no = '" + p.ID + "' and balance_state = '0'");
+            string reg = RegisterId(p.ID);
             Ok(m =>
             {
-                var local = new LocalManager();
-                local.CreateDrugFeeDetail(p.ID, false);
-                local.CreateUndrugFeeDetail(p.ID, false);
+                CreateDetails(p.ID);
                 return m.MyUploadFeeItemInpatient(p);
             });
             Assert.Equal(7, Centre("details.txt").Count(d => d[1] == reg && d[20] == "1"));

@@ -21,16 +21,6 @@ namespace SyleLor.Process
         /// </summary>
         private const string SI_DLL_NAME = "SiInterface";
 
-        /// <summary>
-        /// 医保接口配置文件名称（在程序目录下）
-        /// </summary>
-        private const string SI_INI_FILE_NAME = "HNSIPlatform.INI";
-
-        /// <summary>
-        /// 流程控制参数所在的配置节
-        /// </summary>
-        private const string SI_INI_PROCESS_SECTION = "PROCESS_SETTING";
-
         #endregion
 
         #region 枚举
@@ -100,20 +90,12 @@ namespace SyleLor.Process
         /// <param name="values">参数值，null 按空串处理</param>
         public static void MakeParameter(EnumParameterLevel level, bool isHeadSeparator, ref string result, params string[] values)
         {
-            string separator = GetSeparator(level);
+            string separator = level == EnumParameterLevel.Zero || level == EnumParameterLevel.One ? "^" : "|";
 
-            StringBuilder sb = new StringBuilder();
-            if (isHeadSeparator)
+            StringBuilder sb = new StringBuilder(isHeadSeparator ? separator : string.Empty);
+            foreach (string value in values)
             {
-                sb.Append(separator);
-            }
-            if (values != null)
-            {
-                foreach (string value in values)
-                {
-                    sb.Append(value == null ? string.Empty : value);
-                    sb.Append(separator);
-                }
+                sb.Append(value).Append(separator);
             }
 
             result = sb.ToString();
@@ -162,23 +144,6 @@ namespace SyleLor.Process
             return value;
         }
 
-        /// <summary>
-        /// 取参数级别对应的分隔符
-        /// </summary>
-        /// <param name="level">参数级别</param>
-        /// <returns>分隔符</returns>
-        private static string GetSeparator(EnumParameterLevel level)
-        {
-            switch (level)
-            {
-                case EnumParameterLevel.Zero:
-                case EnumParameterLevel.One:
-                    return "^";
-                default:
-                    return "|";
-            }
-        }
-
         #endregion
 
         #region 接口配置
@@ -190,17 +155,8 @@ namespace SyleLor.Process
         /// <returns>配置值，没有配置时返回空串</returns>
         public static string QueryControlerInfo(interfaceType type)
         {
-            string key = string.Empty;
-            switch (type)
-            {
-                case interfaceType.门诊药品收费与医保上传同步吗:
-                    key = "IS_UPLOAD_IMMEDIATE";
-                    break;
-                default:
-                    return string.Empty;
-            }
-
-            return Function.ReadPrivateProfile(SI_INI_PROCESS_SECTION, key, Function.CurrentPath + "\\" + SI_INI_FILE_NAME);
+            //唯一的控制参数：门诊药品收费与医保上传同步吗
+            return Function.ReadPrivateProfile("PROCESS_SETTING", "IS_UPLOAD_IMMEDIATE", Function.CurrentPath + "\\HNSIPlatform.INI");
         }
 
         #endregion

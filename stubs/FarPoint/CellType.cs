@@ -31,32 +31,21 @@ namespace FarPoint.Win.Spread.CellType
     }
 
     /// <summary>
-    /// 数字单元格：默认两位小数，靠右
+    /// 数字单元格：两位小数，靠右
     /// </summary>
     public class NumberCellType : BaseCellType
     {
-        private int decimalPlaces = 2;
-
-        public int DecimalPlaces
-        {
-            get { return this.decimalPlaces; }
-            set { this.decimalPlaces = value; }
-        }
-
         internal override string Format(object value)
         {
-            if (value == null || value is DBNull) return "";
-            decimal d;
-            if (value is IConvertible && !(value is string) && !(value is DateTime) && !(value is bool))
+            if (value == null) return "";
+            try
             {
-                try { d = System.Convert.ToDecimal(value); }
-                catch { return base.Format(value); }
+                return System.Convert.ToDecimal(value, CultureInfo.InvariantCulture).ToString("F2", CultureInfo.InvariantCulture);
             }
-            else if (!decimal.TryParse(value.ToString(), NumberStyles.Any, CultureInfo.InvariantCulture, out d))
+            catch (Exception)
             {
                 return base.Format(value);
             }
-            return d.ToString("F" + this.decimalPlaces, CultureInfo.InvariantCulture);
         }
 
         internal override object Parse(string text)
@@ -72,34 +61,21 @@ namespace FarPoint.Win.Spread.CellType
     /// <summary>
     /// 日期时间显示格式
     /// </summary>
-    public enum DateTimeFormat { ShortDate, LongDate, TimeOnly, ShortDateWithTime, UserDefined }
+    public enum DateTimeFormat { ShortDate, TimeOnly }
 
     /// <summary>
-    /// 日期时间单元格
+    /// 日期时间单元格：ShortDate 为 yyyy-MM-dd，TimeOnly 为 HH:mm:ss
     /// </summary>
     public class DateTimeCellType : BaseCellType
     {
-        private DateTimeFormat dateTimeFormat = DateTimeFormat.ShortDate;
-
-        public DateTimeFormat DateTimeFormat
-        {
-            get { return this.dateTimeFormat; }
-            set { this.dateTimeFormat = value; }
-        }
+        public DateTimeFormat DateTimeFormat { get; set; }
 
         internal override string Format(object value)
         {
-            if (value == null || value is DBNull) return "";
             DateTime dt;
             if (value is DateTime) dt = (DateTime)value;
-            else if (!DateTime.TryParse(value.ToString(), out dt)) return base.Format(value);
-            switch (this.dateTimeFormat)
-            {
-                case DateTimeFormat.TimeOnly: return dt.ToString("HH:mm:ss");
-                case DateTimeFormat.ShortDateWithTime: return dt.ToString("yyyy-MM-dd HH:mm:ss");
-                case DateTimeFormat.LongDate: return dt.ToString("yyyy年M月d日");
-                default: return dt.ToString("yyyy-MM-dd");
-            }
+            else if (value == null || !DateTime.TryParse(value.ToString(), out dt)) return base.Format(value);
+            return dt.ToString(this.DateTimeFormat == DateTimeFormat.TimeOnly ? "HH:mm:ss" : "yyyy-MM-dd");
         }
 
         internal override object Parse(string text)

@@ -6,43 +6,30 @@ namespace FarPoint.Win
     /// <summary>
     /// 视觉样式（设计器设置，不影响显示）
     /// </summary>
-    public enum VisualStyles { Auto, On, Off }
+    public enum VisualStyles { Off }
 
     /// <summary>
-    /// 线条边框（设计器设置）
+    /// 线条边框（设计器设置，不画）
     /// </summary>
     public class LineBorder
     {
         public LineBorder(Color color, int thickness, bool left, bool top, bool right, bool bottom)
         {
-            this.Color = color;
-            this.Thickness = thickness;
-            this.Left = left;
-            this.Top = top;
-            this.Right = right;
-            this.Bottom = bottom;
         }
-
-        public Color Color { get; set; }
-        public int Thickness { get; set; }
-        public bool Left { get; set; }
-        public bool Top { get; set; }
-        public bool Right { get; set; }
-        public bool Bottom { get; set; }
     }
 }
 
 namespace FarPoint.Win.Spread
 {
     /// <summary>
-    /// 滚动条显示方式
+    /// 滚动条显示方式（需要时显示）
     /// </summary>
-    public enum ScrollBarPolicy { AsNeeded, Always, Never }
+    public enum ScrollBarPolicy { AsNeeded }
 
     /// <summary>
     /// 表单操作模式：ReadOnly 不可编辑；RowMode 整行选择
     /// </summary>
-    public enum OperationMode { Normal, ReadOnly, RowMode, SingleSelect, MultiSelect, ExtendedSelect }
+    public enum OperationMode { Normal, ReadOnly, RowMode }
 
     /// <summary>
     /// 提示框外观（设计器设置）
@@ -59,8 +46,6 @@ namespace FarPoint.Win.Spread
     /// </summary>
     public class SheetSkin
     {
-        public SheetSkin(string name) { this.Name = name; }
-        public string Name { get; private set; }
     }
 
     /// <summary>
@@ -68,8 +53,8 @@ namespace FarPoint.Win.Spread
     /// </summary>
     public static class DefaultSkins
     {
-        public static readonly SheetSkin Colorful4 = new SheetSkin("Colorful4");
-        public static readonly SheetSkin Professional3 = new SheetSkin("Professional3");
+        public static readonly SheetSkin Colorful4 = new SheetSkin();
+        public static readonly SheetSkin Professional3 = new SheetSkin();
     }
 
     /// <summary>
@@ -78,31 +63,18 @@ namespace FarPoint.Win.Spread
     public delegate void CellClickEventHandler(object sender, CellClickEventArgs e);
 
     /// <summary>
-    /// 单元格点击事件参数：Row/Column 为表单的行列；点在列头上时 ColumnHeader 为 true
+    /// 单元格点击事件参数：Row 为表单的行；点在列头上时 ColumnHeader 为 true
     /// </summary>
     public class CellClickEventArgs : System.EventArgs
     {
         public CellClickEventArgs(SheetView view, int row, int column, int x, int y, System.Windows.Forms.MouseButtons button, bool columnHeader, bool rowHeader)
         {
-            this.View = view;
             this.Row = row;
-            this.Column = column;
-            this.X = x;
-            this.Y = y;
-            this.Button = button;
             this.ColumnHeader = columnHeader;
-            this.RowHeader = rowHeader;
         }
 
-        public SheetView View { get; private set; }
         public int Row { get; private set; }
-        public int Column { get; private set; }
-        public int X { get; private set; }
-        public int Y { get; private set; }
-        public System.Windows.Forms.MouseButtons Button { get; private set; }
         public bool ColumnHeader { get; private set; }
-        public bool RowHeader { get; private set; }
-        public bool Cancel { get; set; }
     }
 }
 
@@ -114,12 +86,12 @@ namespace FarPoint.Win.Spread.Model
     public enum ReferenceStyle { A1, R1C1 }
 
     /// <summary>
-    /// 选择单位
+    /// 选择单位：Row 整行选择
     /// </summary>
-    public enum SelectionUnit { Cell, Row, Column }
+    public enum SelectionUnit { Cell, Row }
 
     /// <summary>
-    /// 导出时包含的表头
+    /// 导出时包含的表头：列头
     /// </summary>
-    public enum IncludeHeaders { None, ColumnHeadersCustomOnly, RowHeadersCustomOnly, BothCustomOnly }
+    public enum IncludeHeaders { ColumnHeadersCustomOnly }
 }

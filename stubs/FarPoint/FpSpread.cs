@@ -19,13 +19,10 @@ namespace FarPoint.Win.Spread
         #region 变量
 
         private readonly DataGridView grid = new DataGridView();
-        private int activeSheetIndex;
         private bool syncPending;
         private bool syncing;
         private int sortColumn = -1;
         private bool sortAscending;
-        private ScrollBarPolicy horizontalScrollBarPolicy = ScrollBarPolicy.AsNeeded;
-        private ScrollBarPolicy verticalScrollBarPolicy = ScrollBarPolicy.AsNeeded;
 
         #endregion
 
@@ -53,7 +50,6 @@ namespace FarPoint.Win.Spread
             this.grid.MouseDoubleClick += this.grid_MouseDoubleClick;
             this.grid.ColumnHeaderMouseClick += this.grid_ColumnHeaderMouseClick;
             this.grid.RowPostPaint += this.grid_RowPostPaint;
-            this.grid.KeyDown += delegate(object sender, KeyEventArgs e) { this.OnKeyDown(e); };
             this.Controls.Add(this.grid);
         }
 
@@ -65,49 +61,19 @@ namespace FarPoint.Win.Spread
         public SheetViewCollection Sheets { get; private set; }
 
         /// <summary>
-        /// 当前显示的表单
+        /// 当前显示的表单（第一个表单）
         /// </summary>
         public SheetView ActiveSheet
         {
-            get { return this.activeSheetIndex < this.Sheets.Count ? this.Sheets[this.activeSheetIndex] : null; }
-            set
-            {
-                int index = this.Sheets.IndexOf(value);
-                if (index < 0)
-                {
-                    this.Sheets.Add(value);
-                    index = this.Sheets.Count - 1;
-                }
-                this.ActiveSheetIndex = index;
-            }
+            get { return this.Sheets.list.Count > 0 ? this.Sheets.list[0] : null; }
         }
 
-        public int ActiveSheetIndex
-        {
-            get { return this.activeSheetIndex; }
-            set
-            {
-                this.activeSheetIndex = value;
-                this.sortColumn = -1;
-                this.ScheduleSync();
-            }
-        }
-
+        // 设计器设置，不影响显示（滚动条总是需要时显示）
         public string About { get; set; }
         public string FileName { get; set; }
         public TipAppearance TextTipAppearance { get; set; }
-
-        public ScrollBarPolicy HorizontalScrollBarPolicy
-        {
-            get { return this.horizontalScrollBarPolicy; }
-            set { this.horizontalScrollBarPolicy = value; this.ApplyScrollBars(); }
-        }
-
-        public ScrollBarPolicy VerticalScrollBarPolicy
-        {
-            get { return this.verticalScrollBarPolicy; }
-            set { this.verticalScrollBarPolicy = value; this.ApplyScrollBars(); }
-        }
+        public ScrollBarPolicy HorizontalScrollBarPolicy { get; set; }
+        public ScrollBarPolicy VerticalScrollBarPolicy { get; set; }
 
         #endregion
 
@@ -144,7 +110,7 @@ namespace FarPoint.Win.Spread
         }
 
         /// <summary>
-        /// 把当前表单保存为制表符分隔的文本（UTF-8），第一行为列头；只写显示的列
+        /// 把当前表单保存为制表符分隔的文本（UTF-8），第一行为列头（includeHeaders 只有列头一种）；只写显示的列
         /// </summary>
         public bool SaveExcel(string fileName, IncludeHeaders includeHeaders)
         {
@@ -159,12 +125,9 @@ namespace FarPoint.Win.Spread
                     if (sheet.columns[c].Visible) shown.Add(c);
                 }
                 StringBuilder sb = new StringBuilder();
-                if (includeHeaders == IncludeHeaders.ColumnHeadersCustomOnly || includeHeaders == IncludeHeaders.BothCustomOnly)
-                {
-                    List<string> labels = new List<string>();
-                    foreach (int c in shown) labels.Add(Clean(sheet.columns[c].ShownLabel(c)));
-                    sb.Append(string.Join("\t", labels.ToArray())).Append("\r\n");
-                }
+                List<string> labels = new List<string>();
+                foreach (int c in shown) labels.Add(Clean(sheet.columns[c].ShownLabel(c)));
+                sb.Append(string.Join("\t", labels.ToArray())).Append("\r\n");
                 for (int r = 0; r < sheet.rows.Count; r++)
                 {
                     List<string> texts = new List<string>();
@@ -224,13 +187,6 @@ namespace FarPoint.Win.Spread
             this.Sync();
         }
 
-        private void ApplyScrollBars()
-        {
-            bool h = this.horizontalScrollBarPolicy != ScrollBarPolicy.Never;
-            bool v = this.verticalScrollBarPolicy != ScrollBarPolicy.Never;
-            this.grid.ScrollBars = h && v ? ScrollBars.Both : h ? ScrollBars.Horizontal : v ? ScrollBars.Vertical : ScrollBars.None;
-        }
-
         /// <summary>
         /// 按表单刷新表格：列、行数、样式、当前行
         /// </summary>
@@ -268,7 +224,7 @@ namespace FarPoint.Win.Spread
                     gc.HeaderText = column.ShownLabel(c);
                     gc.Width = Math.Max(2, (int)column.Width);
                     gc.Visible = column.Visible;
-                    gc.DefaultCellStyle.Alignment = column.CellType != null && column.CellType.RightAligned
+                    gc.DefaultCellStyle.Alignment = sheet.CellTypeOf(c).RightAligned
                         ? DataGridViewContentAlignment.MiddleRight : DataGridViewContentAlignment.MiddleLeft;
                     gc.HeaderCell.SortGlyphDirection = c == this.sortColumn
                         ? (this.sortAscending ? SortOrder.Ascending : SortOrder.Descending) : SortOrder.None;
@@ -282,7 +238,7 @@ namespace FarPoint.Win.Spread
                 if (rowCount > 0)
                 {
                     int row = sheet.ClampRow(sheet.ActiveRowIndex);
-                    int col = sheet.ActiveColumnIndex;
+                    int col = sheet.activeColumnIndex;
                     if (col >= columnCount || !sheet.columns[col].Visible)
                     {
                         col = -1;
@@ -322,14 +278,12 @@ namespace FarPoint.Win.Spread
             if (!hs.BackColor.IsEmpty) header.BackColor = hs.BackColor;
             if (!hs.ForeColor.IsEmpty) header.ForeColor = hs.ForeColor;
             if (hs.Font != null) header.Font = hs.Font;
-            this.grid.ColumnHeadersVisible = sheet.ColumnHeader.Visible;
 
             DataGridViewCellStyle rowHeader = this.grid.RowHeadersDefaultCellStyle;
             StyleInfo rs = sheet.RowHeader.DefaultStyle;
             if (!rs.BackColor.IsEmpty) rowHeader.BackColor = rs.BackColor;
             if (!rs.ForeColor.IsEmpty) rowHeader.ForeColor = rs.ForeColor;
             if (rs.Font != null) rowHeader.Font = rs.Font;
-            this.grid.RowHeadersVisible = sheet.RowHeader.Visible;
             this.grid.RowHeadersWidth = Math.Max(4, (int)sheet.RowHeader.Columns.Get(0).Width);
 
             StyleInfo ds = sheet.DefaultStyle;
@@ -338,9 +292,7 @@ namespace FarPoint.Win.Spread
             if (ds.Font != null) this.grid.DefaultCellStyle.Font = ds.Font;
             this.grid.BackgroundColor = sheet.GrayAreaBackColor.IsEmpty ? Color.White : sheet.GrayAreaBackColor;
 
-            bool rowSelect = sheet.SelectionUnit == SelectionUnit.Row || sheet.OperationMode == OperationMode.RowMode
-                || sheet.OperationMode == OperationMode.SingleSelect || sheet.OperationMode == OperationMode.MultiSelect
-                || sheet.OperationMode == OperationMode.ExtendedSelect;
+            bool rowSelect = sheet.SelectionUnit == SelectionUnit.Row || sheet.OperationMode == OperationMode.RowMode;
             this.grid.SelectionMode = rowSelect ? DataGridViewSelectionMode.FullRowSelect : DataGridViewSelectionMode.CellSelect;
         }
 
@@ -367,18 +319,12 @@ namespace FarPoint.Win.Spread
         {
             SheetView sheet = this.ActiveSheet;
             if (sheet == null || e.RowIndex < 0 || e.RowIndex >= sheet.rows.Count) return;
-            Row row = sheet.rows[e.RowIndex];
-            Cell cell;
-            row.cells.TryGetValue(e.ColumnIndex, out cell);
-            Color fore = cell != null && !cell.ForeColor.IsEmpty ? cell.ForeColor : row.ForeColor;
-            Color back = cell != null && !cell.BackColor.IsEmpty ? cell.BackColor : row.BackColor;
+            Color fore = sheet.rows[e.RowIndex].ForeColor;
             if (!fore.IsEmpty)
             {
                 e.CellStyle.ForeColor = fore;
                 e.CellStyle.SelectionForeColor = fore;
             }
-            if (!back.IsEmpty) e.CellStyle.BackColor = back;
-            if (cell != null && cell.CellType != null && cell.CellType.RightAligned) e.CellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
         }
 
         private void grid_CurrentCellChanged(object sender, EventArgs e)
@@ -414,7 +360,6 @@ namespace FarPoint.Win.Spread
 
         private void grid_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
-            if (!this.grid.RowHeadersVisible) return;
             Rectangle r = new Rectangle(e.RowBounds.Left, e.RowBounds.Top, this.grid.RowHeadersWidth, e.RowBounds.Height);
             DataGridViewCellStyle style = this.grid.RowHeadersDefaultCellStyle;
             TextRenderer.DrawText(e.Graphics, (e.RowIndex + 1).ToString(), style.Font ?? this.grid.Font, r, style.ForeColor,
@@ -427,51 +372,24 @@ namespace FarPoint.Win.Spread
     /// <summary>
     /// 表单集合
     /// </summary>
-    public class SheetViewCollection : IEnumerable<SheetView>
+    public class SheetViewCollection
     {
         private readonly FpSpread owner;
-        private readonly List<SheetView> list = new List<SheetView>();
+        internal readonly List<SheetView> list = new List<SheetView>();
 
         internal SheetViewCollection(FpSpread owner)
         {
             this.owner = owner;
         }
 
-        public int Count
-        {
-            get { return this.list.Count; }
-        }
-
-        public SheetView this[int index]
-        {
-            get { return this.list[index]; }
-        }
-
-        public void Add(SheetView sheet)
-        {
-            sheet.owner = this.owner;
-            this.list.Add(sheet);
-            sheet.Changed();
-        }
-
         public void AddRange(SheetView[] sheets)
         {
-            foreach (SheetView sheet in sheets) this.Add(sheet);
-        }
-
-        public int IndexOf(SheetView sheet)
-        {
-            return this.list.IndexOf(sheet);
-        }
-
-        public IEnumerator<SheetView> GetEnumerator()
-        {
-            return this.list.GetEnumerator();
-        }
-
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
-        {
-            return this.list.GetEnumerator();
+            foreach (SheetView sheet in sheets)
+            {
+                sheet.owner = this.owner;
+                this.list.Add(sheet);
+                sheet.Changed();
+            }
         }
     }
 }

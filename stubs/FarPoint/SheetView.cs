@@ -1,9 +1,9 @@
 // FarPoint Spread 表单模型（FarPoint.Win.Spread.SheetView 及其行、列、单元格、样式）的替身：
-// 保存界面放进表格的内容，或绑定 DataView/DataTable/DataSet；由 FpSpread 显示。
+// 保存界面放进表格的内容，或绑定 DataView/DataTable；由 FpSpread 显示。
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -13,7 +13,7 @@ using FarPoint.Win.Spread.Model;
 namespace FarPoint.Win.Spread
 {
     /// <summary>
-    /// 样式：颜色、字体、锁定
+    /// 样式：颜色、字体、锁定（其余为设计器设置）
     /// </summary>
     public class StyleInfo
     {
@@ -32,19 +32,20 @@ namespace FarPoint.Win.Spread
     {
         #region 变量
 
+        private static readonly BaseCellType plain = new TextCellType();
+
         internal readonly List<Row> rows = new List<Row>();
         internal readonly List<Column> columns = new List<Column>();
         internal FpSpread owner;
 
         private int activeRowIndex;
-        private int activeColumnIndex;
+        internal int activeColumnIndex;
         internal int selectionRow = -1;
 
         private object dataSource;
-        private string dataMember = "";
-        private IBindingList boundList;
+        private DataView view;
         private bool bindDirty;
-        private readonly Dictionary<object, Row> boundRows = new Dictionary<object, Row>();
+        private readonly Dictionary<DataRow, Row> boundRows = new Dictionary<DataRow, Row>();
 
         #endregion
 
@@ -56,22 +57,19 @@ namespace FarPoint.Win.Spread
             this.Reset();
         }
 
-        public SheetView(string sheetName) : this()
-        {
-            this.SheetName = sheetName;
-        }
-
         #region 属性
 
+        // 设计器设置，不影响显示
         public string SheetName { get; set; }
         public ReferenceStyle ReferenceStyle { get; set; }
         public SheetSkin ActiveSkin { get; set; }
         public VisualStyles VisualStyles { get; set; }
+        public StyleInfo SheetCornerStyle { get; set; }
+
         public Color GrayAreaBackColor { get; set; }
         public SelectionUnit SelectionUnit { get; set; }
         public OperationMode OperationMode { get; set; }
         public StyleInfo DefaultStyle { get; set; }
-        public StyleInfo SheetCornerStyle { get; set; }
         public ColumnHeader ColumnHeader { get; private set; }
         public RowHeader RowHeader { get; private set; }
         public Rows Rows { get; private set; }
@@ -110,64 +108,40 @@ namespace FarPoint.Win.Spread
         }
 
         /// <summary>
-        /// 当前列
-        /// </summary>
-        public int ActiveColumnIndex
-        {
-            get { return this.activeColumnIndex; }
-            set
-            {
-                this.activeColumnIndex = Math.Max(0, value);
-                this.Changed();
-            }
-        }
-
-        /// <summary>
-        /// 数据源（DataView、DataTable、DataSet+DataMember 或列表）；数据源变化时表单随之刷新
+        /// 数据源（DataView 或 DataTable）：按字段生成列；数据源变化时表单随之刷新
         /// </summary>
         public object DataSource
         {
             get { return this.dataSource; }
             set
             {
+                this.Unbind();
                 this.dataSource = value;
-                this.Bind();
+                DataTable table = value as DataTable;
+                this.view = table != null ? table.DefaultView : value as DataView;
+                if (this.view != null)
+                {
+                    this.view.ListChanged += this.view_ListChanged;
+                    this.bindDirty = true;
+                    this.EnsureBound();
+                }
+                this.Changed();
             }
         }
-
-        public string DataMember
-        {
-            get { return this.dataMember; }
-            set
-            {
-                this.dataMember = value ?? "";
-                if (this.dataSource != null) this.Bind();
-            }
-        }
-
-        /// <summary>
-        /// 绑定时按数据源的字段生成列
-        /// </summary>
-        public bool AutoGenerateColumns { get; set; }
 
         #endregion
 
         #region 方法
 
         /// <summary>
-        /// 恢复初始状态：无行无列，默认样式
+        /// 恢复初始状态：无数据源、无行无列，默认样式
         /// </summary>
         public void Reset()
         {
             this.Unbind();
             this.dataSource = null;
-            this.dataMember = "";
             this.rows.Clear();
             this.columns.Clear();
-            this.SheetName = "Sheet1";
-            this.ReferenceStyle = ReferenceStyle.A1;
-            this.ActiveSkin = null;
-            this.VisualStyles = VisualStyles.Auto;
             this.GrayAreaBackColor = Color.Empty;
             this.SelectionUnit = SelectionUnit.Cell;
             this.OperationMode = OperationMode.Normal;
@@ -175,7 +149,6 @@ namespace FarPoint.Win.Spread
             this.SheetCornerStyle = new StyleInfo();
             this.ColumnHeader = new ColumnHeader();
             this.RowHeader = new RowHeader(this);
-            this.AutoGenerateColumns = true;
             this.activeRowIndex = 0;
             this.activeColumnIndex = 0;
             this.selectionRow = -1;
@@ -228,11 +201,7 @@ namespace FarPoint.Win.Spread
 
         internal int ClampRow(int row)
         {
-            int count = this.RowCount;
-            if (count <= 0) return 0;
-            if (row < 0) return 0;
-            if (row >= count) return count - 1;
-            return row;
+            return Math.Max(0, Math.Min(row, this.RowCount - 1));
         }
 
         internal void SetActiveFromView(int row, int column)
@@ -242,66 +211,69 @@ namespace FarPoint.Win.Spread
         }
 
         /// <summary>
-        /// 单元格显示的文字（不新建单元格）
+        /// 单元格显示的文字
         /// </summary>
         internal string TextAt(int row, int column)
         {
             if (row < 0 || row >= this.rows.Count) return "";
-            Row r = this.rows[row];
-            Cell cell;
-            if (r.cells.TryGetValue(column, out cell)) return cell.Text;
-            return Format(this.CellTypeOf(null, column), this.ValueAt(r, column, null));
+            return this.CellTypeOf(column).Format(this.ValueAt(this.rows[row], column));
         }
 
-        internal object ValueAt(Row row, int column, object stored)
+        internal BaseCellType CellTypeOf(int column)
         {
-            if (row.dataItem != null && column >= 0 && column < this.columns.Count && this.columns[column].descriptor != null)
+            BaseCellType cellType = column >= 0 && column < this.columns.Count ? this.columns[column].CellType : null;
+            return cellType ?? plain;
+        }
+
+        /// <summary>
+        /// 单元格的值：绑定的行取数据行的字段，否则取放进去的值
+        /// </summary>
+        internal object ValueAt(Row row, int column)
+        {
+            string field = this.FieldOf(row, column);
+            if (field != null)
             {
-                object value = this.columns[column].descriptor.GetValue(row.dataItem);
+                object value = row.dataItem[field];
                 return value is DBNull ? null : value;
             }
+            object stored;
+            row.values.TryGetValue(column, out stored);
             return stored;
         }
 
-        internal bool SetBoundValue(Row row, int column, object value)
+        internal void SetValue(Row row, int column, object value)
         {
-            if (row.dataItem == null || column < 0 || column >= this.columns.Count || this.columns[column].descriptor == null) return false;
-            PropertyDescriptor pd = this.columns[column].descriptor;
-            try
+            string field = this.FieldOf(row, column);
+            if (field == null)
             {
-                Type type = Nullable.GetUnderlyingType(pd.PropertyType) ?? pd.PropertyType;
-                object v = value;
-                if (v == null || (v is string && (string)v == "" && type != typeof(string))) v = DBNull.Value;
-                else if (type != typeof(object) && !type.IsInstanceOfType(v)) v = System.Convert.ChangeType(v, type);
-                pd.SetValue(row.dataItem, v);
+                row.values[column] = value;
             }
-            catch (Exception)
+            else
             {
+                try
+                {
+                    Type type = this.view.Table.Columns[field].DataType;
+                    object v = value;
+                    if (v == null || (v is string && (string)v == "" && type != typeof(string))) v = DBNull.Value;
+                    else if (type != typeof(object) && !type.IsInstanceOfType(v)) v = System.Convert.ChangeType(v, type);
+                    row.dataItem[field] = v;
+                }
+                catch (Exception)
+                {
+                }
             }
-            return true;
+            this.Changed();
         }
 
-        internal BaseCellType CellTypeOf(Cell cell, int column)
+        private string FieldOf(Row row, int column)
         {
-            if (cell != null && cell.CellType != null) return cell.CellType;
-            if (column >= 0 && column < this.columns.Count) return this.columns[column].CellType;
-            return null;
-        }
-
-        internal static string Format(BaseCellType cellType, object value)
-        {
-            if (cellType != null) return cellType.Format(value);
-            if (value == null || value is DBNull) return "";
-            return System.Convert.ToString(value);
+            if (row.dataItem == null || column < 0 || column >= this.columns.Count) return null;
+            return this.columns[column].dataField;
         }
 
         internal bool IsEditable(int row, int column)
         {
-            if (this.OperationMode != OperationMode.Normal && this.OperationMode != OperationMode.RowMode) return false;
-            if (row < 0 || row >= this.rows.Count) return false;
-            Cell cell;
-            if (this.rows[row].cells.TryGetValue(column, out cell)) return !cell.Locked;
-            return !this.rows[row].Locked && !(column < this.columns.Count && this.columns[column].Locked);
+            return this.OperationMode != OperationMode.ReadOnly && row >= 0 && row < this.rows.Count && !this.DefaultStyle.Locked;
         }
 
         /// <summary>
@@ -310,18 +282,16 @@ namespace FarPoint.Win.Spread
         internal void SortRows(int column, bool ascending)
         {
             this.EnsureBound();
-            List<KeyValuePair<string, Row>> keyed = new List<KeyValuePair<string, Row>>();
-            for (int i = 0; i < this.rows.Count; i++) keyed.Add(new KeyValuePair<string, Row>(this.TextAt(i, column), this.rows[i]));
-            Comparison<string> compare = delegate(string a, string b)
+            Comparer<string> comparer = Comparer<string>.Create(delegate(string a, string b)
             {
                 decimal da, db;
                 if (decimal.TryParse(a, out da) && decimal.TryParse(b, out db)) return da.CompareTo(db);
                 return string.Compare(a, b, StringComparison.CurrentCulture);
-            };
-            IEnumerable<KeyValuePair<string, Row>> sorted = ascending
-                ? keyed.OrderBy(k => k.Key, Comparer<string>.Create(compare))
-                : keyed.OrderByDescending(k => k.Key, Comparer<string>.Create(compare));
-            List<Row> result = sorted.Select(k => k.Value).ToList();
+            });
+            List<KeyValuePair<string, Row>> keyed = new List<KeyValuePair<string, Row>>();
+            for (int i = 0; i < this.rows.Count; i++) keyed.Add(new KeyValuePair<string, Row>(this.TextAt(i, column), this.rows[i]));
+            List<Row> result = (ascending ? keyed.OrderBy(k => k.Key, comparer) : keyed.OrderByDescending(k => k.Key, comparer))
+                .Select(k => k.Value).ToList();
             this.rows.Clear();
             this.rows.AddRange(result);
             this.Changed();
@@ -333,134 +303,62 @@ namespace FarPoint.Win.Spread
 
         private void Unbind()
         {
-            if (this.boundList != null) this.boundList.ListChanged -= this.boundList_ListChanged;
-            this.boundList = null;
+            if (this.view != null) this.view.ListChanged -= this.view_ListChanged;
+            this.view = null;
             this.bindDirty = false;
             this.boundRows.Clear();
-            foreach (Column c in this.columns) c.descriptor = null;
+            foreach (Row r in this.rows) r.dataItem = null;
         }
 
-        private void Bind()
-        {
-            this.Unbind();
-            if (this.dataSource == null)
-            {
-                foreach (Row r in this.rows) r.dataItem = null;
-                this.Changed();
-                return;
-            }
-            this.boundList = this.GetList() as IBindingList;
-            if (this.boundList != null) this.boundList.ListChanged += this.boundList_ListChanged;
-            this.bindDirty = true;
-            this.EnsureBound();
-            this.Changed();
-        }
-
-        private void boundList_ListChanged(object sender, ListChangedEventArgs e)
+        private void view_ListChanged(object sender, ListChangedEventArgs e)
         {
             if (e.ListChangedType != ListChangedType.ItemChanged) this.bindDirty = true;
             this.Changed();
         }
 
         /// <summary>
-        /// 数据源变化后重新生成行（同一数据行保留其行对象：颜色、Tag）和列（同名字段保留列的宽度、显示）
+        /// 数据源变化后重新生成列（同名字段保留列的宽度、显示）和行（同一数据行保留其行对象：颜色、Tag）
         /// </summary>
         internal void EnsureBound()
         {
-            if (!this.bindDirty || this.dataSource == null) return;
+            if (!this.bindDirty || this.view == null) return;
             this.bindDirty = false;
 
-            IList list = this.GetList();
-            PropertyDescriptorCollection props = PropertiesOf(list);
-
-            if (this.AutoGenerateColumns)
+            Dictionary<string, Column> old = new Dictionary<string, Column>();
+            foreach (Column c in this.columns)
             {
-                Dictionary<string, Column> old = new Dictionary<string, Column>();
-                foreach (Column c in this.columns)
-                {
-                    if (!string.IsNullOrEmpty(c.DataField) && !old.ContainsKey(c.DataField)) old[c.DataField] = c;
-                }
-                this.columns.Clear();
-                foreach (PropertyDescriptor pd in props)
-                {
-                    Column c;
-                    if (!old.TryGetValue(pd.Name, out c))
-                    {
-                        c = new Column(this);
-                        c.dataField = pd.Name;
-                        c.label = pd.Name;
-                    }
-                    c.descriptor = pd;
-                    this.columns.Add(c);
-                }
+                if (c.dataField != null && !old.ContainsKey(c.dataField)) old[c.dataField] = c;
             }
-            else
+            this.columns.Clear();
+            foreach (DataColumn dc in this.view.Table.Columns)
             {
-                foreach (Column c in this.columns)
+                Column c;
+                if (!old.TryGetValue(dc.ColumnName, out c))
                 {
-                    c.descriptor = string.IsNullOrEmpty(c.DataField) ? null : props.Find(c.DataField, true);
+                    c = new Column(this);
+                    c.dataField = dc.ColumnName;
+                    c.label = dc.ColumnName;
                 }
+                this.columns.Add(c);
             }
 
             this.rows.Clear();
-            if (list != null)
+            foreach (DataRowView item in this.view)
             {
-                foreach (object item in list)
+                Row r;
+                if (!this.boundRows.TryGetValue(item.Row, out r))
                 {
-                    Row r;
-                    object key = KeyOf(item);
-                    if (!this.boundRows.TryGetValue(key, out r))
-                    {
-                        r = new Row(this);
-                        this.boundRows[key] = r;
-                    }
-                    r.dataItem = item;
-                    this.rows.Add(r);
+                    r = new Row(this);
+                    this.boundRows[item.Row] = r;
                 }
+                r.dataItem = item;
+                this.rows.Add(r);
             }
-            if (this.boundRows.Count > this.rows.Count)
+            foreach (DataRow gone in this.boundRows.Keys.Where(k => k.RowState == DataRowState.Detached).ToList())
             {
-                List<object> gone = new List<object>();
-                foreach (object key in this.boundRows.Keys)
-                {
-                    System.Data.DataRow dr = key as System.Data.DataRow;
-                    if (dr != null && dr.RowState == System.Data.DataRowState.Detached) gone.Add(key);
-                }
-                foreach (object key in gone) this.boundRows.Remove(key);
+                this.boundRows.Remove(gone);
             }
             this.activeRowIndex = this.ClampRow(this.activeRowIndex);
-        }
-
-        /// <summary>
-        /// 数据源对应的列表：DataSet 取 DataMember 表（无则第一个表），DataTable 取其默认视图
-        /// </summary>
-        private IList GetList()
-        {
-            object source = this.dataSource;
-            System.Data.DataSet ds = source as System.Data.DataSet;
-            if (ds != null)
-            {
-                if (!string.IsNullOrEmpty(this.dataMember) && ds.Tables.Contains(this.dataMember)) source = ds.Tables[this.dataMember];
-                else if (ds.Tables.Count > 0) source = ds.Tables[0];
-                else return null;
-            }
-            IListSource listSource = source as IListSource;
-            if (listSource != null) return listSource.GetList();
-            return source as IList;
-        }
-
-        private static PropertyDescriptorCollection PropertiesOf(IList list)
-        {
-            ITypedList typed = list as ITypedList;
-            if (typed != null) return typed.GetItemProperties(null);
-            if (list != null && list.Count > 0 && list[0] != null) return TypeDescriptor.GetProperties(list[0]);
-            return new PropertyDescriptorCollection(new PropertyDescriptor[0]);
-        }
-
-        private static object KeyOf(object item)
-        {
-            System.Data.DataRowView drv = item as System.Data.DataRowView;
-            return drv != null ? (object)drv.Row : item;
         }
 
         #endregion
@@ -484,14 +382,7 @@ namespace FarPoint.Win.Spread
     /// </summary>
     public class ColumnHeader
     {
-        public ColumnHeader()
-        {
-            this.DefaultStyle = new StyleInfo();
-            this.Visible = true;
-        }
-
-        public StyleInfo DefaultStyle { get; set; }
-        public bool Visible { get; set; }
+        public StyleInfo DefaultStyle { get; set; } = new StyleInfo();
     }
 
     /// <summary>
@@ -501,17 +392,12 @@ namespace FarPoint.Win.Spread
     {
         internal RowHeader(SheetView sheet)
         {
-            this.DefaultStyle = new StyleInfo();
-            this.Visible = true;
-            List<Column> list = new List<Column>();
             Column c = new Column(sheet);
             c.width = 40F;
-            list.Add(c);
-            this.Columns = new Columns(sheet, list);
+            this.Columns = new Columns(sheet, new List<Column> { c });
         }
 
-        public StyleInfo DefaultStyle { get; set; }
-        public bool Visible { get; set; }
+        public StyleInfo DefaultStyle { get; set; } = new StyleInfo();
         public Columns Columns { get; private set; }
     }
 
@@ -521,11 +407,9 @@ namespace FarPoint.Win.Spread
     public class Row
     {
         internal readonly SheetView sheet;
-        internal readonly Dictionary<int, Cell> cells = new Dictionary<int, Cell>();
-        internal object dataItem;
+        internal readonly Dictionary<int, object> values = new Dictionary<int, object>();
+        internal DataRowView dataItem;
         private Color foreColor = Color.Empty;
-        private Color backColor = Color.Empty;
-        private bool? locked;
 
         internal Row(SheetView sheet)
         {
@@ -539,21 +423,6 @@ namespace FarPoint.Win.Spread
             get { return this.foreColor; }
             set { this.foreColor = value; this.sheet.Changed(); }
         }
-
-        public Color BackColor
-        {
-            get { return this.backColor; }
-            set { this.backColor = value; this.sheet.Changed(); }
-        }
-
-        public bool Locked
-        {
-            get { return this.locked ?? this.sheet.DefaultStyle.Locked; }
-            set { this.locked = value; }
-        }
-
-        internal bool LockedSet { get { return this.locked.HasValue; } }
-        internal bool LockedValue { get { return this.locked.GetValueOrDefault(); } }
     }
 
     /// <summary>
@@ -562,18 +431,15 @@ namespace FarPoint.Win.Spread
     public class Column
     {
         internal readonly SheetView sheet;
-        internal PropertyDescriptor descriptor;
         internal string label;
         internal string dataField;
         internal float width = 60F;
         private bool visible = true;
-        private bool? locked;
         private BaseCellType cellType;
 
         internal Column(SheetView sheet)
         {
             this.sheet = sheet;
-            this.Resizable = true;
         }
 
         /// <summary>
@@ -597,57 +463,38 @@ namespace FarPoint.Win.Spread
             set { this.visible = value; this.sheet.Changed(); }
         }
 
-        public bool Locked
-        {
-            get { return this.locked ?? this.sheet.DefaultStyle.Locked; }
-            set { this.locked = value; }
-        }
-
         public BaseCellType CellType
         {
             get { return this.cellType; }
             set { this.cellType = value; this.sheet.Changed(); }
         }
 
-        /// <summary>
-        /// 绑定的字段名
-        /// </summary>
-        public string DataField
-        {
-            get { return this.dataField ?? ""; }
-            set { this.dataField = value; }
-        }
-
         public bool AllowAutoSort { get; set; }
-        public bool Resizable { get; set; }
-        public object Tag { get; set; }
 
+        /// <summary>
+        /// 设计器设置（列宽不限制）
+        /// </summary>
+        public bool Resizable { get; set; }
+
+        /// <summary>
+        /// 显示的列头：没有文字时为 A、B、C……
+        /// </summary>
         internal string ShownLabel(int index)
         {
             if (this.label != null) return this.label;
             string s = "";
-            int n = index;
-            do
-            {
-                s = (char)('A' + n % 26) + s;
-                n = n / 26 - 1;
-            } while (n >= 0);
+            for (int n = index; n >= 0; n = n / 26 - 1) s = (char)('A' + n % 26) + s;
             return s;
         }
     }
 
     /// <summary>
-    /// 单元格
+    /// 单元格：Cells[行, 列] 取到的视图；行超出范围时不属于表单，值为空
     /// </summary>
     public class Cell
     {
         private readonly Row row;
         private readonly int column;
-        private object value;
-        private Color foreColor = Color.Empty;
-        private Color backColor = Color.Empty;
-        private bool? locked;
-        private BaseCellType cellType;
 
         internal Cell(Row row, int column)
         {
@@ -660,63 +507,17 @@ namespace FarPoint.Win.Spread
         /// </summary>
         public object Value
         {
-            get { return this.row == null ? this.value : this.row.sheet.ValueAt(this.row, this.column, this.value); }
-            set
-            {
-                if (this.row == null) return;
-                if (!this.row.sheet.SetBoundValue(this.row, this.column, value)) this.value = value;
-                this.row.sheet.Changed();
-            }
+            get { return this.row == null ? null : this.row.sheet.ValueAt(this.row, this.column); }
+            set { if (this.row != null) this.row.sheet.SetValue(this.row, this.column, value); }
         }
 
         /// <summary>
-        /// 按单元格类型显示的文字；赋值时按单元格类型转成值
+        /// 按列的单元格类型显示的文字；赋值时按单元格类型转成值
         /// </summary>
         public string Text
         {
-            get
-            {
-                BaseCellType ct = this.row == null ? this.cellType : this.row.sheet.CellTypeOf(this, this.column);
-                return SheetView.Format(ct, this.Value);
-            }
-            set
-            {
-                BaseCellType ct = this.row == null ? this.cellType : this.row.sheet.CellTypeOf(this, this.column);
-                this.Value = ct != null ? ct.Parse(value ?? "") : value ?? "";
-            }
-        }
-
-        public object Tag { get; set; }
-
-        public BaseCellType CellType
-        {
-            get { return this.cellType; }
-            set { this.cellType = value; if (this.row != null) this.row.sheet.Changed(); }
-        }
-
-        public bool Locked
-        {
-            get
-            {
-                if (this.locked.HasValue) return this.locked.Value;
-                if (this.row == null) return false;
-                if (this.row.LockedSet) return this.row.LockedValue;
-                SheetView s = this.row.sheet;
-                return this.column < s.columns.Count ? s.columns[this.column].Locked : s.DefaultStyle.Locked;
-            }
-            set { this.locked = value; }
-        }
-
-        public Color ForeColor
-        {
-            get { return this.foreColor; }
-            set { this.foreColor = value; if (this.row != null) this.row.sheet.Changed(); }
-        }
-
-        public Color BackColor
-        {
-            get { return this.backColor; }
-            set { this.backColor = value; if (this.row != null) this.row.sheet.Changed(); }
+            get { return this.row == null ? "" : this.row.sheet.CellTypeOf(this.column).Format(this.Value); }
+            set { if (this.row != null) this.Value = this.row.sheet.CellTypeOf(this.column).Parse(value ?? ""); }
         }
     }
 
@@ -752,23 +553,11 @@ namespace FarPoint.Win.Spread
 
         public Row this[int row]
         {
-            get { return this.Get(row); }
-        }
-
-        public Row Get(int row)
-        {
-            this.sheet.EnsureBound();
-            return this.sheet.rows[row];
-        }
-
-        /// <summary>
-        /// 在 row 处插入 count 个空行
-        /// </summary>
-        public void Add(int row, int count)
-        {
-            this.sheet.EnsureBound();
-            for (int i = 0; i < count; i++) this.sheet.rows.Insert(row, new Row(this.sheet));
-            this.sheet.Changed();
+            get
+            {
+                this.sheet.EnsureBound();
+                return this.sheet.rows[row];
+            }
         }
 
         /// <summary>
@@ -815,7 +604,7 @@ namespace FarPoint.Win.Spread
         }
 
         /// <summary>
-        /// 列的默认设置
+        /// 列的默认设置（设计器设置）
         /// </summary>
         public Column Default { get; private set; }
 
@@ -843,26 +632,14 @@ namespace FarPoint.Win.Spread
             this.sheet = sheet;
         }
 
-        /// <summary>
-        /// 行超出范围时给一个不属于表单的空单元格
-        /// </summary>
         public Cell this[int row, int column]
         {
-            get { return this.Get(row, column); }
-        }
-
-        public Cell Get(int row, int column)
-        {
-            this.sheet.EnsureBound();
-            if (row < 0 || row >= this.sheet.rows.Count || column < 0) return new Cell(null, column);
-            Row r = this.sheet.rows[row];
-            Cell cell;
-            if (!r.cells.TryGetValue(column, out cell))
+            get
             {
-                cell = new Cell(r, column);
-                r.cells[column] = cell;
+                this.sheet.EnsureBound();
+                bool inside = row >= 0 && row < this.sheet.rows.Count && column >= 0;
+                return new Cell(inside ? this.sheet.rows[row] : null, column);
             }
-            return cell;
         }
     }
 }

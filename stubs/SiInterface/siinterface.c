@@ -11,7 +11,6 @@
  * shipped files in $SI_HOME (default: stubs/SiInterface/data at build time).  $SI_CARD names the
  * personal number whose card is in the reader (2100/2150/2110/2160).
  */
-#include <ctype.h>
 #include <errno.h>
 #include <fcntl.h>
 #include <iconv.h>
@@ -113,7 +112,7 @@ static long long lmin(long long a, long long b) { return a < b ? a : b; }
 static long long lmax(long long a, long long b) { return a > b ? a : b; }
 
 /* ------------------------------------------------------------------ tables: tab-separated files */
-typedef struct { char **f; int n; } Row;
+typedef struct { char **f; } Row;
 typedef struct { Row *r; int n, cap, nf; } Table;
 
 static int split(char *s, char sep, char **out, int max)
@@ -125,13 +124,38 @@ static int split(char *s, char sep, char **out, int max)
     return n;
 }
 
+/* column layouts (the first six files are shipped in data/, the others are the centre's state) */
+enum { P_NO, P_UNIT, P_IDCARD, P_NAME, P_SEX, P_NATION, P_BIRTH, P_CARD, P_IDENT, P_AREA, P_PTYPE,
+       P_MEDCERT, P_STATE, P_REMOTE, P_FUND, P_SYSCODE, P_UNITNAME, P_BALANCE, P_FAMILY,
+       P_PHONE, P_ADDR, P_JOIN, P_WORK, P_YEARS, P_RETIRED, P_BANK, P_N };
+enum { K_KIND, K_CODE, K_NAME, K_SPELL, K_WUBI, K_FEECLASS, K_GRADE, K_RATIO, K_UNIT, K_SPECS,
+       K_FORM, K_LIMIT, K_MAKER, K_APPROVAL, K_CHANGED, K_N };
+enum { DI_CODE, DI_NAME, DI_SPELL, DI_WUBI, DI_KIND, DI_CLASS, DI_SPECIAL, DI_QUOTATYPE, DI_LIMIT, DI_N };
+enum { Q_SPECIAL, Q_LEVEL, Q_TYPE, Q_AMOUNT, Q_AREA, Q_N };
+enum { A_PERSON, A_BALANCE, A_PWDTIME, A_N };
+/* (the tests read regs 0-2, 4, 6, 11, 12; settles 0, 1, 8-10, 17 = C_TOT; details 0, 1, 11, 20, 21; requests 1, 3) */
+enum { R_ID, R_VISIT, R_PERSON, R_MEDTYPE, R_KIND, R_INTIME, R_INDIAG, R_INDIAGNAME, R_DEPT, R_HOSP, R_OUTTIME,
+       R_STATUS, R_FEEID, R_OUTDIAGNAME, R_N };
+enum { D_ID, D_REG, D_HISSEQ, D_BIZSEQ, D_KEY, D_TIME, D_HISITEM, D_CITEM, D_NAME, D_PRICE, D_QTY,
+       D_AMT, D_OWNPAY, D_OWN, D_OVER, D_GRADE, D_FLAG, D_REASON, D_LIMIT, D_RATIO, D_STATUS,
+       D_SETTLE, D_FEECODE, D_CAT, D_SPECS, D_UNIT, D_CNAME, D_UPTIME, D_N };
+/* settlement figures (cents), stored after the S_ columns of settles.txt */
+enum { C_TOT, C_ACCT, C_FUND, C_CASH, C_OWN, C_OWNPAY, C_OVER, C_BASE, C_BEGIN, C_INTO, C_FUNDSELF,
+       C_OVERCAP, C_FUNDRAW, C_DRUG, C_UNDRUG, C_SERV, C_OWN_D, C_OWN_U, C_OWN_S, C_OP_D, C_OP_U,
+       C_OP_S, C_OVER_S, C_GRADE1, C_BALANCE, C_YEARFUND, C_DEDUCT, C_CAP, C_N };
+enum { S_ID, S_REG, S_PERSON, S_FREEZE, S_HISSEQ, S_BIZSEQ, S_CYCLE, S_TIME, S_STATUS, S_CONFIRM,
+       S_INVOICE, S_KIND, S_CONFTIME, S_CONFOPER, S_RATIO, S_INTIMES, S_DAYS, S_CALC, S_N = S_CALC + C_N };
+enum { G_REG, G_TYPE, G_NAME, G_N };        /* diags.txt: 2231 diagnoses */
+enum { RQ_NO, RQ_REG, RQ_TOTAL, RQ_OPER, RQ_N };    /* requests.txt: 2450 requests */
+enum { MAP_N = 15 };                                /* mappings.txt: the 3300 record as received */
+
 enum { T_PERSONS, T_CATALOG, T_FEECLASS, T_DISEASE, T_QUOTA, T_SETTINGS,
-       T_ACCOUNTS, T_REGS, T_DETAILS, T_SETTLES, T_MAPS, T_DIAGS, T_REQS, T_SEQ, T_COUNT };
-static const struct { const char *file; int nf; int shipped; } tdef[T_COUNT] = {
-    {"persons.txt", 27, 1}, {"catalog.txt", 15, 1}, {"feeclass.txt", 4, 1}, {"disease.txt", 9, 1},
-    {"quota.txt", 5, 1}, {"settings.txt", 2, 1}, {"accounts.txt", 4, 0}, {"regs.txt", 21, 0},
-    {"details.txt", 28, 0}, {"settles.txt", 48, 0}, {"mappings.txt", 18, 0}, {"diags.txt", 8, 0},
-    {"requests.txt", 7, 0}, {"seq.txt", 2, 0}};
+       T_ACCOUNTS, T_REGS, T_DETAILS, T_SETTLES, T_MAPS, T_DIAGS, T_REQS, T_SEQ, T_COUNT, T_SHIPPED = T_ACCOUNTS };
+static const struct { const char *file; int nf; } tdef[T_COUNT] = {
+    {"persons.txt", P_N}, {"catalog.txt", K_N}, {"feeclass.txt", 4}, {"disease.txt", DI_N},
+    {"quota.txt", Q_N}, {"settings.txt", 2}, {"accounts.txt", A_N}, {"regs.txt", R_N},
+    {"details.txt", D_N}, {"settles.txt", S_N}, {"mappings.txt", MAP_N}, {"diags.txt", G_N},
+    {"requests.txt", RQ_N}, {"seq.txt", 2}};
 static Table g_t[T_COUNT];
 static int g_loaded[T_COUNT], g_dirty[T_COUNT];
 static char g_data[600], g_home[600];
@@ -146,7 +170,6 @@ static Row *addrow(Table *t)
         t->r = r;
     }
     Row *r = &t->r[t->n++];
-    r->n = t->nf;
     r->f = amalloc(t->nf * sizeof(char *));
     for (int i = 0; i < t->nf; i++) r->f[i] = "";
     return r;
@@ -212,31 +235,9 @@ static const char *setting(const char *key, const char *def)
     return def;
 }
 
-/* ------------------------------------------------------------------ column layouts */
-enum { P_NO, P_UNIT, P_IDCARD, P_NAME, P_SEX, P_NATION, P_BIRTH, P_CARD, P_IDENT, P_AREA, P_PTYPE,
-       P_MEDCERT, P_STATE, P_REMOTE, P_FUND, P_SYSCODE, P_UNITNAME, P_BALANCE, P_PASSWORD, P_FAMILY,
-       P_PHONE, P_ADDR, P_JOIN, P_WORK, P_YEARS, P_RETIRED, P_BANK };
-enum { K_KIND, K_CODE, K_NAME, K_SPELL, K_WUBI, K_FEECLASS, K_GRADE, K_RATIO, K_UNIT, K_SPECS,
-       K_FORM, K_LIMIT, K_MAKER, K_APPROVAL, K_CHANGED };
-enum { DI_CODE, DI_NAME, DI_SPELL, DI_WUBI, DI_KIND, DI_CLASS, DI_SPECIAL, DI_QUOTATYPE, DI_LIMIT };
-enum { Q_SPECIAL, Q_LEVEL, Q_TYPE, Q_AMOUNT, Q_AREA };
-enum { A_PERSON, A_BALANCE, A_PASSWORD, A_PWDTIME };
-enum { R_ID, R_VISIT, R_PERSON, R_MEDTYPE, R_KIND, R_INTIME, R_INDIAG, R_INDIAGNAME, R_DEPT, R_BED,
-       R_DOCTOR, R_STATUS, R_FEEID, R_HISSEQ, R_SYSCODE, R_OUTTIME, R_OUTDIAG, R_OUTDIAGNAME, R_HOSP,
-       R_OPER, R_TREAT };
-enum { D_ID, D_REG, D_HISSEQ, D_BIZSEQ, D_KEY, D_TIME, D_HISITEM, D_CITEM, D_NAME, D_PRICE, D_QTY,
-       D_AMT, D_OWNPAY, D_OWN, D_OVER, D_GRADE, D_FLAG, D_REASON, D_LIMIT, D_RATIO, D_STATUS,
-       D_SETTLE, D_FEECODE, D_CAT, D_SPECS, D_UNIT, D_CNAME, D_UPTIME };
-enum { S_ID, S_REG, S_PERSON, S_FREEZE, S_HISSEQ, S_BIZSEQ, S_CYCLE, S_TIME, S_STATUS, S_CONFIRM,
-       S_INVOICE, S_KIND, S_CONFTIME, S_CONFOPER, S_RATIO, S_INTIMES, S_DAYS, S_CALC };
-enum { C_TOT, C_ACCT, C_FUND, C_CASH, C_OWN, C_OWNPAY, C_OVER, C_BASE, C_BEGIN, C_INTO, C_FUNDSELF,
-       C_OVERCAP, C_FUNDRAW, C_DRUG, C_UNDRUG, C_SERV, C_OWN_D, C_OWN_U, C_OWN_S, C_OP_D, C_OP_U,
-       C_OP_S, C_OVER_S, C_GRADE1, C_BALANCE, C_YEARFUND, C_DEDUCT, C_CAP, C_BEFORE, C_YEARTOT,
-       C_N }; /* S_CALC + C_N = 47 < 48 columns of settles.txt */
-
 /* ------------------------------------------------------------------ call context */
 typedef struct {
-    char *code, *hosp, *oper, *cycle, *hisseq, *sys;
+    char *code, *hosp, *cycle, *hisseq;   /* envelope: code^hosp^oper^cycle^hisSeq^sysCode^parameter^... */
     int nrec;
     char **rec[2000];
     int recn[2000];
@@ -270,17 +271,11 @@ static char *next_id(const char *name, const char *prefix, int width)
 }
 
 /* ------------------------------------------------------------------ lookups */
-static Row *person_by(const char *key, const char *sys)
+/* an insured person by personal no., medical certificate no. or card no. */
+static Row *person_by(const char *key)
 {
-    Table *t = tab(T_PERSONS);
-    Row *hit = NULL;
-    if (empty(key)) return NULL;
-    if ((hit = find(T_PERSONS, P_NO, key)) || (hit = find(T_PERSONS, P_MEDCERT, key)) ||
-        (hit = find(T_PERSONS, P_CARD, key)))
-        return hit;
-    for (int i = 0; i < t->n; i++)
-        if (eq(t->r[i].f[P_IDCARD], key) && (!hit || eq(t->r[i].f[P_SYSCODE], sys))) hit = &t->r[i];
-    return hit;
+    Row *p = find(T_PERSONS, P_NO, key);
+    return p ? p : (p = find(T_PERSONS, P_MEDCERT, key)) ? p : find(T_PERSONS, P_CARD, key);
 }
 static Row *account(Row *p)
 {
@@ -289,7 +284,6 @@ static Row *account(Row *p)
         a = addrow(tab(T_ACCOUNTS));
         set(a, A_PERSON, p->f[P_NO]);
         set(a, A_BALANCE, m2s(money(p->f[P_BALANCE])));
-        set(a, A_PASSWORD, p->f[P_PASSWORD]);
         g_dirty[T_ACCOUNTS] = 1;
     }
     return a;
@@ -361,17 +355,31 @@ static void person_rec(Buf *b, Row *p)
     for (int i = 0; i < 42; i++) fld(b, v[i]);
 }
 
-static int tx_person_query(int bycard)
+/* the person whose card is in the reader ($SI_CARD), NULL with the message set */
+static Row *card_person(void)
+{
+    const char *card = getenv("SI_CARD");
+    Row *p;
+    if (empty(card)) { fail(-1, "读卡失败：读卡器中没有社会保障卡（SI_CARD 未设置）"); return NULL; }
+    if (!(p = person_by(card))) fail(-1, "读卡失败：卡 %s 不是有效的社会保障卡", card);
+    return p;
+}
+
+/* 2100 / 2150: the card in the reader */
+static int tx_read_card(void)
+{
+    Row *p = card_person();
+    if (!p) return -1;
+    person_rec(&C->out, p);
+    return 0;
+}
+
+/* 1400 / 2140: [0] personal no. [1] ID card no. [2] family no. [3] insurance type; records joined by '$' */
+static int tx_person_query(void)
 {
     Table *t = tab(T_PERSONS);
     const char *no = in(0, 0), *id = in(0, 1), *fam = in(0, 2), *xz = in(0, 3);
     int n = 0;
-    if (bycard) {
-        const char *card = getenv("SI_CARD");
-        if (empty(card)) return fail(-1, "读卡失败：读卡器中没有社会保障卡（SI_CARD 未设置）");
-        no = card; id = ""; fam = ""; xz = "";
-        if (!person_by(card, "")) return fail(-1, "读卡失败：卡 %s 不是有效的社会保障卡", card);
-    }
     if (empty(no) && empty(id) && empty(fam)) return fail(-1, "查询条件为空：个人编号、身份证号至少填一项");
     for (int i = 0; i < t->n; i++) {
         char **f = t->r[i].f;
@@ -386,18 +394,13 @@ static int tx_person_query(int bycard)
     return 0;
 }
 
-/* 2110 / 2160: change the password of the card in the reader ([0] old, [1] new, both optional) */
+/* 2110 / 2160: the holder of the card in the reader changes its password (on the reader's keypad, so no
+   parameters): the time of the change is recorded */
 static int tx_password(void)
 {
-    const char *card = getenv("SI_CARD");
-    Row *p;
-    if (empty(card)) return fail(-1, "读卡失败：读卡器中没有社会保障卡（SI_CARD 未设置）");
-    if (!(p = person_by(card, ""))) return fail(-1, "读卡失败：卡 %s 不是有效的社会保障卡", card);
+    Row *p = card_person();
+    if (!p) return -1;
     Row *a = account(p);
-    if (!empty(in(0, 1))) {
-        if (!eq(in(0, 0), a->f[A_PASSWORD])) return fail(-1, "原密码错误");
-        set(a, A_PASSWORD, in(0, 1));
-    }
     set(a, A_PWDTIME, C->now);
     g_dirty[T_ACCOUNTS] = 1;
     fld(&C->out, p->f[P_NO]);
@@ -409,7 +412,7 @@ static int tx_password(void)
 static int tx_register(void)
 {
     const char *visit = in(0, 0), *medtype = in(0, 1), *pkey = in(0, 21);
-    Row *p = person_by(pkey, C->sys);
+    Row *p = person_by(pkey);
     if (!p) return fail(-1, "参保人员不存在：[%s]", pkey);
     if (!eq(p->f[P_STATE], "1")) return fail(-1, "参保人员 %s %s 参保状态为暂停，不能登记", p->f[P_NO], p->f[P_NAME]);
     if (empty(visit)) return fail(-1, "门诊住院流水号不能为空");
@@ -435,18 +438,12 @@ static int tx_register(void)
     set(r, R_INDIAG, in(0, 3));
     set(r, R_INDIAGNAME, d ? d->f[DI_NAME] : in(0, 4));
     set(r, R_DEPT, in(0, 6));
-    set(r, R_BED, in(0, 7));
-    set(r, R_DOCTOR, in(0, 9));
+    set(r, R_HOSP, C->hosp);
     set(r, R_STATUS, "1");
     if (empty(r->f[R_FEEID])) set(r, R_FEEID, next_id("settle", "JS", 8));
-    set(r, R_HISSEQ, C->hisseq);
-    set(r, R_SYSCODE, empty(C->sys) ? p->f[P_SYSCODE] : C->sys);
-    set(r, R_HOSP, C->hosp);
-    set(r, R_OPER, C->oper);
-    set(r, R_TREAT, p->f[P_PTYPE]);
     fld(&C->out, r->f[R_ID]);
     fld(&C->out, r->f[R_FEEID]);
-    fld(&C->out, r->f[R_TREAT]);
+    fld(&C->out, p->f[P_PTYPE]);
     fld(&C->out, r->f[R_INDIAG]);
     fld(&C->out, r->f[R_INDIAGNAME]);
     return 0;
@@ -460,7 +457,7 @@ static Row *open_reg(const char *k1, const char *k2)
     return r;
 }
 
-/* 2220 discharge, 2230 update registration */
+/* 2220 discharge: [0] visit no. [6] discharge time [8]/[9] discharge diagnosis code/name */
 static int tx_discharge(void)
 {
     Row *r = open_reg(in(0, 0), "");
@@ -468,26 +465,25 @@ static int tx_discharge(void)
     if (!eq(r->f[R_KIND], "2")) return fail(-1, "就诊登记 %s 不是住院登记，不能出院", r->f[R_ID]);
     set(r, R_STATUS, "2");
     set(r, R_OUTTIME, strlen(in(0, 6)) >= 8 ? in(0, 6) : C->now);
-    if (!empty(in(0, 8))) { set(r, R_OUTDIAG, in(0, 8)); set(r, R_OUTDIAGNAME, in(0, 9)); }
+    if (!empty(in(0, 8))) set(r, R_OUTDIAGNAME, in(0, 9));
     g_dirty[T_REGS] = 1;
     fld(&C->out, r->f[R_ID]);
     fld(&C->out, r->f[R_OUTTIME]);
     return 0;
 }
+/* 2230 update registration: [0] reg [1] visit [3] ward */
 static int tx_update_reg(void)
 {
     Row *r = open_reg(in(0, 0), in(0, 1));
     if (!r) return -1;
     if (!empty(in(0, 3))) set(r, R_DEPT, in(0, 3));
-    if (!empty(in(0, 4))) set(r, R_BED, in(0, 4));
-    if (!empty(in(0, 6))) set(r, R_DOCTOR, in(0, 6));
-    if (!empty(in(0, 28))) { set(r, R_OUTDIAG, in(0, 28)); set(r, R_OUTDIAGNAME, in(0, 29)); }
-    else if (!empty(in(0, 8))) { set(r, R_OUTDIAG, in(0, 8)); set(r, R_OUTDIAGNAME, in(0, 9)); }
+    if (!empty(in(0, 28))) set(r, R_OUTDIAGNAME, in(0, 29));        /* [28]/[29] discharge diagnosis code/name */
+    else if (!empty(in(0, 8))) set(r, R_OUTDIAGNAME, in(0, 9));     /* [8]/[9] main diagnosis code/name */
     g_dirty[T_REGS] = 1;
     fld(&C->out, r->f[R_ID]);
     return 0;
 }
-/* 2231 diagnoses: records [0] reg [1] visit [2] class [3] type [4] code [5] name [6] short code; replaces the list */
+/* 2231 diagnoses: records [0] reg [1] visit [2] class [3] type (3 = discharge) [4] code [5] name; replaces the list */
 static int tx_diagnoses(void)
 {
     Row *r = open_reg(in(0, 0), in(0, 1));
@@ -495,14 +491,14 @@ static int tx_diagnoses(void)
     Table *t = tab(T_DIAGS);
     int k = 0;
     for (int i = 0; i < t->n; i++)
-        if (!eq(t->r[i].f[0], r->f[R_ID])) t->r[k++] = t->r[i];
+        if (!eq(t->r[i].f[G_REG], r->f[R_ID])) t->r[k++] = t->r[i];
     t->n = k;
     for (int i = 0; i < C->nrec; i++) {
         if (empty(in(i, 4))) return fail(-1, "第%d条诊断编码为空", i + 1);
         Row *d = addrow(t);
-        set(d, 0, r->f[R_ID]);
-        for (int j = 2; j <= 6; j++) set(d, j - 1, in(i, j));
-        set(d, 6, C->now);
+        set(d, G_REG, r->f[R_ID]);
+        set(d, G_TYPE, in(i, 3));
+        set(d, G_NAME, in(i, 5));
     }
     g_dirty[T_DIAGS] = 1;
     fld(&C->out, r->f[R_ID]);
@@ -648,13 +644,11 @@ static void compute(Row *r, Row *p, Calc *c)
     v[C_FUNDSELF] = v[C_INTO] - v[C_FUNDRAW];
     v[C_FUND] = lmin(v[C_FUNDRAW], lmax(0, v[C_CAP] - y.fund));
     v[C_OVERCAP] = v[C_FUNDRAW] - v[C_FUND];
-    long long self = v[C_TOT] - v[C_FUND];
-    v[C_BEFORE] = money(account(p)->f[A_BALANCE]);
-    v[C_ACCT] = eq(setting("use_account", "1"), "1") ? lmax(0, lmin(v[C_BEFORE], self)) : 0;
+    long long self = v[C_TOT] - v[C_FUND], before = money(account(p)->f[A_BALANCE]);
+    v[C_ACCT] = lmax(0, lmin(before, self));  /* the account pays the person's part first, up to its balance */
     v[C_CASH] = self - v[C_ACCT];
-    v[C_BALANCE] = v[C_BEFORE] - v[C_ACCT];
+    v[C_BALANCE] = before - v[C_ACCT];
     v[C_YEARFUND] = y.fund + v[C_FUND];
-    v[C_YEARTOT] = y.tot + v[C_TOT];
     c->intimes = y.intimes + (inp ? 1 : 0);
     c->days = inp ? lmax(1, days_between(r->f[R_INTIME], empty(r->f[R_OUTTIME]) ? C->now : r->f[R_OUTTIME])) : 0;
 }
@@ -675,33 +669,47 @@ static void out54(Buf *b, const char *feeid, Calc *c, const char *memo, Row *p)
     for (int i = 0; i < 54; i++) fld(b, o[i]);
 }
 
-/* 2420 / 2710 pre-settle: [0] reg [1] visit [2] cycle no. ... ; nothing is stored */
+static Row *person_of(const char *no)
+{
+    Row *p = find(T_PERSONS, P_NO, no);
+    if (!p) fail(-1, "参保人员 %s 不存在", no);
+    return p;
+}
+
+/* 2410 / 2420 / 2710: [0] reg [1] visit [2] cycle no. (FreezeMessage) ...; the open registration, its person
+   and the figures of its unsettled fees */
+static int settle_calc(Row **rr, Row **pp, Calc *c)
+{
+    Row *r = open_reg(in(0, 0), in(0, 1)), *s, *p;
+    if (!r) return -1;
+    if ((s = valid_settle(r->f[R_ID]))) return fail(-1, "就诊登记 %s 已结算（%s），请先撤销结算", r->f[R_ID], s->f[S_ID]);
+    if (!(p = person_of(r->f[R_PERSON]))) return -1;
+    compute(r, p, c);
+    if (!c->nfees) return fail(-2, "就诊登记 %s 没有可结算的费用明细", r->f[R_ID]);
+    if (c->v[C_TOT] < 0) return fail(-1, "就诊登记 %s 的费用合计为负（%s），不能结算", r->f[R_ID], m2s(c->v[C_TOT]));
+    *rr = r;
+    *pp = p;
+    return 0;
+}
+
+/* 2420 / 2710 pre-settle: nothing is stored */
 static int tx_presettle(void)
 {
-    Row *r = open_reg(in(0, 0), in(0, 1)), *p;
+    Row *r, *p;
     Calc c;
-    if (!r) return -1;
-    if (valid_settle(r->f[R_ID])) return fail(-1, "就诊登记 %s 已结算", r->f[R_ID]);
-    if (!(p = find(T_PERSONS, P_NO, r->f[R_PERSON]))) return fail(-1, "参保人员 %s 不存在", r->f[R_PERSON]);
-    compute(r, p, &c);
-    if (!c.nfees) return fail(-2, "就诊登记 %s 没有可结算的费用明细", r->f[R_ID]);
-    if (c.v[C_TOT] < 0) return fail(-1, "就诊登记 %s 的费用合计为负（%s），不能结算", r->f[R_ID], m2s(c.v[C_TOT]));
+    int rc = settle_calc(&r, &p, &c);
+    if (rc) return rc;
     out54(&C->out, r->f[R_FEEID], &c, "预结算", p);
     return 0;
 }
 
-/* 2410 settle: [0] reg [1] visit [2] cycle no. (FreezeMessage) [3] medical type ... */
+/* 2410 settle */
 static int tx_settle(void)
 {
-    Row *r = open_reg(in(0, 0), in(0, 1)), *p, *s;
+    Row *r, *p, *s;
     Calc c;
-    if (!r) return -1;
-    if ((s = valid_settle(r->f[R_ID]))) return fail(-1, "就诊登记 %s 已结算（%s），请先撤销结算", r->f[R_ID], s->f[S_ID]);
-    if (!(p = find(T_PERSONS, P_NO, r->f[R_PERSON]))) return fail(-1, "参保人员 %s 不存在", r->f[R_PERSON]);
-    compute(r, p, &c);
-    if (!c.nfees) return fail(-2, "就诊登记 %s 没有可结算的费用明细", r->f[R_ID]);
-    if (c.v[C_TOT] < 0) return fail(-1, "就诊登记 %s 的费用合计为负（%s），不能结算", r->f[R_ID], m2s(c.v[C_TOT]));
-    if (find(T_SETTLES, S_ID, r->f[R_FEEID])) { set(r, R_FEEID, next_id("settle", "JS", 8)); g_dirty[T_REGS] = 1; }
+    int rc = settle_calc(&r, &p, &c);
+    if (rc) return rc;
     s = addrow(tab(T_SETTLES));
     set(s, S_ID, r->f[R_FEEID]);
     set(s, S_REG, r->f[R_ID]);
@@ -728,6 +736,15 @@ static int tx_settle(void)
     return 0;
 }
 
+/* the newest settlement whose column col is key */
+static Row *settle_by(int col, const char *key)
+{
+    Table *t = tab(T_SETTLES);
+    for (int i = t->n - 1; i >= 0 && !empty(key); i--)
+        if (eq(t->r[i].f[col], key)) return &t->r[i];
+    return NULL;
+}
+
 /* undo a valid settlement: account back, details free again, a new settlement id for the registration */
 static int undo_settle(Row *s, const char *status)
 {
@@ -742,7 +759,7 @@ static int undo_settle(Row *s, const char *status)
     Table *t = tab(T_DETAILS);
     for (int i = 0; i < t->n; i++)
         if (eq(t->r[i].f[D_SETTLE], s->f[S_ID])) set(&t->r[i], D_SETTLE, "");
-    if (empty(r->f[R_FEEID])) set(r, R_FEEID, next_id("settle", "JS", 8));
+    set(r, R_FEEID, next_id("settle", "JS", 8));
     g_dirty[T_SETTLES] = g_dirty[T_DETAILS] = g_dirty[T_ACCOUNTS] = g_dirty[T_REGS] = 1;
     fld(&C->out, s->f[S_ID]);
     fld(&C->out, m2s(acct));
@@ -752,40 +769,24 @@ static int undo_settle(Row *s, const char *status)
 /* 2430: [0] settlement id (PFeeID) [1] visit no. [2] cycle no. (FreezeMessage) [4] operator */
 static int tx_cancel_settle(void)
 {
-    Table *t = tab(T_SETTLES);
-    for (int i = t->n - 1; i >= 0; i--) {
-        char **f = t->r[i].f;
-        if ((!empty(in(0, 0)) && eq(f[S_ID], in(0, 0))) || (!empty(in(0, 2)) && eq(f[S_FREEZE], in(0, 2))))
-            return undo_settle(&t->r[i], "0");
-    }
-    return fail(-1, "未找到结算记录：结算ID[%s] 结算流水号[%s]", in(0, 0), in(0, 2));
+    Row *s = settle_by(S_ID, in(0, 0));
+    if (!s) s = settle_by(S_FREEZE, in(0, 2));
+    if (!s) return fail(-1, "未找到结算记录：结算ID[%s] 结算流水号[%s]", in(0, 0), in(0, 2));
+    return undo_settle(s, "0");
 }
 /* 2421: [0] code of the transaction to reverse (2410) [1] its HIS serial */
 static int tx_reverse(void)
 {
     if (!eq(in(0, 0), "2410")) return fail(-1, "不支持冲正交易 [%s]", in(0, 0));
-    Row *s = NULL;
-    Table *t = tab(T_SETTLES);
-    for (int i = t->n - 1; i >= 0 && !s; i--)
-        if (!empty(in(0, 1)) && eq(t->r[i].f[S_HISSEQ], in(0, 1))) s = &t->r[i];
+    Row *s = settle_by(S_HISSEQ, in(0, 1));
     if (!s) return fail(-1, "未找到需冲正的结算：HIS流水号[%s]", in(0, 1));
     return undo_settle(s, "2");
 }
 
-static Row *settle_by_any(const char *key)
-{
-    Table *t = tab(T_SETTLES);
-    if (empty(key)) return NULL;
-    for (int i = t->n - 1; i >= 0; i--) {
-        char **f = t->r[i].f;
-        if (eq(f[S_ID], key) || eq(f[S_FREEZE], key) || eq(f[S_BIZSEQ], key) || eq(f[S_HISSEQ], key)) return &t->r[i];
-    }
-    return NULL;
-}
 /* 2440 confirm: [0] settlement id [1] inpatient no. [2] invoice no. [3] operator [4] flag */
 static int tx_confirm(void)
 {
-    Row *s = settle_by_any(in(0, 0));
+    Row *s = settle_by(S_ID, in(0, 0));
     if (!s) return fail(-1, "未找到结算记录 [%s]", in(0, 0));
     if (!eq(s->f[S_STATUS], "1")) return fail(-1, "结算 %s 已撤销，不能确认", s->f[S_ID]);
     if (eq(s->f[S_CONFIRM], "1")) return fail(-1, "结算 %s 已于 %s 确认，不能重复确认", s->f[S_ID], s->f[S_CONFTIME]);
@@ -803,36 +804,30 @@ static int tx_confirm(void)
 static int tx_request(void)
 {
     const char *k = in(0, 0);
-    Row *r = reg_by(k, "");
+    Row *r = reg_by(k, ""), *p;
     Table *t = tab(T_REGS);
+    Calc c;
     for (int i = t->n - 1; i >= 0 && !r && !empty(k); i--)
         if (strlen(t->r[i].f[R_VISIT]) == strlen(k) + 2 && !strncmp(t->r[i].f[R_VISIT], k, strlen(k))) r = &t->r[i];
     if (!r || eq(r->f[R_STATUS], "0")) return fail(-1, "未找到有效的就诊登记 [%s]", k);
-    Row *p = find(T_PERSONS, P_NO, r->f[R_PERSON]);
-    Calc c;
-    if (!p) return fail(-1, "参保人员 %s 不存在", r->f[R_PERSON]);
+    if (!(p = person_of(r->f[R_PERSON]))) return -1;
     compute(r, p, &c);
     Row *q = addrow(tab(T_REQS));
-    set(q, 0, empty(in(0, 1)) ? C->biz : in(0, 1));
-    set(q, 1, r->f[R_ID]);
-    set(q, 2, C->now);
-    set(q, 3, in(0, 3));
-    set(q, 4, m2s(c.v[C_TOT]));
-    set(q, 5, C->hisseq);
+    set(q, RQ_NO, empty(in(0, 1)) ? C->biz : in(0, 1));
+    set(q, RQ_REG, r->f[R_ID]);
+    set(q, RQ_TOTAL, m2s(c.v[C_TOT]));
+    set(q, RQ_OPER, in(0, 3));
     g_dirty[T_REQS] = 1;
     fld(&C->out, r->f[R_ID]);
-    fld(&C->out, q->f[0]);
-    fld(&C->out, q->f[4]);
+    fld(&C->out, q->f[RQ_NO]);
+    fld(&C->out, q->f[RQ_TOTAL]);
     return 0;
 }
 
 /* 2540 settlement query: [0] visit no. [1] cycle no. (FreezeMessage); 95 fields */
 static int tx_settle_query(void)
 {
-    Row *s = NULL, *r, *p;
-    Table *t = tab(T_SETTLES);
-    for (int i = t->n - 1; i >= 0 && !s; i--)
-        if (!empty(in(0, 1)) && eq(t->r[i].f[S_FREEZE], in(0, 1))) s = &t->r[i];
+    Row *s = settle_by(S_FREEZE, in(0, 1)), *r, *p;
     if (!s && (r = reg_by(in(0, 0), ""))) s = valid_settle(r->f[R_ID]);
     if (!s) return fail(-1, "未找到结算记录：就诊流水号[%s] 结算流水号[%s]", in(0, 0), in(0, 1));
     r = reg_by(s->f[S_REG], "");
@@ -861,7 +856,7 @@ static int tx_settle_query(void)
     /* 76..79: secondary discharge diagnoses from 2231 */
     Table *dg = tab(T_DIAGS);
     for (int i = 0, k = 76; i < dg->n && k < 80; i++)
-        if (eq(dg->r[i].f[0], r->f[R_ID]) && eq(dg->r[i].f[2], "3")) o[k++] = dg->r[i].f[4];
+        if (eq(dg->r[i].f[G_REG], r->f[R_ID]) && eq(dg->r[i].f[G_TYPE], "3")) o[k++] = dg->r[i].f[G_NAME];
     for (int i = 0; i < 95; i++) fld(&C->out, o[i]);
     return 0;
 }
@@ -888,10 +883,7 @@ static int tx_mapping(void)
     if (!item(in(0, 1))) return fail(-1, "中心编码 [%s] 不在医保目录中（%s）", in(0, 1), in(0, 3));
     Row *m = find(T_MAPS, 2, in(0, 2));
     if (!m) m = addrow(tab(T_MAPS));
-    for (int i = 0; i < 15; i++) set(m, i, in(0, i));
-    set(m, 15, C->now);
-    set(m, 16, C->hosp);
-    set(m, 17, C->oper);
+    for (int i = 0; i < MAP_N; i++) set(m, i, in(0, i));
     g_dirty[T_MAPS] = 1;
     fld(&C->out, in(0, 2));
     fld(&C->out, in(0, 1));
@@ -920,21 +912,12 @@ static void line(Buf *b, const char **v, int n)
     bput(b, "\r\n");
 }
 
-/* 1300 download: data code 01 drugs, 02 items, 03 service facilities, 04 fee classes, 05 diseases,
-   08 disease quotas; [1] = only records changed since (yyyyMMddHHmmss) */
-static int tx_download(int nfields, char **fields)
+/* 1300 download: [0] data code 01 drugs, 02 items, 03 service facilities, 04 fee classes, 05 diseases,
+   08 disease quotas; [1] only catalogue items changed since (yyyyMMddHHmmss) */
+static int tx_download(void)
 {
-    const char *code = NULL, *since = "";
-    const char *codes[] = {"01", "02", "03", "04", "05", "08"};
-    for (int i = 6; i < nfields && !code; i++) {          /* the level-Four separator is not known: scan */
-        char *tok[64];
-        int n = split(astr(fields[i]), '|', tok, 64);
-        for (int j = 0; j < n && !code; j++)
-            for (int k = 0; k < 6; k++)
-                if (eq(tok[j], codes[k])) { code = codes[k]; since = j + 1 < n ? tok[j + 1] : ""; }
-    }
-    if (!code) return fail(-1, "下载数据类别错误（应为 01 02 03 04 05 08）");
-    if (!isnum(since)) since = "";
+    const char *code = in(0, 0), *since = in(0, 1);
+    if (strlen(code) != 2 || !strstr(" 01 02 03 04 05 08 ", afmt(" %s ", code))) return fail(-1, "下载数据类别错误（应为 01 02 03 04 05 08）");
     const char *stamp = afmt("%.8s", C->now);
     Buf b = {0};
     int n = 0;
@@ -1053,7 +1036,7 @@ static int open_data(char *err, size_t errn)
     }
     for (int i = 0; i < T_COUNT; i++) {
         const char *to = afmt("%s/%s", g_data, tdef[i].file);
-        if (!tdef[i].shipped || stat(to, &st) == 0) continue;
+        if (i >= T_SHIPPED || stat(to, &st) == 0) continue;
         if (copy_file(afmt("%s/%s", g_home, tdef[i].file), to) != 0) {
             snprintf(err, errn, "医保中心初始化失败：不能从 %s 复制 %s（%s）", g_home, tdef[i].file, strerror(errno));
             return -1;
@@ -1119,8 +1102,7 @@ EXPORT int BUSINESS_HANDLE(char *inStr, char *outStr)
 
     int nf = split(astr(inStr ? inStr : ""), '^', fields, 16);
     for (int i = nf; i < 16; i++) fields[i] = "";
-    ctx.code = fields[0]; ctx.hosp = fields[1]; ctx.oper = fields[2]; ctx.cycle = fields[3];
-    ctx.hisseq = fields[4]; ctx.sys = fields[5];
+    ctx.code = fields[0]; ctx.hosp = fields[1]; ctx.cycle = fields[3]; ctx.hisseq = fields[4];
     if (!empty(fields[6])) {
         char *recs[2000];
         ctx.nrec = split(fields[6], '$', recs, 2000);
@@ -1134,9 +1116,9 @@ EXPORT int BUSINESS_HANDLE(char *inStr, char *outStr)
     snprintf(ctx.biz, sizeof ctx.biz, "%s", next_id(afmt("biz%.8s", ctx.now), afmt("%.8s", ctx.now), 6));
     switch (code) {
     case 1200: rc = tx_detail_query(); break;
-    case 1300: rc = tx_download(nf, fields); break;
-    case 1400: case 2140: rc = tx_person_query(0); break;
-    case 2100: case 2150: rc = tx_person_query(1); break;
+    case 1300: rc = tx_download(); break;
+    case 1400: case 2140: rc = tx_person_query(); break;
+    case 2100: case 2150: rc = tx_read_card(); break;
     case 2110: case 2160: rc = tx_password(); break;
     case 2210: rc = tx_register(); break;
     case 2220: rc = tx_discharge(); break;

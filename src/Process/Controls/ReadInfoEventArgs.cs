@@ -10,41 +10,19 @@ namespace SyleLor.Process.Controls
     /// </summary>
     public class ReadInfoEventArgs : EventArgs
     {
-        #region 属性
-
-        private string[] inparam = new string[0];
-
         /// <summary>
         /// 检索入参（个人编号、身份证号、家庭编号、险种类型）
         /// </summary>
-        public string[] Inparam
-        {
-            get { return this.inparam; }
-            set { this.inparam = value ?? new string[0]; }
-        }
-
-        private List<string> patientInfo = new List<string>();
+        public string[] Inparam { get; set; }
 
         /// <summary>
-        /// 检索出的人员信息，每条一行（字段以“|”分隔）
+        /// 检索出的人员信息，每条一行（字段以“|”分隔），未检索时为null
         /// </summary>
-        public List<string> PatientInfo
-        {
-            get { return this.patientInfo; }
-            set { this.patientInfo = value ?? new List<string>(); }
-        }
-
-        private int returnValue = 0;
+        public List<string> PatientInfo { get; set; }
 
         /// <summary>
         /// 检索结果：成功 0，失败 -1
         /// </summary>
-        public int ReturnValue
-        {
-            get { return this.returnValue; }
-            set { this.returnValue = value; }
-        }
-
-        #endregion
+        public int ReturnValue { get; set; }
     }
 }

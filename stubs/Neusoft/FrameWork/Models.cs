@@ -1,22 +1,11 @@
 // 东软 HIS 框架 Neusoft.FrameWork.Models 的替身：只含 src/ 调用的成员。
-using System;
-
 namespace Neusoft.FrameWork.Models
 {
     /// <summary>
     /// 基本实体：编码、名称、备注和三个用户字段
     /// </summary>
-    public class NeuObject : ICloneable
+    public class NeuObject
     {
-        public NeuObject() { }
-
-        public NeuObject(string id, string name, string memo)
-        {
-            this.ID = id;
-            this.Name = name;
-            this.Memo = memo;
-        }
-
         public virtual string ID { get; set; } = "";
         public virtual string Name { get; set; } = "";
         public string Memo { get; set; } = "";
@@ -27,11 +16,6 @@ namespace Neusoft.FrameWork.Models
         public override string ToString()
         {
             return this.Name;
-        }
-
-        public virtual object Clone()
-        {
-            return this.MemberwiseClone();
         }
     }
 

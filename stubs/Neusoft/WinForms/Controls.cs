@@ -25,8 +25,7 @@ namespace Neusoft.FrameWork.WinForms.Controls
         public enum ButtonType
         {
             None = 0,
-            Ok = 1,
-            Cancel = 2
+            Ok = 1
         }
     }
 

@@ -29,7 +29,7 @@ namespace Neusoft.FrameWork.WinForms.Forms
         internal readonly List<ToolStripButton> buttons = new List<ToolStripButton>();
 
         /// <summary>
-        /// 加一个按钮
+        /// 加一个按钮（图标不画）
         /// </summary>
         public void AddToolButton(string text, string tip, Neusoft.FrameWork.WinForms.Classes.EnumImageList image, bool enabled, bool isChecked, EventHandler click)
         {
@@ -37,7 +37,6 @@ namespace Neusoft.FrameWork.WinForms.Forms
             button.ToolTipText = tip;
             button.Enabled = enabled;
             button.Checked = isChecked;
-            button.Tag = image;
             if (click != null) button.Click += click;
             this.buttons.Add(button);
         }

@@ -8,6 +8,52 @@ namespace SyleLor.Process.Logic.SQL
     internal partial class SQL
     {
         /// <summary>
+        /// 插入医保登记/结算主表的前 94 列 (0-93, 同 InsertSIMainInfoPlatForm 的参数顺序), 后接 ")" 或其他列
+        /// </summary>
+        private const string SIMainInfoInsert = @"insert into fin_ipr_siinmaininfo_local
+      (inpatient_no, reg_no, fee_times, balance_no, invoice_no, medical_type,
+       patient_no, card_no, mcard_no, app_no, procreate_pcno, si_begindate,
+       si_state, name, sex_code, idenno, spell_code, birthday,
+       empl_type, work_name, clinic_diagnose, dept_code, dept_name, paykind_code,
+       pact_code, pact_name, bed_no, in_date, in_diagnosedate, in_diagnose,
+       in_diagnosename, out_date, out_diagnose, out_diagnosename, balance_date, tot_cost,
+       pay_cost, pub_cost, item_paycost, base_cost, pub_owncost, item_ylcost,
+       own_cost, overtake_owncost, hos_cost, result_flag, oper_code, oper_date,
+       year_cost, valid_flag, balance_state, individual_balance, freeze_message, apply_sequence,
+       applytype_code, applytype_name, fund_code, fund_name, business_sequence, overlarge_flag,
+       over_cost, official_cost, remark, type_code, trans_type, person_type,
+       corp_code, turnhos_name, turnhos_code, special_disease, chronic_disease, common_disease,
+       disease_applyno, noops_approve, limitfee_apply, majorops_first, turnhos_applyno, approve_nos,
+       inhos_times, si_pubcost, pubown_totcost, payadd_cost, pay_year, in_condition,
+       overtake_owntotcost, ownadd_cost, owncashadd_cost, area_code, ext_code, official_logo,
+       sys_code, register_id, pfee_id, patient_type";
+
+        /// <summary>
+        /// 由 HIS 住院费用明细插入医保费用明细的列, 后接 select
+        /// </summary>
+        private const string FeeItemToSIFeeDetail = @"insert into fin_ipb_sifeedetail_platform
+      (inpatient_no, patient_no, card_no, name, pact_code, pact_name,
+       paykind_code, inhos_deptcode, inhos_deptname, receipt_doctcode, receipt_doctname, receipt_doctdeptcode,
+       receipt_doctdeptname, receipt_sequence, receipt_no, sequence_no, trans_type, item_type,
+       item_code, item_name, specs, pack_qty, pack_unit, min_unit,
+       dose_form_code, dose_form_name, drug_type, drug_quality, fee_code, fee_name,
+       retail_price, qty, price_unit, unit_price, tot_cost, own_cost,
+       pay_cost, pub_cost, reb_cost, det_cost, fee_oper, fee_date,
+       receipt_date, cancel_receipt_no, cancel_sequence_no, upload_flag, invoice_no, balance_flag)
+";
+
+        /// <summary>
+        /// 条件: 医保费用明细中尚无该条 HIS 费用明细 (别名 m)
+        /// </summary>
+        private const string NotInSIFeeDetail = @"
+   and not exists (select 1
+          from fin_ipb_sifeedetail_platform f
+         where f.inpatient_no = m.inpatient_no
+           and f.receipt_no = m.recipe_no
+           and f.sequence_no = m.sequence_no
+           and f.trans_type = m.trans_type)";
+
+        /// <summary>
         /// 生成拼音码 {0} 表 {1} 名称列 {2} 拼音码列 {3} 五笔码列 {4} 长度
         /// </summary>
         public const string CreateQuerySpellCode = @"update {0} set {2} = substr(fun_get_querycode({1}, 0), 1, {4})";
@@ -208,16 +254,9 @@ select v.pact_code, v.icd_code, '3', v.icd_name, '', '', '', v.icd_spell, v.fee_
  order by c.his_code";
 
         /// <summary>
-        /// 一个院内项目的对照 (前 25 列同 GetItemCompare) {0} 合同单位 {1} 院内项目编码
+        /// 一个院内项目的对照 (同 GetItemCompare) {0} 合同单位 {1} 院内项目编码
         /// </summary>
-        public const string GetCompareSingleItemPlatForm = @"select c.pact_code, c.his_code, c.center_code, c.center_sys_class, c.center_name, c.center_ename, c.center_specs,
-       c.center_dose, c.center_spell, c.center_fee_code, c.center_item_type, c.center_item_grade, c.center_rate,
-       c.center_price, c.center_memo, c.his_spell, c.his_wb_code, c.his_user_code, c.his_specs, c.his_price,
-       c.his_dose, c.oper_code, c.oper_date, c.his_name, c.regular_name, c.symptom_code, c.symptom_name,
-       c.center_define
-  from fin_com_compare c
- where c.pact_code = '{0}'
-   and c.his_code = '{1}'";
+        public const string GetCompareSingleItemPlatForm = GetItemCompare;
 
         /// <summary>
         /// 患者诊断, 主诊断在前 {0} 住院流水号 {1} 合同单位; 中心编码 名称 诊断类别 主诊断标志 诊断日期 医生 院内编码
@@ -300,17 +339,7 @@ select v.pact_code, v.icd_code, '3', v.icd_name, '', '', '', v.icd_spell, v.fee_
         /// <summary>
         /// 医保费用明细查询 (同 GetFeeDetailMainPlatForm); 后接条件
         /// </summary>
-        public const string GetFeeDetailMain = @"select f.inpatient_no, f.patient_no, f.card_no, f.name, f.pact_code, f.pact_name,
-       f.paykind_code, f.inhos_deptcode, f.inhos_deptname, f.receipt_doctcode, f.receipt_doctname, f.receipt_doctdeptcode,
-       f.receipt_doctdeptname, f.receipt_sequence, f.receipt_no, f.sequence_no, f.trans_type, f.item_type,
-       f.item_code, f.item_name, f.specs, f.pack_qty, f.pack_unit, f.min_unit,
-       f.dose_form_code, f.dose_form_name, f.drug_type, f.drug_quality, f.fee_code, f.fee_name,
-       f.retail_price, f.qty, f.price_unit, f.unit_price, f.tot_cost, f.own_cost,
-       f.pay_cost, f.pub_cost, f.reb_cost, f.det_cost, f.fee_oper, f.fee_date,
-       f.receipt_date, f.cancel_receipt_no, f.cancel_sequence_no, f.upload_flag, f.upload_date, f.invoice_no,
-       f.balance_flag, f.balance_oper, f.balance_date, f.his_bizseqno, f.si_cycleno, f.si_itemgrade,
-       f.si_ownfeeflag, f.si_hos_cost, f.si_ownpaycost, f.si_owncost, f.si_cost, f.over_selfpay
-  from fin_ipb_sifeedetail_platform f";
+        public const string GetFeeDetailMain = GetFeeDetailMainPlatForm;
 
         /// <summary>
         /// 医保费用明细查询 (60 列: 0-58 同插入顺序, 59 超限价自付); 后接条件
@@ -605,23 +634,7 @@ select v.pact_code, v.icd_code, '3', v.icd_name, '', '', '', v.icd_spell, v.fee_
         /// <summary>
         /// 结算召回: 复制发票的结算记录为负交易 {0} 住院流水号 {1} 发票号 {2} 新结算序号 {3} 操作日期 {4} 操作员 {5} 中心交易流水号 {6} HIS交易流水号 {7} 交易周期号
         /// </summary>
-        public const string InsertCancelBalanceSIMainInfoPlatForm = @"insert into fin_ipr_siinmaininfo_local
-      (inpatient_no, reg_no, fee_times, balance_no, invoice_no, medical_type,
-       patient_no, card_no, mcard_no, app_no, procreate_pcno, si_begindate,
-       si_state, name, sex_code, idenno, spell_code, birthday,
-       empl_type, work_name, clinic_diagnose, dept_code, dept_name, paykind_code,
-       pact_code, pact_name, bed_no, in_date, in_diagnosedate, in_diagnose,
-       in_diagnosename, out_date, out_diagnose, out_diagnosename, balance_date, tot_cost,
-       pay_cost, pub_cost, item_paycost, base_cost, pub_owncost, item_ylcost,
-       own_cost, overtake_owncost, hos_cost, result_flag, oper_code, oper_date,
-       year_cost, valid_flag, balance_state, individual_balance, freeze_message, apply_sequence,
-       applytype_code, applytype_name, fund_code, fund_name, business_sequence, overlarge_flag,
-       over_cost, official_cost, remark, type_code, trans_type, person_type,
-       corp_code, turnhos_name, turnhos_code, special_disease, chronic_disease, common_disease,
-       disease_applyno, noops_approve, limitfee_apply, majorops_first, turnhos_applyno, approve_nos,
-       inhos_times, si_pubcost, pubown_totcost, payadd_cost, pay_year, in_condition,
-       overtake_owntotcost, ownadd_cost, owncashadd_cost, area_code, ext_code, official_logo,
-       sys_code, register_id, pfee_id, patient_type, bal_bizseqno, bal_hisbizseqno,
+        public const string InsertCancelBalanceSIMainInfoPlatForm = SIMainInfoInsert + @", bal_bizseqno, bal_hisbizseqno,
        bal_cycleno)
 select s.inpatient_no, s.reg_no, s.fee_times, '{2}', s.invoice_no, s.medical_type,
        s.patient_no, s.card_no, s.mcard_no, s.app_no, s.procreate_pcno, s.si_begindate,
@@ -748,16 +761,7 @@ values ('{0}', '{1}', '{2}', '{3}', '{4}', '{5}',
         /// <summary>
         /// 由 HIS 住院药品明细生成医保费用明细 (全部未结算的) {0} 住院流水号
         /// </summary>
-        public const string InsertSIFeeDetailFromDrugFeeItemForPlat = @"insert into fin_ipb_sifeedetail_platform
-      (inpatient_no, patient_no, card_no, name, pact_code, pact_name,
-       paykind_code, inhos_deptcode, inhos_deptname, receipt_doctcode, receipt_doctname, receipt_doctdeptcode,
-       receipt_doctdeptname, receipt_sequence, receipt_no, sequence_no, trans_type, item_type,
-       item_code, item_name, specs, pack_qty, pack_unit, min_unit,
-       dose_form_code, dose_form_name, drug_type, drug_quality, fee_code, fee_name,
-       retail_price, qty, price_unit, unit_price, tot_cost, own_cost,
-       pay_cost, pub_cost, reb_cost, det_cost, fee_oper, fee_date,
-       receipt_date, cancel_receipt_no, cancel_sequence_no, upload_flag, invoice_no, balance_flag)
-select m.inpatient_no, i.patient_no, i.card_no, i.name, i.pact_code, i.pact_name,
+        public const string InsertSIFeeDetailFromDrugFeeItemForPlat = FeeItemToSIFeeDetail + @"select m.inpatient_no, i.patient_no, i.card_no, i.name, i.pact_code, i.pact_name,
        i.paykind_code, m.inhos_deptcode, d1.dept_name, m.recipe_doccode, e.empl_name, m.recipe_deptcode,
        d2.dept_name, '', m.recipe_no, m.sequence_no, m.trans_type, '0',
        m.drug_code, m.drug_name, m.specs, m.pack_qty, m.pack_unit, m.current_unit,
@@ -778,16 +782,7 @@ select m.inpatient_no, i.patient_no, i.card_no, i.name, i.pact_code, i.pact_name
         /// <summary>
         /// 由 HIS 住院非药品明细生成医保费用明细 (全部未结算的) {0} 住院流水号
         /// </summary>
-        public const string InsertSIFeeDetailFromUndrugFeeItemForPlat = @"insert into fin_ipb_sifeedetail_platform
-      (inpatient_no, patient_no, card_no, name, pact_code, pact_name,
-       paykind_code, inhos_deptcode, inhos_deptname, receipt_doctcode, receipt_doctname, receipt_doctdeptcode,
-       receipt_doctdeptname, receipt_sequence, receipt_no, sequence_no, trans_type, item_type,
-       item_code, item_name, specs, pack_qty, pack_unit, min_unit,
-       dose_form_code, dose_form_name, drug_type, drug_quality, fee_code, fee_name,
-       retail_price, qty, price_unit, unit_price, tot_cost, own_cost,
-       pay_cost, pub_cost, reb_cost, det_cost, fee_oper, fee_date,
-       receipt_date, cancel_receipt_no, cancel_sequence_no, upload_flag, invoice_no, balance_flag)
-select m.inpatient_no, i.patient_no, i.card_no, i.name, i.pact_code, i.pact_name,
+        public const string InsertSIFeeDetailFromUndrugFeeItemForPlat = FeeItemToSIFeeDetail + @"select m.inpatient_no, i.patient_no, i.card_no, i.name, i.pact_code, i.pact_name,
        i.paykind_code, m.inhos_deptcode, d1.dept_name, m.recipe_doccode, e.empl_name, m.recipe_deptcode,
        d2.dept_name, '', m.recipe_no, m.sequence_no, m.trans_type, '1',
        m.item_code, m.item_name, m.specs, m.pack_qty, m.current_unit, m.current_unit,
@@ -845,23 +840,7 @@ values ('{0}', '{1}', '{2}', '{3}', '{4}', to_date('{5}', 'yyyy-mm-dd hh24:mi:ss
         /// <summary>
         /// 插入医保登记/结算主表 {0}-{93} 见 MyInsertInMainInfoParam
         /// </summary>
-        public const string InsertSIMainInfoPlatForm = @"insert into fin_ipr_siinmaininfo_local
-      (inpatient_no, reg_no, fee_times, balance_no, invoice_no, medical_type,
-       patient_no, card_no, mcard_no, app_no, procreate_pcno, si_begindate,
-       si_state, name, sex_code, idenno, spell_code, birthday,
-       empl_type, work_name, clinic_diagnose, dept_code, dept_name, paykind_code,
-       pact_code, pact_name, bed_no, in_date, in_diagnosedate, in_diagnose,
-       in_diagnosename, out_date, out_diagnose, out_diagnosename, balance_date, tot_cost,
-       pay_cost, pub_cost, item_paycost, base_cost, pub_owncost, item_ylcost,
-       own_cost, overtake_owncost, hos_cost, result_flag, oper_code, oper_date,
-       year_cost, valid_flag, balance_state, individual_balance, freeze_message, apply_sequence,
-       applytype_code, applytype_name, fund_code, fund_name, business_sequence, overlarge_flag,
-       over_cost, official_cost, remark, type_code, trans_type, person_type,
-       corp_code, turnhos_name, turnhos_code, special_disease, chronic_disease, common_disease,
-       disease_applyno, noops_approve, limitfee_apply, majorops_first, turnhos_applyno, approve_nos,
-       inhos_times, si_pubcost, pubown_totcost, payadd_cost, pay_year, in_condition,
-       overtake_owntotcost, ownadd_cost, owncashadd_cost, area_code, ext_code, official_logo,
-       sys_code, register_id, pfee_id, patient_type)
+        public const string InsertSIMainInfoPlatForm = SIMainInfoInsert + @")
 values ('{0}', '{1}', '{2}', '{3}', '{4}', '{5}',
        '{6}', '{7}', '{8}', '{9}', '{10}', to_date('{11}', 'yyyy-mm-dd hh24:mi:ss'),
        '{12}', '{13}', '{14}', '{15}', '{16}', to_date('{17}', 'yyyy-mm-dd hh24:mi:ss'),
@@ -935,73 +914,12 @@ values ('{0}', '{1}', '{2}', '{3}', '{4}', '{5}',
         /// <summary>
         /// 由 HIS 住院药品明细生成医保费用明细 (只生成尚无的) {0} 住院流水号
         /// </summary>
-        public const string InsertUnUploadSIFeeDetailFromDrugFeeItemForPlat = @"insert into fin_ipb_sifeedetail_platform
-      (inpatient_no, patient_no, card_no, name, pact_code, pact_name,
-       paykind_code, inhos_deptcode, inhos_deptname, receipt_doctcode, receipt_doctname, receipt_doctdeptcode,
-       receipt_doctdeptname, receipt_sequence, receipt_no, sequence_no, trans_type, item_type,
-       item_code, item_name, specs, pack_qty, pack_unit, min_unit,
-       dose_form_code, dose_form_name, drug_type, drug_quality, fee_code, fee_name,
-       retail_price, qty, price_unit, unit_price, tot_cost, own_cost,
-       pay_cost, pub_cost, reb_cost, det_cost, fee_oper, fee_date,
-       receipt_date, cancel_receipt_no, cancel_sequence_no, upload_flag, invoice_no, balance_flag)
-select m.inpatient_no, i.patient_no, i.card_no, i.name, i.pact_code, i.pact_name,
-       i.paykind_code, m.inhos_deptcode, d1.dept_name, m.recipe_doccode, e.empl_name, m.recipe_deptcode,
-       d2.dept_name, '', m.recipe_no, m.sequence_no, m.trans_type, '0',
-       m.drug_code, m.drug_name, m.specs, m.pack_qty, m.pack_unit, m.current_unit,
-       m.dose_model_code, g.name, m.drug_type, m.drug_quality, m.fee_code, s.fee_stat_name,
-       m.unit_price, m.qty, m.current_unit, m.unit_price, m.tot_cost, m.own_cost,
-       m.pay_cost, m.pub_cost, m.eco_cost, 0, m.fee_opercode, m.fee_date,
-       m.fee_date, m.cancel_recipeno, m.cancel_sequenceno, '0', m.invoice_no, '0'
-  from fin_ipb_medicinelist m
-  join fin_ipr_inmaininfo i on i.inpatient_no = m.inpatient_no
-  left join com_department d1 on d1.dept_code = m.inhos_deptcode
-  left join com_department d2 on d2.dept_code = m.recipe_deptcode
-  left join com_employee e on e.empl_code = m.recipe_doccode
-  left join fin_com_feecodestat s on s.report_code = 'ZY01' and s.fee_code = m.fee_code
-  left join com_dictionary g on g.type = 'DOSAGEFORM' and g.code = m.dose_model_code
- where m.inpatient_no = '{0}'
-   and m.balance_state = '0'
-   and not exists (select 1
-          from fin_ipb_sifeedetail_platform f
-         where f.inpatient_no = m.inpatient_no
-           and f.receipt_no = m.recipe_no
-           and f.sequence_no = m.sequence_no
-           and f.trans_type = m.trans_type)";
+        public const string InsertUnUploadSIFeeDetailFromDrugFeeItemForPlat = InsertSIFeeDetailFromDrugFeeItemForPlat + NotInSIFeeDetail;
 
         /// <summary>
         /// 由 HIS 住院非药品明细生成医保费用明细 (只生成尚无的) {0} 住院流水号
         /// </summary>
-        public const string InsertUnUploadSIFeeDetailFromUndrugFeeItemForPlat = @"insert into fin_ipb_sifeedetail_platform
-      (inpatient_no, patient_no, card_no, name, pact_code, pact_name,
-       paykind_code, inhos_deptcode, inhos_deptname, receipt_doctcode, receipt_doctname, receipt_doctdeptcode,
-       receipt_doctdeptname, receipt_sequence, receipt_no, sequence_no, trans_type, item_type,
-       item_code, item_name, specs, pack_qty, pack_unit, min_unit,
-       dose_form_code, dose_form_name, drug_type, drug_quality, fee_code, fee_name,
-       retail_price, qty, price_unit, unit_price, tot_cost, own_cost,
-       pay_cost, pub_cost, reb_cost, det_cost, fee_oper, fee_date,
-       receipt_date, cancel_receipt_no, cancel_sequence_no, upload_flag, invoice_no, balance_flag)
-select m.inpatient_no, i.patient_no, i.card_no, i.name, i.pact_code, i.pact_name,
-       i.paykind_code, m.inhos_deptcode, d1.dept_name, m.recipe_doccode, e.empl_name, m.recipe_deptcode,
-       d2.dept_name, '', m.recipe_no, m.sequence_no, m.trans_type, '1',
-       m.item_code, m.item_name, m.specs, m.pack_qty, m.current_unit, m.current_unit,
-       '', '', '', '', m.fee_code, s.fee_stat_name,
-       m.unit_price, m.qty, m.current_unit, m.unit_price, m.tot_cost, m.own_cost,
-       m.pay_cost, m.pub_cost, m.eco_cost, 0, m.fee_opercode, m.fee_date,
-       m.fee_date, m.cancel_recipeno, m.cancel_sequenceno, '0', m.invoice_no, '0'
-  from fin_ipb_itemlist m
-  join fin_ipr_inmaininfo i on i.inpatient_no = m.inpatient_no
-  left join com_department d1 on d1.dept_code = m.inhos_deptcode
-  left join com_department d2 on d2.dept_code = m.recipe_deptcode
-  left join com_employee e on e.empl_code = m.recipe_doccode
-  left join fin_com_feecodestat s on s.report_code = 'ZY01' and s.fee_code = m.fee_code
- where m.inpatient_no = '{0}'
-   and m.balance_state = '0'
-   and not exists (select 1
-          from fin_ipb_sifeedetail_platform f
-         where f.inpatient_no = m.inpatient_no
-           and f.receipt_no = m.recipe_no
-           and f.sequence_no = m.sequence_no
-           and f.trans_type = m.trans_type)";
+        public const string InsertUnUploadSIFeeDetailFromUndrugFeeItemForPlat = InsertSIFeeDetailFromUndrugFeeItemForPlat + NotInSIFeeDetail;
 
         /// <summary>
         /// 门诊发票序列号 {0} 发票号

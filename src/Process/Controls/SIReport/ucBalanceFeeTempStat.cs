@@ -14,8 +14,20 @@ namespace SyleLor.Process.Controls.SIReport
         /// 构造函数
         /// </summary>
         public ucBalanceFeeTempStat()
+            : this(StatSQL, "汇总")
+        {
+        }
+
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        /// <param name="statSQL">统计SQL（条件为 StatWhere）</param>
+        /// <param name="statName">标题中的统计名称</param>
+        protected ucBalanceFeeTempStat(string statSQL, string statName)
         {
             InitializeComponent();
+            this.statSQL = statSQL;
+            this.statName = statName;
         }
 
         #region SQL
@@ -23,7 +35,7 @@ namespace SyleLor.Process.Controls.SIReport
         /// <summary>
         /// 统计条件 {0} 1 门诊/2 住院 {1} 合同单位 {2} 医疗类别/ALL {3} 人员类别条件 {4} 开始日期 {5} 结束日期+1 (yyyy-mm-dd) {6} 统筹区号/ALL {7} 报销类别(基金类型)/ALL
         /// </summary>
-        internal const string StatWhere = @"
+        protected const string StatWhere = @"
  where s.balance_state = '1'
    and s.valid_flag = '1'
    and s.type_code = '{0}'
@@ -55,6 +67,20 @@ namespace SyleLor.Process.Controls.SIReport
 
         #endregion
 
+        #region 变量
+
+        /// <summary>
+        /// 统计SQL
+        /// </summary>
+        private readonly string statSQL;
+
+        /// <summary>
+        /// 标题中的统计名称
+        /// </summary>
+        private readonly string statName;
+
+        #endregion
+
         #region 属性
 
         /// <summary>
@@ -62,59 +88,19 @@ namespace SyleLor.Process.Controls.SIReport
         /// </summary>
         public bool IsPrint { get; set; }
 
-        /// <summary>
-        /// 错误信息
-        /// </summary>
-        public string Err { get; set; }
-
         #endregion
 
         #region 方法
 
         /// <summary>
-        /// 统计条件的格式参数
-        /// </summary>
-        /// <param name="mzFlag">0 门诊 1 住院</param>
-        /// <param name="personType">人员类别下拉框的序号，其它为全部</param>
-        internal static object[] StatParams(string mzFlag, string pactCode, string medicalType, string personType, DateTime dtBegin, DateTime dtEnd, string region, string sygstype)
-        {
-            int index;
-            string personWhere = int.TryParse(personType, out index) && index >= 0 && index < PersonTypeWhere.Length ? PersonTypeWhere[index] : "1 = 1";
-            return new object[] { mzFlag == "1" ? "2" : "1", pactCode, string.IsNullOrEmpty(medicalType) ? "ALL" : medicalType, personWhere,
-                dtBegin.Date.ToString("yyyy-MM-dd"), dtEnd.Date.AddDays(1).ToString("yyyy-MM-dd"),
-                string.IsNullOrEmpty(region) ? "ALL" : region, string.IsNullOrEmpty(sygstype) ? "ALL" : sygstype };
-        }
-
-        /// <summary>
-        /// 执行统计并显示，返回 1 成功 -1 失败
-        /// </summary>
-        internal static int Fill(Neusoft.FrameWork.WinForms.Controls.NeuSpread spread, Label title, string sql, string titleText, ref string err)
-        {
-            Neusoft.FrameWork.Management.DataBaseManger dbManager = new Neusoft.FrameWork.Management.DataBaseManger();
-            DataSet ds = new DataSet();
-            if (dbManager.ExecQuery(sql, ref ds) == -1)
-            {
-                err = dbManager.Err;
-                return -1;
-            }
-            title.Text = titleText;
-            spread.ActiveSheet.DataSource = ds.Tables[0];
-            for (int i = 0; i < spread.ActiveSheet.Columns.Count; i++)
-            {
-                spread.ActiveSheet.Columns[i].Width = spread.ActiveSheet.GetPreferredColumnWidth(i) + 10;
-            }
-            return 1;
-        }
-
-        /// <summary>
-        /// 医保平台结算汇总统计
+        /// 医保平台结算统计
         /// </summary>
         /// <param name="mzFlag">0 门诊 1 住院</param>
         /// <param name="pactCode">合同单位</param>
         /// <param name="pactName">合同单位名称</param>
         /// <param name="medicalType">医疗类别，ALL 为全部</param>
         /// <param name="medicalTypeName">医疗类别名称</param>
-        /// <param name="personType">人员类别下拉框的序号</param>
+        /// <param name="personType">人员类别下拉框的序号，其它为全部</param>
         /// <param name="dtBegin">开始日期</param>
         /// <param name="dtEnd">结束日期</param>
         /// <param name="isAll">调用方传 "true"</param>
@@ -124,16 +110,28 @@ namespace SyleLor.Process.Controls.SIReport
         public int StatBalanceFeePlat(string mzFlag, string pactCode, string pactName, string medicalType, string medicalTypeName, string personType,
             DateTime dtBegin, DateTime dtEnd, string isAll, string region, string sygstype)
         {
-            string err = "";
-            string sql = string.Format(StatSQL, StatParams(mzFlag, pactCode, medicalType, personType, dtBegin, dtEnd, region, sygstype));
-            string titleText = string.Format("{0}医保结算汇总（{1}，{2}）{3:yyyy-MM-dd}至{4:yyyy-MM-dd}", mzFlag == "1" ? "住院" : "门诊", pactName, medicalTypeName, dtBegin, dtEnd);
-            int ret = Fill(this.neuSpread1, this.lblTitle, sql, titleText, ref err);
-            this.Err = err;
-            return ret;
+            int index;
+            string personWhere = int.TryParse(personType, out index) && index >= 0 && index < PersonTypeWhere.Length ? PersonTypeWhere[index] : "1 = 1";
+            string sql = string.Format(this.statSQL, mzFlag == "1" ? "2" : "1", pactCode, string.IsNullOrEmpty(medicalType) ? "ALL" : medicalType, personWhere,
+                dtBegin.Date.ToString("yyyy-MM-dd"), dtEnd.Date.AddDays(1).ToString("yyyy-MM-dd"),
+                string.IsNullOrEmpty(region) ? "ALL" : region, string.IsNullOrEmpty(sygstype) ? "ALL" : sygstype);
+
+            DataSet ds = new DataSet();
+            if (new Neusoft.FrameWork.Management.DataBaseManger().ExecQuery(sql, ref ds) == -1)
+            {
+                return -1;
+            }
+            this.lblTitle.Text = string.Format("{0}医保结算{1}（{2}，{3}）{4:yyyy-MM-dd}至{5:yyyy-MM-dd}", mzFlag == "1" ? "住院" : "门诊", this.statName, pactName, medicalTypeName, dtBegin, dtEnd);
+            this.neuSpread1_Sheet1.DataSource = ds.Tables[0];
+            for (int i = 0; i < this.neuSpread1_Sheet1.Columns.Count; i++)
+            {
+                this.neuSpread1_Sheet1.Columns[i].Width = this.neuSpread1_Sheet1.GetPreferredColumnWidth(i) + 10;
+            }
+            return 1;
         }
 
         /// <summary>
-        /// 结算汇总统计（不分报销类别）
+        /// 结算统计（不分报销类别）
         /// </summary>
         /// <returns>1 成功 -1 失败</returns>
         public int StatBalanceFee(string mzFlag, string pactCode, string pactName, string medicalType, string medicalTypeName, string personType,

@@ -1,5 +1,4 @@
 using System;
-using System.Text;
 
 namespace SyleLor.Process.Logic.Model
 {
@@ -177,16 +176,9 @@ namespace SyleLor.Process.Logic.Model
             this.Parameter = GetNode(nodes, 6);
 
             string tail = GetNode(nodes, 7);
-            if (tail.IndexOf('|') >= 0)
-            {
-                this.DllParam = tail;
-                this.IsConnect = string.Empty;
-            }
-            else
-            {
-                this.DllParam = string.Empty;
-                this.IsConnect = tail;
-            }
+            bool isDllParam = tail.IndexOf('|') >= 0;
+            this.DllParam = isDllParam ? tail : string.Empty;
+            this.IsConnect = isDllParam ? string.Empty : tail;
         }
 
         /// <summary>
@@ -197,25 +189,10 @@ namespace SyleLor.Process.Logic.Model
         /// <returns>交易入参报文</returns>
         public override string ToString()
         {
-            StringBuilder sb = new StringBuilder();
-            sb.Append(this.ProcessKind).Append(NODE_SEPARATOR);
-            sb.Append(this.HospitalNO).Append(NODE_SEPARATOR);
-            sb.Append(this.OperCode).Append(NODE_SEPARATOR);
-            sb.Append(this.BizCycleNO).Append(NODE_SEPARATOR);
-            sb.Append(this.HISBizSeqNO).Append(NODE_SEPARATOR);
-            sb.Append(this.SysCode).Append(NODE_SEPARATOR);
-            sb.Append(this.Parameter).Append(NODE_SEPARATOR);
+            string head = string.Join(NODE_SEPARATOR.ToString(), this.ProcessKind, this.HospitalNO, this.OperCode, this.BizCycleNO,
+                this.HISBizSeqNO, this.SysCode, this.Parameter) + NODE_SEPARATOR;
 
-            if (!string.IsNullOrEmpty(this.IsConnect))
-            {
-                sb.Append(this.IsConnect);
-            }
-            else
-            {
-                sb.Append(this.DllParam).Append(NODE_SEPARATOR);
-            }
-
-            return sb.ToString();
+            return string.IsNullOrEmpty(this.IsConnect) ? head + this.DllParam + NODE_SEPARATOR : head + this.IsConnect;
         }
 
         /// <summary>

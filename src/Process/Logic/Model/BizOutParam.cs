@@ -1,5 +1,4 @@
 using System;
-using System.Text;
 
 namespace SyleLor.Process.Logic.Model
 {
@@ -91,11 +90,7 @@ namespace SyleLor.Process.Logic.Model
         /// <returns>交易出参报文</returns>
         public override string ToString()
         {
-            StringBuilder sb = new StringBuilder();
-            sb.Append(this.BizSeqNO).Append(NODE_SEPARATOR);
-            sb.Append(this.BizCyclyNO).Append(NODE_SEPARATOR);
-            sb.Append(this.Parameter).Append(NODE_SEPARATOR);
-            return sb.ToString();
+            return this.BizSeqNO + NODE_SEPARATOR + this.BizCyclyNO + NODE_SEPARATOR + this.Parameter + NODE_SEPARATOR;
         }
 
         #endregion

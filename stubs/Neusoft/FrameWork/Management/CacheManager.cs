@@ -17,10 +17,10 @@ namespace Neusoft.FrameWork.Management
         {
             Database db = new Database();
             string key = type.ToString();
-            int rows = db.ExecNoQuery("update com_cacheversion set version = version + 1, oper_date = sysdate where cache_key = '{0}'", key);
+            int rows = db.ExecNoQuery("update com_cacheversion set version = version + 1, oper_date = sysdate where cache_key = '" + key + "'");
             if (rows == 0)
             {
-                rows = db.ExecNoQuery("insert into com_cacheversion (cache_key, version, oper_date) values ('{0}', 1, sysdate)", key);
+                rows = db.ExecNoQuery("insert into com_cacheversion (cache_key, version, oper_date) values ('" + key + "', 1, sysdate)");
             }
             return rows == -1 ? -1 : 1;
         }

@@ -13,17 +13,6 @@ namespace Neusoft.FrameWork.Management
     /// </summary>
     public static class Connection
     {
-        /// <summary>
-        /// 默认连接串 (环境变量 HIS_DB 未设置时)
-        /// </summary>
-        public const string DefaultConnectionString = "Server=127.0.0.1;Port=3306;Database=his;User ID=his;Password=his;";
-
-        /// <summary>
-        /// 每个新连接执行的语句
-        /// </summary>
-        public const string SessionSql = "SET sql_mode='ORACLE,NO_BACKSLASH_ESCAPES'";
-
-        private static string connectionString;
         private static MySqlConnection connection;
         private static Neusoft.HISFC.Models.Base.Employee oper = new Neusoft.HISFC.Models.Base.Employee();
 
@@ -37,27 +26,6 @@ namespace Neusoft.FrameWork.Management
         }
 
         /// <summary>
-        /// 连接串: 设置后下一次访问数据库时按新连接串连接
-        /// </summary>
-        public static string ConnectionString
-        {
-            get
-            {
-                if (string.IsNullOrEmpty(connectionString))
-                {
-                    string env = Environment.GetEnvironmentVariable("HIS_DB");
-                    connectionString = string.IsNullOrEmpty(env) ? DefaultConnectionString : env;
-                }
-                return connectionString;
-            }
-            set
-            {
-                Close();
-                connectionString = value;
-            }
-        }
-
-        /// <summary>
         /// 共享连接, 未打开或已断开时重新连接
         /// </summary>
         internal static MySqlConnection Open()
@@ -66,14 +34,11 @@ namespace Neusoft.FrameWork.Management
             {
                 return connection;
             }
-            if (connection != null)
-            {
-                PublicTrans.Forget();
-                connection.Dispose();
-                connection = null;
-            }
+            Close();
 
-            MySqlConnectionStringBuilder builder = new MySqlConnectionStringBuilder(ConnectionString);
+            string env = Environment.GetEnvironmentVariable("HIS_DB");
+            MySqlConnectionStringBuilder builder = new MySqlConnectionStringBuilder(
+                string.IsNullOrEmpty(env) ? "Server=127.0.0.1;Port=3306;Database=his;User ID=his;Password=his;" : env);
             if (string.IsNullOrEmpty(builder.CharacterSet))
             {
                 builder.CharacterSet = "utf8mb4";
@@ -87,7 +52,7 @@ namespace Neusoft.FrameWork.Management
             conn.Open();
             using (MySqlCommand cmd = conn.CreateCommand())
             {
-                cmd.CommandText = SessionSql;
+                cmd.CommandText = "SET sql_mode='ORACLE,NO_BACKSLASH_ESCAPES'";
                 cmd.ExecuteNonQuery();
             }
             connection = conn;
@@ -95,20 +60,13 @@ namespace Neusoft.FrameWork.Management
         }
 
         /// <summary>
-        /// 关闭共享连接 (未提交的事务回滚)
+        /// 关闭共享连接 (未提交的事务回滚), 下一次访问数据库时重新连接
         /// </summary>
         public static void Close()
         {
             PublicTrans.Forget();
             if (connection != null)
             {
-                try
-                {
-                    connection.Close();
-                }
-                catch (Exception)
-                {
-                }
                 connection.Dispose();
                 connection = null;
             }

@@ -16,7 +16,6 @@ namespace Neusoft.FrameWork.Management
     public class Database
     {
         private IDataReader reader;
-        private IDbTransaction trans;
 
         /// <summary>
         /// 最近一次 ExecQuery 的结果
@@ -37,11 +36,6 @@ namespace Neusoft.FrameWork.Management
         public string ErrCode { get; set; } = "";
 
         /// <summary>
-        /// 数据库错误号
-        /// </summary>
-        public int DBErrCode { get; set; }
-
-        /// <summary>
         /// 当前操作员
         /// </summary>
         public Neusoft.HISFC.Models.Base.Employee Operator
@@ -50,11 +44,10 @@ namespace Neusoft.FrameWork.Management
         }
 
         /// <summary>
-        /// 设置事务 (命令总在 PublicTrans 的当前事务中执行)
+        /// 设置事务: 不必保存, 命令总在 PublicTrans 的当前事务中执行
         /// </summary>
         public void SetTrans(IDbTransaction trans)
         {
-            this.trans = trans;
         }
 
         /// <summary>
@@ -87,8 +80,14 @@ namespace Neusoft.FrameWork.Management
         public int ExecQuery(string strSql, params string[] args)
         {
             string sql;
-            if (!this.TryFormat(strSql, args, out sql))
+            try
             {
+                sql = string.Format(strSql, args ?? new string[0]);
+            }
+            catch (Exception e)
+            {
+                this.Err = "格式化SQL语句出错！" + e.Message;
+                this.ErrCode = e.Message;
                 return -1;
             }
             return this.ExecQuery(sql);
@@ -150,20 +149,6 @@ namespace Neusoft.FrameWork.Management
         }
 
         /// <summary>
-        /// 格式化后执行更新
-        /// </summary>
-        /// <returns>影响的行数, -1 失败</returns>
-        public int ExecNoQuery(string strSql, params string[] args)
-        {
-            string sql;
-            if (!this.TryFormat(strSql, args, out sql))
-            {
-                return -1;
-            }
-            return this.ExecNoQuery(sql);
-        }
-
-        /// <summary>
         /// 返回第一行第一列
         /// </summary>
         /// <returns>值 (空值为 ""), 没有数据或出错为 "-1"</returns>
@@ -220,15 +205,6 @@ namespace Neusoft.FrameWork.Management
         }
 
         /// <summary>
-        /// 序列的下一个值, 出错为 null
-        /// </summary>
-        public string GetSequence(string sequenceName)
-        {
-            string value = this.ReturnOne("select " + sequenceName + ".nextval from dual", null);
-            return value;
-        }
-
-        /// <summary>
         /// 记录错误信息
         /// </summary>
         public void WriteErr()
@@ -271,31 +247,14 @@ namespace Neusoft.FrameWork.Management
             MySqlConnection conn = Connection.Open();
             MySqlCommand cmd = conn.CreateCommand();
             cmd.CommandText = strSql;
-            cmd.Transaction = PublicTrans.Current;
+            cmd.Transaction = PublicTrans.trans;
             return cmd;
-        }
-
-        private bool TryFormat(string strSql, string[] args, out string sql)
-        {
-            try
-            {
-                sql = string.Format(strSql, args ?? new string[0]);
-                return true;
-            }
-            catch (Exception e)
-            {
-                sql = strSql;
-                this.Err = "格式化SQL语句出错！" + e.Message;
-                this.ErrCode = e.Message;
-                return false;
-            }
         }
 
         private void SetErr(Exception e, string strSql)
         {
             MySqlException me = e as MySqlException;
-            this.DBErrCode = me == null ? -1 : me.Number;
-            this.ErrCode = this.DBErrCode.ToString();
+            this.ErrCode = me == null ? "-1" : me.Number.ToString();
             this.Err = e.Message;
             System.Diagnostics.Trace.WriteLine("Database: " + e.Message + Environment.NewLine + strSql);
         }

@@ -12,12 +12,10 @@ namespace Neusoft.FrameWork.Management
     /// </summary>
     public static class PublicTrans
     {
-        private static MySqlTransaction trans;
-
         /// <summary>
-        /// 错误信息
+        /// 当前事务, 没有时为 null (命令使用)
         /// </summary>
-        public static string Err { get; set; } = "";
+        internal static MySqlTransaction trans;
 
         /// <summary>
         /// 当前事务, 没有时为 null
@@ -28,15 +26,7 @@ namespace Neusoft.FrameWork.Management
         }
 
         /// <summary>
-        /// 当前事务 (命令使用)
-        /// </summary>
-        internal static MySqlTransaction Current
-        {
-            get { return trans; }
-        }
-
-        /// <summary>
-        /// 开始事务; 已有事务时沿用当前事务
+        /// 开始事务; 已有事务时沿用当前事务; 打不开连接时不开事务 (命令随后报错)
         /// </summary>
         public static void BeginTransaction()
         {
@@ -48,10 +38,9 @@ namespace Neusoft.FrameWork.Management
             {
                 trans = Connection.Open().BeginTransaction();
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 trans = null;
-                Err = "开始事务出错！" + e.Message;
             }
         }
 
@@ -61,24 +50,7 @@ namespace Neusoft.FrameWork.Management
         /// <returns>1 成功 -1 失败</returns>
         public static int Commit()
         {
-            if (trans == null)
-            {
-                return 1;
-            }
-            try
-            {
-                trans.Commit();
-                return 1;
-            }
-            catch (Exception e)
-            {
-                Err = "提交事务出错！" + e.Message;
-                return -1;
-            }
-            finally
-            {
-                Forget();
-            }
+            return End(true);
         }
 
         /// <summary>
@@ -87,18 +59,23 @@ namespace Neusoft.FrameWork.Management
         /// <returns>1 成功 -1 失败</returns>
         public static int RollBack()
         {
+            return End(false);
+        }
+
+        private static int End(bool commit)
+        {
             if (trans == null)
             {
                 return 1;
             }
             try
             {
-                trans.Rollback();
+                if (commit) trans.Commit();
+                else trans.Rollback();
                 return 1;
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                Err = "回滚事务出错！" + e.Message;
                 return -1;
             }
             finally
@@ -108,7 +85,7 @@ namespace Neusoft.FrameWork.Management
         }
 
         /// <summary>
-        /// 丢弃事务对象 (连接关闭或断开时)
+        /// 丢弃事务对象 (连接断开时)
         /// </summary>
         internal static void Forget()
         {

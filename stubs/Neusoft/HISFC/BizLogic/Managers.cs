@@ -13,12 +13,11 @@ namespace Neusoft.HISFC.BizLogic.Manager
     public class Constant : Neusoft.FrameWork.Management.Database
     {
         /// <summary>
-        /// 取某类别的全部有效常数，出错返回 null
+        /// 取某类别的全部有效常数（编码、名称、备注），出错返回 null
         /// </summary>
         public ArrayList GetAllList(string type)
         {
-            string sql = "select code, name, mark, spell_code, wb_code, input_code, sort_id from com_dictionary " +
-                         "where type = '{0}' and valid_state = '1' order by sort_id, code";
+            string sql = "select code, name, mark from com_dictionary where type = '{0}' and valid_state = '1' order by sort_id, code";
             if (this.ExecQuery(string.Format(sql, type)) == -1) return null;
             ArrayList al = new ArrayList();
             try
@@ -29,10 +28,6 @@ namespace Neusoft.HISFC.BizLogic.Manager
                     c.ID = this.Reader[0].ToString();
                     c.Name = this.Reader[1].ToString();
                     c.Memo = this.Reader[2].ToString();
-                    c.SpellCode = this.Reader[3].ToString();
-                    c.WBCode = this.Reader[4].ToString();
-                    c.UserCode = this.Reader[5].ToString();
-                    c.SortID = Neusoft.FrameWork.Function.NConvert.ToInt32(this.Reader[6]);
                     al.Add(c);
                 }
             }
@@ -50,10 +45,10 @@ namespace Neusoft.HISFC.BizLogic.Manager
         {
             string sql = "delete from com_dictionary where type = '{0}' and code = '{1}'";
             if (this.ExecNoQuery(string.Format(sql, type, con.ID)) == -1) return -1;
-            sql = "insert into com_dictionary (type, code, name, mark, spell_code, wb_code, input_code, sort_id, valid_state, oper_code, oper_date) " +
-                  "values ('{0}', '{1}', '{2}', '{3}', '{4}', '{5}', '{6}', {7}, '{8}', '{9}', sysdate)";
+            sql = "insert into com_dictionary (type, code, name, mark, spell_code, wb_code, input_code, valid_state, oper_code, oper_date) " +
+                  "values ('{0}', '{1}', '{2}', '{3}', '{4}', '{5}', '{6}', '{7}', '{8}', sysdate)";
             return this.ExecNoQuery(string.Format(sql, type, con.ID, con.Name, con.Memo, con.SpellCode, con.WBCode, con.UserCode,
-                con.SortID, con.IsValid ? "1" : "0", this.Operator.ID)) == -1 ? -1 : 1;
+                con.IsValid ? "1" : "0", this.Operator.ID)) == -1 ? -1 : 1;
         }
     }
 }
@@ -66,11 +61,11 @@ namespace Neusoft.HISFC.BizLogic.Fee
     public class PactUnitInfo : Neusoft.FrameWork.Management.Database
     {
         /// <summary>
-        /// 全部有效合同单位，出错返回 null
+        /// 全部有效合同单位（编码、名称），出错返回 null
         /// </summary>
         public ArrayList QueryPactUnitAll()
         {
-            if (this.ExecQuery("select pact_code, pact_name, paykind_code, spell_code from fin_com_pactunitinfo where valid_state = '1' order by sort_id, pact_code") == -1)
+            if (this.ExecQuery("select pact_code, pact_name from fin_com_pactunitinfo where valid_state = '1' order by sort_id, pact_code") == -1)
             {
                 return null;
             }
@@ -82,8 +77,6 @@ namespace Neusoft.HISFC.BizLogic.Fee
                     PactInfo p = new PactInfo();
                     p.ID = this.Reader[0].ToString();
                     p.Name = this.Reader[1].ToString();
-                    p.PayKind.ID = this.Reader[2].ToString();
-                    p.Memo = this.Reader[3].ToString();
                     al.Add(p);
                 }
             }

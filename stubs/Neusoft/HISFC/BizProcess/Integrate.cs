@@ -82,13 +82,12 @@ namespace Neusoft.HISFC.BizProcess.Integrate
                 if (f.RecipeNO != "") continue;
                 if (recipeNO == "")
                 {
-                    recipeNO = this.ExecSqlReturnOne("select seq_fin_recipeno.nextval from dual");
-                    if (recipeNO == "" || recipeNO == "-1")
+                    recipeNO = Neusoft.HISFC.BizLogic.Fee.InPatient.NewRecipeNO(this, "M");
+                    if (recipeNO == null)
                     {
                         errText = this.Err = "取处方号出错！" + this.Err;
                         return false;
                     }
-                    recipeNO = "M" + recipeNO.PadLeft(13, '0');
                 }
                 f.RecipeNO = recipeNO;
                 f.SequenceNO = ++seq;

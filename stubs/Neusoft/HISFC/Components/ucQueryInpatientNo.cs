@@ -8,9 +8,7 @@ namespace Neusoft.HISFC.Components.Common.Controls
     /// <summary>显示的患者范围</summary>
     public enum enuShowState
     {
-        All,
-        InHos,
-        Out
+        All
     }
 
     /// <summary>查询完成事件</summary>

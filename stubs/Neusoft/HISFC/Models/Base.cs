@@ -41,7 +41,6 @@ namespace Neusoft.HISFC.Models.Base
     public class Const : Spell
     {
         public bool IsValid { get; set; } = true;
-        public int SortID { get; set; }
         public OperEnvironment OperEnvironment { get; set; } = new OperEnvironment();
     }
 
@@ -51,15 +50,10 @@ namespace Neusoft.HISFC.Models.Base
         public NeuObject PayKind { get; set; } = new NeuObject();
     }
 
-    /// <summary>部门</summary>
-    public class Department : NeuObject
-    {
-    }
-
     /// <summary>人员</summary>
     public class Employee : NeuObject
     {
-        public Department Dept { get; set; } = new Department();
+        public NeuObject Dept { get; set; } = new NeuObject();
     }
 
     /// <summary>操作环境：操作员、科室、时间</summary>
@@ -81,7 +75,6 @@ namespace Neusoft.HISFC.Models.Base
         public string NationCode { get; set; } = "";
         public string GBCode { get; set; } = "";
         public NeuObject MinFee { get; set; } = new NeuObject();
-        public NeuObject SysClass { get; set; } = new NeuObject();
         public OperEnvironment Oper { get; set; } = new OperEnvironment();
     }
 }

@@ -11,21 +11,14 @@ namespace Neusoft.HISFC.Models.RADT
     {
         public string PatientNO { get; set; } = "";
         public string CardNO { get; set; } = "";
-        public string CaseNO { get; set; } = "";
-    }
-
-    /// <summary>床位</summary>
-    public class Bed : NeuObject
-    {
     }
 
     /// <summary>患者位置</summary>
     public class Location : NeuObject
     {
         public NeuObject Dept { get; set; } = new NeuObject();
-        public Bed Bed { get; set; } = new Bed();
+        public NeuObject Bed { get; set; } = new NeuObject();
         public string Room { get; set; } = "";
-        public NeuObject NurseCell { get; set; } = new NeuObject();
     }
 
     /// <summary>就诊信息</summary>

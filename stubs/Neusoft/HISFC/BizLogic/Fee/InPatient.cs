@@ -12,12 +12,20 @@ namespace Neusoft.HISFC.BizLogic.Fee
         /// </summary>
         public string GetUndrugRecipeNO()
         {
-            string seq = this.GetSequence("seq_fin_recipeno");
-            if (string.IsNullOrEmpty(seq))
+            return NewRecipeNO(this, "F");
+        }
+
+        /// <summary>
+        /// 新的处方号: prefix + 13 位 seq_fin_recipeno 序号, 出错为 null (错误在 db.Err)
+        /// </summary>
+        internal static string NewRecipeNO(Neusoft.FrameWork.Management.Database db, string prefix)
+        {
+            string seq = db.ExecSqlReturnOne("select seq_fin_recipeno.nextval from dual");
+            if (seq == "" || seq == "-1")
             {
                 return null;
             }
-            return "F" + seq.PadLeft(13, '0');
+            return prefix + seq.PadLeft(13, '0');
         }
     }
 }
