@@ -78,6 +78,30 @@ namespace SyleLor.Tests
         }
 
         [Fact]
+        public void DailyCheck_CountsEachSettlementAndCancellation_InTheSignInCycleItWasMadeIn()
+        {
+            var lm = new SyleLor.Process.Logic.LocalManager();
+            var sign = new SyleLor.Process.Logic.Model.Sign();
+            Assert.Equal(1, lm.GetSignInfo(ref sign));
+            System.Func<bool?, decimal> total = isOutpatient =>
+            {
+                var ft = new Neusoft.HISFC.Models.Base.FT();
+                Assert.Equal(1, isOutpatient == null ? lm.GetSignCheckAccountInfo("000001", sign.SigninBizCycleNO, ref ft)
+                    : lm.GetSignCheckAccountInfo("000001", sign.SigninBizCycleNO, isOutpatient.Value, ref ft));
+                return ft.TotCost;
+            };
+            decimal all = total(null), inpatient = total(false), outpatient = total(true);
+
+            Settled();
+            PatientInfo p = Settled(), again = Inpatient(p.ID);
+            again.SIMainInfo.InvoiceNo = p.SIMainInfo.InvoiceNo;
+            Ok(m => { ArrayList al = new ArrayList(); return m.CancelBalanceInpatient(again, ref al); });
+            Assert.Equal(all + 466m, total(null));
+            Assert.Equal(inpatient + 466m, total(false));
+            Assert.Equal(outpatient, total(true));
+        }
+
+        [Fact]
         public void CancelRegInfoInpatient_InvalidatesTheRegistration_ARollbackRegistersAgain()
         {
             PatientInfo p = Registered();

@@ -69,7 +69,8 @@ namespace SyleLor.Tests
 
             Assert.Equal(1, His(m => m.UploadFeeDetailOutpatient(r, last), out _)); // r as the charge left it
             string detail = One("select detail_id from fin_ipb_sifeedetail_platform where inpatient_no = '" + id + "' and receipt_no = '" + last.RecipeNO + "' and sequence_no = 3");
-            Assert.Contains(Details(r), d => d[0] == detail && d[20] == "1" && d[11] == "20.00");
+            string charged = One("select to_char(oper_date, 'yyyymmddhh24miss') from fin_opb_feedetail where clinic_code = '" + id + "' and sequence_no = 3");
+            Assert.Contains(Details(r), d => d[0] == detail && d[20] == "1" && d[11] == "20.00" && d[5] == charged); // the line's charge time
         }
 
         [Fact]
@@ -83,6 +84,22 @@ namespace SyleLor.Tests
             Assert.Equal(26m, r.SIMainInfo.PAccountCost + r.SIMainInfo.PCashCost);
             Assert.Equal(CentreReg(r)[12], r.SIMainInfo.PFeeID);
             Assert.Equal("0", One("select count(*) from fin_ipr_siinmaininfo_local where inpatient_no = '" + r.ID + "' and balance_state = '1'"));
+        }
+
+        [Fact]
+        public void PreBalanceRecipe_OneLine_PutsTheCentresAmountsOnTheRegistration()
+        {
+            Register r = Reg(NewPatient());
+            OutFeeItemList last = OutpatientFees(r)[2] as OutFeeItemList;
+            var shown = new List<string>();
+            string err;
+            int ret;
+            using (Registering("P0001", shown))
+                ret = His(m => PreBalanceRecipe(m, r, last.RecipeNO, "3"), out err); // prebalance-recipe: upload, then 2710
+            Assert.True(ret == 1, err + " | " + string.Join(" | ", shown));
+            Assert.Equal(42m, r.SIMainInfo.PTotCost);
+            Assert.Equal(16m, r.SIMainInfo.PSIPubCost);
+            Assert.Equal(CentreReg(r)[12], r.SIMainInfo.PFeeID);
         }
 
         [Fact]

@@ -26,6 +26,7 @@ namespace HisHost
                 return ret != -1 && one != null ? m.UploadFeeDetailOutpatient(r, one) : ret;
             });
             Job("prebalance-outpatient", "<门诊流水号>: 收费时的上传明细后 PreBalanceOutpatient", (m, a) => Charge(m, a, false));
+            Job("prebalance-recipe", "<门诊流水号> <处方号> <序号>: 收费时的上传明细后，在同一挂号实体上对这一条 PreBalanceOutpatient（单处方预结算 2710）", (m, a) => PreBalanceRecipe(m, Reg(a[0]), a[1], a[2]));
             Job("balance-outpatient", "<门诊流水号> [发票号]: 收费时的上传明细、PreBalanceOutpatient 后 BalanceOutpatient", (m, a) => Charge(m, a, true));
             Job("cancel-balance-outpatient", "<门诊流水号> <发票号>: CancelBalanceOutpatient", (m, a) =>
             {
@@ -55,6 +56,25 @@ namespace HisHost
             if (ret == -1 || !balance) return ret;
             r.SIMainInfo.InvoiceNo = Invoice(a[1]);
             return Show(m.BalanceOutpatient(r, ref fees), r);
+        }
+
+        /// <summary>
+        /// HIS 门诊收费中的单处方预结算：同一挂号实体上传明细后，对处方号、序号所指的一条预结算，打印放到挂号上的结果
+        /// </summary>
+        public static int PreBalanceRecipe(MedicareAchieve m, Register r, string recipeNO, string sequenceNO)
+        {
+            ArrayList fees = OutpatientFees(r);
+            OutFeeItemList one = fees.Cast<OutFeeItemList>().FirstOrDefault(f => f.RecipeNO == recipeNO && f.SequenceNO.ToString() == sequenceNO);
+            if (one == null)
+            {
+                Console.WriteLine("没有处方 " + recipeNO + " 序号 " + sequenceNO);
+                return -1;
+            }
+            if (m.UploadFeeDetailsOutpatient(r, ref fees) == -1) return -1;
+            int ret = Show(m.PreBalanceOutpatient(r, one, ref fees), r);
+            var si = r.SIMainInfo;
+            Console.WriteLine("  预结算 计费流水号 " + si.PFeeID + " 医疗费用 " + si.PTotCost + " 统筹 " + si.PSIPubCost + " 账户 " + si.PAccountCost + " 现金 " + si.PCashCost + " 账户余额 " + si.PAccountRemain);
+            return ret;
         }
 
         /// <summary>
@@ -92,7 +112,7 @@ namespace HisHost
             ArrayList al = new ArrayList();
             Database db = new Database();
             if (db.ExecQuery("select recipe_no, sequence_no, trans_type, item_code, item_name, drug_flag, specs, dose_model_code, fee_code, unit_price, qty, " +
-                "price_unit, pack_qty, pub_cost + pay_cost + own_cost, doct_code, doct_dept, frequency_code, use_name, dose_unit, mo_order, oper_code " +
+                "price_unit, pack_qty, pub_cost + pay_cost + own_cost, doct_code, doct_dept, frequency_code, use_name, dose_unit, mo_order, oper_code, oper_date " +
                 "from fin_opb_feedetail where clinic_code = '" + r.ID + "' and cancel_flag = '1' order by recipe_no, sequence_no") == -1) return al;
             using (var rd = db.Reader)
                 while (rd.Read())
@@ -110,7 +130,7 @@ namespace HisHost
                     f.Item.Price = NConvert.ToDecimal(rd[9]); f.Item.Qty = NConvert.ToDecimal(rd[10]); f.Item.PriceUnit = rd[11].ToString();
                     f.Item.PackQty = NConvert.ToDecimal(rd[12]); f.FT.TotCost = f.FT.OwnCost = NConvert.ToDecimal(rd[13]);
                     f.RecipeOper.ID = rd[14].ToString(); f.RecipeOper.Dept.ID = rd[15].ToString();
-                    f.Order.Frequency.ID = rd[16].ToString(); f.Order.Usage.Name = rd[17].ToString(); f.Order.ID = rd[19].ToString(); f.FeeOper.ID = rd[20].ToString();
+                    f.Order.Frequency.ID = rd[16].ToString(); f.Order.Usage.Name = rd[17].ToString(); f.Order.ID = rd[19].ToString(); f.FeeOper.ID = rd[20].ToString(); f.FeeOper.OperTime = NConvert.ToDateTime(rd[21]);
                     al.Add(f);
                 }
             return al;

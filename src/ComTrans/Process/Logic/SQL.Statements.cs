@@ -458,14 +458,14 @@ select v.pact_code, v.icd_code, '3', v.icd_name, '', '', '', v.icd_spell, v.fee_
    and f.trans_type = '{3}'";
 
         /// <summary>
-        /// 日结: 交易周期内的结算合计 {0} 操作员 (空为全院) {1} 交易周期号 {2} ALL/1 门诊/2 住院; 周期号 总费用 自费 自付 公费 医院补偿 0
+        /// 日结: 交易周期内的结算合计 (结算记录的周期号在 turnhos_code, 召回记录的在 bal_cycleno) {0} 操作员 (空为全院) {1} 交易周期号 {2} ALL/1 门诊/2 住院; 周期号 总费用 自费 自付 公费 医院补偿 0
         /// </summary>
         public const string GetSignCheckAccountFeeInfo = @"select '{1}', nvl(sum(s.tot_cost), 0), nvl(sum(s.own_cost), 0), nvl(sum(s.pay_cost), 0),
        nvl(sum(s.pub_cost), 0), nvl(sum(s.hos_cost), 0), 0
   from fin_ipr_siinmaininfo_local s
  where s.balance_state = '1'
    and s.valid_flag = '1'
-   and s.bal_cycleno = '{1}'
+   and nvl(s.bal_cycleno, s.turnhos_code) = '{1}'
    and ('{0}' is null or '{0}' = '' or s.oper_code = '{0}')
    and ('{2}' = 'ALL' or s.type_code = '{2}')";
 
