@@ -91,12 +91,8 @@ namespace SyleLor.Tests
         {
             Register r = Reg(NewPatient());
             OutFeeItemList last = OutpatientFees(r)[2] as OutFeeItemList;
-            var shown = new List<string>();
-            string err;
-            int ret;
-            using (Registering("P0001", shown))
-                ret = His(m => PreBalanceRecipe(m, r, last.RecipeNO, "3"), out err); // prebalance-recipe: upload, then 2710
-            Assert.True(ret == 1, err + " | " + string.Join(" | ", shown));
+            using (Registering("P0001", new List<string>()))
+                Ok(m => PreBalanceRecipe(m, r, last.RecipeNO, "3")); // prebalance-recipe: upload, then 2710
             Assert.Equal(42m, r.SIMainInfo.PTotCost);
             Assert.Equal(16m, r.SIMainInfo.PSIPubCost);
             Assert.Equal(CentreReg(r)[12], r.SIMainInfo.PFeeID);
