@@ -20,7 +20,7 @@ namespace HisHost
             {
                 Register r = Reg(a[0]);
                 ArrayList fees = OutpatientFees(r);
-                OutFeeItemList one = fees.Cast<OutFeeItemList>().FirstOrDefault(f => f.RecipeNO == a[1] && f.SequenceNO.ToString() == a[2]);
+                OutFeeItemList one = Line(fees, a[1], a[2]);
                 if (one != null) fees.Remove(one);
                 int ret = m.UploadFeeDetailsOutpatient(r, ref fees);
                 return ret != -1 && one != null ? m.UploadFeeDetailOutpatient(r, one) : ret;
@@ -64,7 +64,7 @@ namespace HisHost
         public static int PreBalanceRecipe(MedicareAchieve m, Register r, string recipeNO, string sequenceNO)
         {
             ArrayList fees = OutpatientFees(r);
-            OutFeeItemList one = fees.Cast<OutFeeItemList>().FirstOrDefault(f => f.RecipeNO == recipeNO && f.SequenceNO.ToString() == sequenceNO);
+            OutFeeItemList one = Line(fees, recipeNO, sequenceNO);
             if (one == null)
             {
                 Console.WriteLine("没有处方 " + recipeNO + " 序号 " + sequenceNO);
@@ -75,6 +75,14 @@ namespace HisHost
             var si = r.SIMainInfo;
             Console.WriteLine("  预结算 计费流水号 " + si.PFeeID + " 医疗费用 " + si.PTotCost + " 统筹 " + si.PSIPubCost + " 账户 " + si.PAccountCost + " 现金 " + si.PCashCost + " 账户余额 " + si.PAccountRemain);
             return ret;
+        }
+
+        /// <summary>
+        /// 处方号、序号所指的一条门诊明细
+        /// </summary>
+        static OutFeeItemList Line(ArrayList fees, string recipeNO, string sequenceNO)
+        {
+            return fees.Cast<OutFeeItemList>().FirstOrDefault(f => f.RecipeNO == recipeNO && f.SequenceNO.ToString() == sequenceNO);
         }
 
         /// <summary>
