@@ -190,6 +190,7 @@ namespace SyleLor.Tests
             var found = lm.GetCenterDrugItembyPY("AMXL").Cast<Item>().Single();
             Assert.Equal(new object[] { "TNEW1", "AMXLJN", 9.5m }, new object[] { found.ID, found.SpellCode.SpellCode, found.Price });
             Assert.Equal("PTTZSY", One("select spell_code from fin_com_sidurg_platform where drug_code = 'TNEW2'"));
+            Assert.Empty(lm.GetCenterDrugItembyPY("AMXL'")); // a stray quote typed in the search box finds nothing
         }
 
         [Fact]
@@ -274,7 +275,8 @@ namespace SyleLor.Tests
                 }
                 PublicTrans.BeginTransaction();
                 var db = new Database();
-                if (db.ExecQuery(string.Format(sql, args)) == -1) failed.Add(f.Name + ": " + db.Err);
+                int ret = sql.Contains("@pycode") ? db.ExecQuery(sql, new Dictionary<string, object> { { "pycode", "1" } }) : db.ExecQuery(string.Format(sql, args));
+                if (ret == -1) failed.Add(f.Name + ": " + db.Err);
                 PublicTrans.RollBack();
             }
             Assert.True(failed.Count == 0, string.Join("\n", failed));

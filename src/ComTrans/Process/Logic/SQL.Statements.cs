@@ -206,15 +206,15 @@ select 'false' ""选择"", decode(nvl(b.check_flag, '0'), '1', '已确认', '未
  order by d.drug_code";
 
         /// <summary>
-        /// 按拼音码/编码/名称查中心药品 (19 列) {0} 查询码
+        /// 按拼音码/编码/名称查中心药品 (19 列) 参数 @pycode 查询码
         /// </summary>
         public const string GetCenterDrugItembyPY = @"select d.pact_code, d.drug_code, '1', d.name, d.ename, d.specs, d.dose_model, d.spell_code, d.fee_class,
        d.fee_grade, d.fee_grade, d.self_rate, d.price_lv3, d.limit_scope, d.oper_code, d.oper_date,
        d.limit_flag, d.approve_info, d.begin_date
   from fin_com_sidurg_platform d
- where d.spell_code like '{0}%'
-    or d.drug_code like '{0}%'
-    or d.name like '%{0}%'
+ where d.spell_code like @pycode || '%'
+    or d.drug_code like @pycode || '%'
+    or d.name like '%' || @pycode || '%'
  order by d.drug_code";
 
         /// <summary>

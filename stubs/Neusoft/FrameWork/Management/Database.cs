@@ -94,6 +94,36 @@ namespace Neusoft.FrameWork.Management
         }
 
         /// <summary>
+        /// 执行查询, 值按参数绑定 (语句中写 @名称, 不拼入语句), 结果在 Reader 中
+        /// </summary>
+        /// <returns>0 成功 -1 失败</returns>
+        public int ExecQuery(string strSql, IDictionary<string, object> parameters)
+        {
+            this.CloseReader();
+            try
+            {
+                using (MySqlCommand cmd = this.CreateCommand(strSql))
+                {
+                    foreach (KeyValuePair<string, object> parameter in parameters)
+                    {
+                        cmd.Parameters.AddWithValue(parameter.Key, parameter.Value);
+                    }
+                    cmd.Prepare();
+                    using (MySqlDataReader dr = cmd.ExecuteReader())
+                    {
+                        this.reader = Load(dr).CreateDataReader();
+                    }
+                }
+                return 0;
+            }
+            catch (Exception e)
+            {
+                this.SetErr(e, strSql);
+                return -1;
+            }
+        }
+
+        /// <summary>
         /// 执行查询, 结果填入 DataSet
         /// </summary>
         /// <returns>0 成功 -1 失败</returns>

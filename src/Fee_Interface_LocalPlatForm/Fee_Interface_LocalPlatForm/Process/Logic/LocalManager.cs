@@ -3938,7 +3938,6 @@ namespace SyleLor.Process.Logic
             try
             {
                 sql = SQL.SQL.GetCenterDrugItembyPY;
-                sql = string.Format(sql, pycode);
             }
             catch (Exception e)
             {
@@ -3951,7 +3950,7 @@ namespace SyleLor.Process.Logic
             {
                 System.Collections.ArrayList alList = new System.Collections.ArrayList();
 
-                if (this.ExecQuery(sql) == -1)
+                if (this.ExecQuery(sql, new Dictionary<string, object> { { "pycode", pycode } }) == -1)
                 {
                     return null;
                 }
