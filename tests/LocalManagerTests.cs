@@ -194,6 +194,34 @@ namespace SyleLor.Tests
         }
 
         [Fact]
+        public void Catalogue_ServiceDiseaseAndQuota_CarryTheirPact_AndAReimportReplacesThem()
+        {
+            PublicTrans.BeginTransaction(); // the disease import replaces every pact's diseases: the demo's come back after
+            try
+            {
+                var service = new List<SIServiceItem> { new SIServiceItem { P_医疗服务设施编码0 = "TSV1", P_服务设施名称1 = "测试病房", P_拼音助记码2 = "", P_五笔助记码3 = "" } };
+                Func<string> services = () => string.Join(",", Column("select icd_code || ':' || icd_name from fin_com_siiservice_platform where pact_code = 'T67'"));
+                Assert.Equal(1, lm.InsertServiceItems("T67", service));
+                Assert.Equal("TSV1:测试病房", services());
+                Assert.Equal(1, lm.InsertMedicalServiceItems("T67", service));
+                Assert.Equal("TSV1:测试病房", services());
+
+                var disease = new SIDiagnose { P_疾病编码0 = "TJ01", P_疾病名称1 = "测试病", P_拼音助记码4 = "", P_五笔助记码5 = "", P_有效标志6 = "1" };
+                Assert.Equal(1, lm.InsertDiagnoseItems("T67", new List<SIDiagnose> { disease }));
+                Assert.Equal("TJ01", lm.GetDiagnoseList("T67").Cast<Neusoft.HISFC.Models.Base.Const>().Single().ID);
+
+                var quota = new List<SIDiagnoseSet> { new SIDiagnoseSet { P_特病分类0 = "TM01" } };
+                Assert.Equal(1, lm.InsertDiagnoseSetItems("T67", quota));
+                Assert.Equal(1, lm.InsertDiagnoseSetItems("T67", quota));
+                Assert.Equal("1", One("select count(*) from fin_com_sidiagset_platform where pact_code = 'T67'"));
+            }
+            finally
+            {
+                PublicTrans.RollBack();
+            }
+        }
+
+        [Fact]
         public void CreateSIPID_GivesTheNextNumber()
         {
             string a = "", b = "";

@@ -716,26 +716,26 @@ values ('{0}', '{1}', '{2}', '{3}', '{4}', '{5}',
        '{54}', '{55}', sysdate)";
 
         /// <summary>
-        /// 插入中心疾病目录 {0}-{22} = SIDiagnose P_…0-22
+        /// 插入中心疾病目录 {0}-{22} = SIDiagnose P_…0-22 {23} 合同单位
         /// </summary>
         public const string InsertSIDiagnoseItem = @"insert into fin_com_sidiagonse_platform
       (icd_code, icd_name, begin_date, end_date, icd_spell, icd_wb,
        valid_flag, injury_flag, birth_flag, disease_kind, disease_class, special_class,
        daybed_class, oper_code, oper_date, memo, treat_plan_flag, bind_base_flag,
-       retired_flag, inhos_first_flag, limit_type, limit_price, deduct_base_flag)
+       retired_flag, inhos_first_flag, limit_type, limit_price, deduct_base_flag, pact_code)
 values ('{0}', '{1}', '{2}', '{3}', '{4}', '{5}',
        '{6}', '{7}', '{8}', '{9}', '{10}', '{11}',
        '{12}', '{13}', '{14}', '{15}', '{16}', '{17}',
-       '{18}', '{19}', '{20}', '{21}', '{22}')";
+       '{18}', '{19}', '{20}', '{21}', '{22}', '{23}')";
 
         /// <summary>
-        /// 插入中心病种定额目录 {0}-{8} = SIDiagnoseSet P_…0-8
+        /// 插入中心病种定额目录 {0}-{8} = SIDiagnoseSet P_…0-8 {9} 合同单位, 类别 1 (同 DeleteSIDiagSetItem)
         /// </summary>
         public const string InsertSIDiagSetItem = @"insert into fin_com_sidiagset_platform
       (icd_name, hos_grade, limit_type, limit_price, begin_date, end_date,
-       oper_date, oper_code, zone_code)
+       oper_date, oper_code, zone_code, pact_code, kind_flag)
 values ('{0}', '{1}', '{2}', '{3}', '{4}', '{5}',
-       '{6}', '{7}', '{8}')";
+       '{6}', '{7}', '{8}', '{9}', '1')";
 
         /// <summary>
         /// 插入中心药品目录 {0}-{45} = SIDrugItem P_…0-45
@@ -859,17 +859,17 @@ values ('{0}', '{1}', '{2}', '{3}', '{4}', '{5}',
        '{90}', '{91}', '{92}', '{93}')";
 
         /// <summary>
-        /// 插入中心医疗服务设施目录 {0}-{22} = SIServiceItem P_…0-22
+        /// 插入中心医疗服务设施目录 {0}-{22} = SIServiceItem P_…0-22 {23} 合同单位, 类别 1 (同 DeleteSIServiceItem)
         /// </summary>
         public const string InsertSIServiceItem = @"insert into fin_com_siiservice_platform
       (icd_code, icd_name, icd_spell, icd_wb, approve_flag, min_hos_grade,
        min_doc_grade, injury_flag, birth_flag, memo, begin_date, end_date,
        valid_flag, fee_class, fee_grade, bed_grade, pay_std, max_price,
-       oper_code, oper_date, limit_scope, nation_code, basic_flag)
+       oper_code, oper_date, limit_scope, nation_code, basic_flag, pact_code, kind_flag)
 values ('{0}', '{1}', '{2}', '{3}', '{4}', '{5}',
        '{6}', '{7}', '{8}', '{9}', '{10}', '{11}',
        '{12}', '{13}', '{14}', '{15}', '{16}', '{17}',
-       '{18}', '{19}', '{20}', '{21}', '{22}')";
+       '{18}', '{19}', '{20}', '{21}', '{22}', '{23}', '1')";
 
         /// <summary>
         /// 插入中心诊疗项目目录 {0}-{36} = SIUndrugItem P_…0-36
