@@ -191,6 +191,8 @@ namespace SyleLor.Tests
             Assert.Equal(new object[] { "TNEW1", "AMXLJN", 9.5m }, new object[] { found.ID, found.SpellCode.SpellCode, found.Price });
             Assert.Equal("PTTZSY", One("select spell_code from fin_com_sidurg_platform where drug_code = 'TNEW2'"));
             Assert.Empty(lm.GetCenterDrugItembyPY("AMXL'")); // a stray quote typed in the search box finds nothing
+            Assert.DoesNotContain(lm.GetCenterItem("6666", "2").Cast<Item>(), i => i.SysClass == "1");
+            Assert.Empty(lm.GetCenterItem("T67", "1"));
         }
 
         [Fact]

@@ -3831,7 +3831,7 @@ namespace SyleLor.Process.Logic
             string sql = "";
             try
             {
-                sql = SQL.SQL.GetCenterDrugItem;
+                sql = string.Format(SQL.SQL.GetCenterItem, pactCode, drugSysClass, undrugSysClass);
             }
             catch (Exception e)
             {
