@@ -114,6 +114,8 @@ namespace SyleLor.Tests
             lm.GetFeeDetail("TZY2001", false, ref notUp);
             Assert.Equal(new[] { "TR2002", "TR2003" }, notUp.Select(f => f.ReceiptNo).OrderBy(r => r));
 
+            Assert.Equal(-1, lm.CreateValidFeeDetail(new PatientInfo { ID = "TZY2001" }, true, 0m)); // no balance difference, no line
+
             Assert.Equal(1, lm.UpdateFeeDetailBalance("TZY2001", "000001", DateTime.Now, "TINV2", true)); // the uploaded one only
             var item = notUp.Single(f => f.ReceiptNo == "TR2002");
             item.UploadFlag = "1";
@@ -268,6 +270,8 @@ namespace SyleLor.Tests
             var list = new List<SIFeeDetail>();
             Assert.Equal(-1, lm.GetFeeDetail("T'broken", ref list));
             Assert.NotEqual("", lm.Err);
+            var reg = new PatientInfo();
+            Assert.Equal(-1, lm.GetRegPatientInfo("T'broken", "T66", ref reg));
             Assert.Equal(-1, lm.CreateQueryCode("no_such_table", "name", "spell_code", "", 8));
             string pid = "";
             Assert.Equal(1, lm.CreateSIPID(ref pid));

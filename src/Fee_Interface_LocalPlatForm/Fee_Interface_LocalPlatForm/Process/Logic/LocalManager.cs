@@ -133,6 +133,10 @@ namespace SyleLor.Process.Logic
             strWhere = string.Format(strWhere, inpatientNO, pactCode);
             List<PatientInfo> list = new List<PatientInfo>();
             int iRev = this.MyGetPatientInfo(strSql + strWhere, ref list);
+            if (iRev == -1)
+            {
+                return -1;
+            }
             if (list.Count > 0)
             {
                 siPatient = list[0];
@@ -160,6 +164,10 @@ namespace SyleLor.Process.Logic
             strWhere = string.Format(strWhere, inpatientNO, pactCode);
             List<PatientInfo> list = new List<PatientInfo>();
             int iRev = this.MyGetPatientInfo(strSql + strWhere, ref list);
+            if (iRev == -1)
+            {
+                return -1;
+            }
             if (list.Count > 0)
             {
                 siPatient = list[0];
@@ -702,6 +710,7 @@ namespace SyleLor.Process.Logic
             catch (Exception ex)
             {
                 this.Err = "格式【住院插入医保登记、结算主表】出错。" + ex.Message;
+                return -1;
             }
             return this.ExecNoQuery(strSql);
         }
@@ -854,6 +863,10 @@ namespace SyleLor.Process.Logic
             strWhere = string.Format(strWhere, clinicNO, pactCode);
             List<Register> list = new List<Register>();
             int iRev = this.MyGetPatientInfo(strSql + strWhere, ref list);
+            if (iRev == -1)
+            {
+                return -1;
+            }
             if (list.Count > 0)
             {
                 siPatient = list[0];
@@ -883,6 +896,10 @@ namespace SyleLor.Process.Logic
             strWhere = string.Format(strWhere, clinicNO, pactCode, invoiceNo);
             List<Register> list = new List<Register>();
             int iRev = this.MyGetPatientInfo(strSql + strWhere, ref list);
+            if (iRev == -1)
+            {
+                return -1;
+            }
             if (list.Count > 0)
             {
                 siPatient = list[0];
@@ -2624,6 +2641,7 @@ namespace SyleLor.Process.Logic
             catch (Exception ex)
             {
                 this.Err = "格式【住院插入医保登记、结算主表】出错。" + ex.Message;
+                return -1;
             }
             return this.ExecNoQuery(sql);
         }
@@ -3189,6 +3207,7 @@ namespace SyleLor.Process.Logic
             catch (Exception ex)
             {
                 this.Err = "格式【住院插入医保登记、结算主表】出错。" + ex.Message;
+                return -1;
             }
 
             return this.ExecNoQuery(sql);
