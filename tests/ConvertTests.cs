@@ -103,6 +103,10 @@ namespace SyleLor.Tests
             Conv.ConvertSIFeeDetailToFeeItem(d, ref ob);
             Assert.Equal(new object[] { EnumItemType.UnDrug, "TU01", 30m, 2m, "次", TransTypes.Positive, "TR02" },
                 new object[] { ob.Item.ItemType, ob.Item.ID, ob.Item.Price, ob.Item.Qty, ob.Item.PriceUnit, ob.TransType, ob.RecipeNO });
+
+            // the centre's recipe number: the first letter, the number without its leading zeros, sequence and trade type, 16 long
+            var line = new Neusoft.HISFC.Models.Fee.Outpatient.FeeItemList { RecipeNO = "F0000001010", SequenceNO = 2 };
+            Assert.Equal("F000000000101021", Conv.CreateSIRecipeNO(line));
         }
     }
 }

@@ -663,7 +663,7 @@ namespace SyleLor.Process.Logic
             if (RecipeNO.Length > 0)
             {
                 string sFirstChar = RecipeNO.Substring(0, 1);
-                string sRecipeNOWithoutFirstChar = RecipeNO.Substring(1).Replace("0", "");
+                string sRecipeNOWithoutFirstChar = RecipeNO.Substring(1).TrimStart('0');
                 string sSequenceNO = SequenceNO.ToString();
                 string sTransType = ((int)transTypes).ToString();
                 result = sRecipeNOWithoutFirstChar + sSequenceNO + sTransType;
