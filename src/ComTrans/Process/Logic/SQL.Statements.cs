@@ -315,20 +315,20 @@ select v.pact_code, v.icd_code, '3', v.icd_name, '', '', '', v.icd_spell, v.fee_
         /// <summary>
         /// 需审批的病种 (有特病分类) {0} 合同单位; 序号 编码 名称 拼音码
         /// </summary>
-        public const string GetDiagnosebyPactApprove = @"select rownum, d.icd_code, d.icd_name, d.icd_spell
+        public const string GetDiagnosebyPactApprove = @"select rownum, t.* from (select d.icd_code, d.icd_name, d.icd_spell
   from fin_com_sidiagonse_platform d
  where d.pact_code = '{0}'
    and length(d.special_class) > 0
- order by d.icd_code";
+ order by d.icd_code) t";
 
         /// <summary>
         /// 中心疾病目录 {0} 合同单位; 序号 编码 名称 拼音码
         /// </summary>
-        public const string GetDiagnosebyPactForPlatForm = @"select rownum, d.icd_code, d.icd_name, d.icd_spell
+        public const string GetDiagnosebyPactForPlatForm = @"select rownum, t.* from (select d.icd_code, d.icd_name, d.icd_spell
   from fin_com_sidiagonse_platform d
  where d.pact_code = '{0}'
    and nvl(d.valid_flag, '1') <> '0'
- order by d.icd_code";
+ order by d.icd_code) t";
 
         /// <summary>
         /// 条件 {0} 住院流水号

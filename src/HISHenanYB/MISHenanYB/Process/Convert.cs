@@ -431,9 +431,10 @@ namespace SyleLor.Process.Logic
         {
             //获取网卡硬件地址 
             string mac = "";
-            ManagementObjectSearcher query = new ManagementObjectSearcher("SELECT * FROM Win32_NetworkAdapterConfiguration");
-            ManagementObjectCollection queryCollection = query.Get();
+            using (ManagementObjectSearcher query = new ManagementObjectSearcher("SELECT * FROM Win32_NetworkAdapterConfiguration"))
+            using (ManagementObjectCollection queryCollection = query.Get())
             foreach (ManagementObject mo in queryCollection)
+            using (mo)
             {
                 if (mo["IPEnabled"].ToString() == "True")
                     mac = mo["MacAddress"].ToString();

@@ -1166,6 +1166,7 @@ namespace SyleLor.Process.Logic
                 {
                     balList.Add(this.Reader[0].ToString());
                 }
+                this.Reader.Close();
                 string strbalanceNo = string.Empty;
                 if (balList.Count > 1)
                 {
@@ -1217,6 +1218,7 @@ namespace SyleLor.Process.Logic
                     InpatientNO = this.Reader[0].ToString();
 
                 }
+                this.Reader.Close();
 
             }
             catch (Exception e)
@@ -1257,6 +1259,7 @@ namespace SyleLor.Process.Logic
                     InpatientNO = this.Reader[0].ToString();
 
                 }
+                this.Reader.Close();
 
             }
             catch (Exception e)
@@ -2963,6 +2966,7 @@ namespace SyleLor.Process.Logic
                     bussinessNO = this.Reader[0].ToString();
 
                 }
+                this.Reader.Close();
                 if (isFind)
                 {
                     return 1;
@@ -3648,7 +3652,10 @@ namespace SyleLor.Process.Logic
             {
                 ArrayList al = new ArrayList();
 
-                this.ExecQuery(strSql);
+                if (this.ExecQuery(strSql) == -1)
+                {
+                    return -1;
+                }
 
                 while (this.Reader.Read())
                 {
