@@ -109,6 +109,17 @@ namespace SyleLor.Tests
                 frm.Close();
                 Assert.Contains(this.messages, m => m.StartsWith("没有导入的数据"));
                 Assert.Equal(rows.ToString(), One("select count(*) from fin_com_sidurg_platform"));
+
+                // 费用类别: the import replaces the categories an earlier import left
+                Exec("insert into com_dictionary (type, code, name) values ('CENTERFEECODE', '99', '旧收费类别')");
+                frm = new frmBaseItemImport();
+                Show(frm);
+                Click(frm, "btDownLoadFeeDetail_Click");
+                int fees = ((SheetView)Field(frm, "spFeeState_Sheet1")).RowCount;
+                Click(frm, "btImportFeeDetail_Click");
+                frm.Close();
+                Assert.Contains("保存费用类别数据成功！", this.messages);
+                Assert.Equal(fees + " 0", One("select concat(count(*), ' ', sum(case when code = '99' then 1 else 0 end)) from com_dictionary where type = 'CENTERFEECODE'"));
             }
         }
 
@@ -207,6 +218,8 @@ namespace SyleLor.Tests
             Assert.Equal(1, db.ExecNoQuery(string.Format(insert, "MZT001", "TST001", "张三", "09:00:00", "42.00", "30.00", "9.60", "2.40", "11")));
             Assert.Equal(1, db.ExecNoQuery(string.Format(insert, "MZT002", "TST002", "李四", "10:00:00", "50.80", "20.00", "25.64", "5.16", "21")));
 
+            // a 报销类别 whose code is also a 医疗类别's
+            Assert.Equal(1, db.ExecNoQuery("insert into com_dictionary (type, code, name) values ('PLATBXLB', '11', '共用编码的报销类别')"));
             using (this.Answer())
             {
                 ucBalanceFeeStatInternetPlat uc = new ucBalanceFeeStatInternetPlat();
@@ -246,6 +259,7 @@ namespace SyleLor.Tests
                 finally
                 {
                     form.Close();
+                    db.ExecNoQuery("delete from com_dictionary where type = 'PLATBXLB' and code = '11'");
                 }
             }
         }

@@ -37,8 +37,7 @@ insert into com_dictionary (type, code, name, spell_code, sort_id, oper_code, op
 ('DOSAGEFORM', '03', '注射剂', 'ZSJ', 3, '000001', sysdate),
 ('DOSAGEFORM', '04', '颗粒剂', 'KLJ', 4, '000001', sysdate),
 ('DOSAGEFORM', '05', '块', 'K', 5, '000001', sysdate);
--- PLATYBLB 医疗类别 (统计界面的医疗类别; codes as Enum医疗类别_门诊/_住院). Its codes and PLATBXLB's
--- go into one Hashtable in ucBalanceFeeStatInternetPlat, so the two types never share a code.
+-- PLATYBLB 医疗类别 (统计界面的医疗类别; codes as Enum医疗类别_门诊/_住院).
 insert into com_dictionary (type, code, name, spell_code, mark, sort_id, oper_code, oper_date) values
 ('PLATYBLB', '11', '普通门诊', 'PTMZ', '门诊', 1, '000001', sysdate),
 ('PLATYBLB', '13', '门诊慢性病', 'MZMXB', '门诊', 2, '000001', sysdate),

@@ -85,7 +85,7 @@ namespace SyleLor.Process.Controls.SIReport
             }
             foreach (Neusoft.FrameWork.Models.NeuObject info in alSYGSType)
             {
-                hsMemo.Add(info.ID, info.Memo);
+                hsMemo[info.ID] = info.Memo;
             }
 
             Neusoft.FrameWork.Models.NeuObject obj = new Neusoft.FrameWork.Models.NeuObject();

@@ -1070,7 +1070,7 @@ namespace SyleLor.Process.Controls
             }
             else
             {
-                lblDownLoadDiagnoseSet.Text = "正在上传本次下载时间，请稍候。";
+                lblDownLoadFeeDetail.Text = "正在上传本次下载时间，请稍候。";
                 string dataCode = "04";
                 string dateTime = localManager.GetSysDateTime("yyyyMMddHHmmss");
                 string memo = "";
@@ -1080,7 +1080,7 @@ namespace SyleLor.Process.Controls
                 if (i == -1)
                 {
                     Neusoft.FrameWork.Management.PublicTrans.RollBack();
-                    lblDownLoadDiagnoseList.Text = "医院端：插入本次下载时间出错！" + localManager.Err;
+                    lblDownLoadFeeDetail.Text = "医院端：插入本次下载时间出错！" + localManager.Err;
                     return;
                 }
                 Neusoft.FrameWork.Management.PublicTrans.Commit();
@@ -1160,6 +1160,14 @@ namespace SyleLor.Process.Controls
             else
             {
                 Neusoft.FrameWork.Management.PublicTrans.BeginTransaction();
+                //首先将医保项目残余数据删除
+                i = localManager.DeleteConstant("CENTERFEECODE");
+                if (i == -1)
+                {
+                    Neusoft.FrameWork.Management.PublicTrans.RollBack();
+                    MessageBox.Show("医院端：更新费用类别目录出错！" + localManager.Err);
+                    return;
+                }
                 for (int j = 0; j < spFeeState_Sheet1.RowCount; j++)
                 {
                     if (spFeeState_Sheet1.Rows[j].Tag != null && spFeeState_Sheet1.Rows[j].Tag is Neusoft.HISFC.Models.Base.Const)
@@ -1169,7 +1177,7 @@ namespace SyleLor.Process.Controls
                         if (i == -1)
                         {
                             Neusoft.FrameWork.Management.PublicTrans.RollBack();
-                            MessageBox.Show("医院端：更新费用类别目录出错！" + localManager.Err);
+                            MessageBox.Show("医院端：更新费用类别目录出错！" + constManager.Err);
                             return;
                         }
                     }
