@@ -55,6 +55,20 @@ namespace SyleLor.Tests
         }
 
         [Fact]
+        public void ReadInfo_HostsReadFindsNoOne_SaysSo()
+        {
+            frmReadInfoChoosen frm = Opened(new Register());
+            frm.IsProcessInner = false; // the host's ReadInfoEvent reads: it finds no one (0, no lines)
+            All(frm).OfType<TextBox>().First(t => t.Name == "txtSSN").Text = "P0009";
+            var shown = new List<string>();
+            using (AnswerDialogs(f => Noted(f, shown)))
+                Call(frm, "btReadInfo_Click", frm, EventArgs.Empty); // 读取
+
+            Assert.Equal(new[] { "读取信息出错！" }, shown);
+            Assert.Equal("", frm.ReadInfoLine);
+        }
+
+        [Fact]
         public void InpatientRegInfo_ChosenItems_ComeBack()
         {
             var frm = new InpatientRegInfo();

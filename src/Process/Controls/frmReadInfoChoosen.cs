@@ -321,7 +321,7 @@ namespace SyleLor.Process.Controls
             }
             int resultValue = GetSIPatientInfos(tempKind, sline, ref err, al.ToArray());
 
-            if (resultValue == -1)
+            if (resultValue == -1 || sline.Count == 0)
             {
                 MessageBox.Show("读取信息出错！" + err);
                 return;
@@ -727,7 +727,7 @@ namespace SyleLor.Process.Controls
                         return -1;
                     case Logic.Enum读取基本信息类别.NONE:
                         MessageBox.Show("不支持个人编号模式修改密码。");
-                        break;
+                        return -1;
                 }
 
 
@@ -817,7 +817,7 @@ namespace SyleLor.Process.Controls
 
 
                 int resultValue = GetSIPatientInfos(Logic.Enum读取基本信息类别.NONE, sline, ref err, al.ToArray());
-                if (resultValue == -1)
+                if (resultValue == -1 || sline.Count == 0)
                 {
                     ucPatientInfo1.Clear();
                     MessageBox.Show("读取信息出错！" + err);
