@@ -152,6 +152,16 @@ namespace SyleLor.Tests
                     center.ActiveRowIndex = 0;
                     Call(uc, "fpCenterItem_CellDoubleClick", center, null);
 
+                    // mapped meanwhile at another workstation: 对照 fails and the lists stay; 对照 again once it is gone
+                    Exec("insert into fin_com_compare (pact_code, his_code, center_code) values ('6666', 'Y00007', 'YP0002')");
+                    button("对照").PerformClick();
+                    Pump(100);
+                    Assert.Contains(this.messages, m => m.StartsWith("对照失败!"));
+                    Assert.Equal(-1, Find(compare, 1, "Y00007"));
+                    Assert.True(Find(his, 0, "Y00007") >= 0);
+                    Exec("delete from fin_com_compare where pact_code = '6666' and his_code = 'Y00007'");
+                    this.messages.Clear();
+
                     button("对照").PerformClick();
                     Pump(100);
                     int row = Find(compare, 1, "Y00007");
@@ -167,6 +177,15 @@ namespace SyleLor.Tests
                     Assert.True(Find(his, 0, "Y00007") >= 0);
                     Assert.Equal("0", One("select count(*) from fin_com_compare where pact_code = '6666' and his_code = 'Y00007'"));
                     Assert.Empty(this.messages.Where(m => m.Contains("失败")));
+
+                    // 全部: the unmapped drugs, their search, the mappings and the centre's drugs as for 药品
+                    ((ComboBox)Field(uc, "cbxItemType")).SelectedIndex = 2;
+                    Assert.True(Find(compare, 1, "Y00001") >= 0);
+                    ((TextBox)Field(uc, "tbHisSpell")).Text = "y00007";
+                    Assert.Equal(1, his.RowCount);
+                    Assert.Equal("Y00007", his.Cells[0, 0].Text);
+                    Call(uc, "tbCenterSpell_KeyDown", tbCenterSpell, new KeyEventArgs(Keys.Return));
+                    Assert.Equal("YP0001", center.Cells[0, 0].Text);
                 }
                 finally
                 {

@@ -932,7 +932,7 @@ namespace SyleLor.Process.Controls.ItemCompare {
                 this.fpHisItem_Sheet1.Columns[10].CellType = new DateTimeCellType();
                 this.fpHisItem_Sheet1.Columns[10].Width = W * 5;
             }
-            if (this.compareType == CompareTypes.ALL || this.compareType == CompareTypes.DrugAndUndrug) {
+            if (this.compareType != CompareTypes.Undrug) {
                 for (int i = 0; i < fpHisItem_Sheet1.Rows.Count; i++) {
                     if (this.fpHisItem_Sheet1.Cells[i, 15].Text.Trim() == "停用") {
                         this.fpHisItem_Sheet1.Rows[i].ForeColor = Color.Red;
@@ -1020,7 +1020,7 @@ namespace SyleLor.Process.Controls.ItemCompare {
             ArrayList alCompareItem = new ArrayList();
             Manager constManager = new Manager();
             DataRow row;
-            if (this.itemKind == ItemKinds.Drug) {
+            if (this.itemKind == ItemKinds.Drug || this.itemKind == ItemKinds.ALL) {
                 alHisItem = this.localManager.GetNoCompareDrugItem(this.pactCode.ID, this.compareType.ToString());
                 if (alHisItem != null) {
                     foreach (Neusoft.HISFC.Models.Pharmacy.Item item in alHisItem) {
@@ -1164,7 +1164,7 @@ namespace SyleLor.Process.Controls.ItemCompare {
             this.dtCompareItem.AcceptChanges();
             this.dtHisItem.AcceptChanges();
 
-            if (this.compareType == CompareTypes.ALL || this.compareType == CompareTypes.DrugAndUndrug) {
+            if (this.compareType != CompareTypes.Undrug) {
                 for (int i = 0; i < fpHisItem_Sheet1.Rows.Count; i++) {
                     if (this.fpHisItem_Sheet1.Cells[i, 15].Text.Trim() == "停用") {
                         this.fpHisItem_Sheet1.Rows[i].ForeColor = Color.Red;
@@ -1195,9 +1195,11 @@ namespace SyleLor.Process.Controls.ItemCompare {
             string filterString = "";
             if (input != null) {
                 input = input.Replace("'", "''");
+                input = System.Text.RegularExpressions.Regex.Replace(input, @"[\[\]\*%]", "[$0]");
             }
             if (this.compareType.ToString() == CompareTypes.ALL.ToString() || this.compareType.ToString() == CompareTypes.C.ToString()
-                || this.compareType.ToString() == CompareTypes.P.ToString() || this.compareType.ToString() == CompareTypes.Z.ToString()) {
+                || this.compareType.ToString() == CompareTypes.P.ToString() || this.compareType.ToString() == CompareTypes.Z.ToString()
+                || this.compareType.ToString() == CompareTypes.DrugAndUndrug.ToString()) {
                 switch (flag) {
                     case "HIS":
                         switch (this.code) {
@@ -1493,6 +1495,7 @@ namespace SyleLor.Process.Controls.ItemCompare {
         /// </summary>
         public void Compare() {
             Neusoft.HISFC.Models.SIInterface.Compare compare = new Neusoft.HISFC.Models.SIInterface.Compare();
+            object[] hisItemValues = null;
             if (this.itemKind == ItemKinds.Drug || itemKind == ItemKinds.ALL) {
                 Neusoft.HISFC.Models.Pharmacy.Item item = new Neusoft.HISFC.Models.Pharmacy.Item();
                 Neusoft.HISFC.Models.SIInterface.Item centerItem = new Neusoft.HISFC.Models.SIInterface.Item();
@@ -1565,6 +1568,7 @@ namespace SyleLor.Process.Controls.ItemCompare {
                 compare.User03 = centerItem.User03;
 
                 DataRow removeRow = this.dtHisItem.Rows.Find(item.ID);
+                hisItemValues = removeRow.ItemArray;
                 this.dtHisItem.Rows.Remove(removeRow);
             }
             else if (itemKind == ItemKinds.UnDrug) {
@@ -1649,15 +1653,19 @@ namespace SyleLor.Process.Controls.ItemCompare {
                 compare.User03 = centerItem.User03;
 
                 DataRow removeRow = this.dtHisItem.Rows.Find(item.ID);
+                hisItemValues = removeRow.ItemArray;
                 this.dtHisItem.Rows.Remove(removeRow);
             }
             Neusoft.FrameWork.Management.PublicTrans.BeginTransaction();
-            this.myInterface.SetTrans(Neusoft.FrameWork.Management.PublicTrans.Trans);
+            this.localManager.SetTrans(Neusoft.FrameWork.Management.PublicTrans.Trans);
             int iReturn = 0;
             iReturn = this.localManager.InsertCompareItem(compare);
             if (iReturn == -1) {
                 Neusoft.FrameWork.Management.PublicTrans.RollBack();
-                MessageBox.Show("对照失败!" + myInterface.Err);
+                //未保存的对照不留在列表中
+                this.dtCompareItem.Rows.Remove(this.dtCompareItem.Rows.Find(compare.HisCode));
+                this.dtHisItem.Rows.Add(hisItemValues);
+                MessageBox.Show("对照失败!" + localManager.Err);
             }
             else {
                 Neusoft.FrameWork.Management.PublicTrans.Commit();
@@ -1678,12 +1686,12 @@ namespace SyleLor.Process.Controls.ItemCompare {
                     return;
                 }
                 Neusoft.FrameWork.Management.PublicTrans.BeginTransaction();
-                this.myInterface.SetTrans(Neusoft.FrameWork.Management.PublicTrans.Trans);
+                this.localManager.SetTrans(Neusoft.FrameWork.Management.PublicTrans.Trans);
                 int iReturn = 0;
                 iReturn = this.localManager.DeleteCompareItem(this.pactCode.ID, hisCode);
                 if (iReturn == -1) {
                     Neusoft.FrameWork.Management.PublicTrans.RollBack();
-                    MessageBox.Show("删除对照失败!" + myInterface.Err);
+                    MessageBox.Show("删除对照失败!" + localManager.Err);
                 }
                 else {
                     Neusoft.FrameWork.Management.PublicTrans.Commit();
@@ -1745,7 +1753,7 @@ namespace SyleLor.Process.Controls.ItemCompare {
             else {
                 string path = sfd.FileName;
                 bool r = spread.SaveExcel(path, FarPoint.Win.Spread.Model.IncludeHeaders.ColumnHeadersCustomOnly);
-                return 1;
+                return r ? 1 : -1;
             }
         }
 
@@ -1978,7 +1986,7 @@ namespace SyleLor.Process.Controls.ItemCompare {
         /// </summary>
 		private void tbCenterSpell_KeyDown( object sender, KeyEventArgs e )
 		{
-			if(this.fpCenterItem_Sheet1.RowCount <=0 && this.itemKind != ItemKinds.Drug)
+			if(this.fpCenterItem_Sheet1.RowCount <=0 && this.itemKind == ItemKinds.UnDrug)
 			{
 				return ;
 			}
@@ -1996,7 +2004,7 @@ namespace SyleLor.Process.Controls.ItemCompare {
 			
 			}
 			if (e.KeyCode == Keys.Return) {
-				if (this.itemKind == ItemKinds.Drug) {
+				if (this.itemKind == ItemKinds.Drug || this.itemKind == ItemKinds.ALL) {
 					ArrayList alCenterItem = this.localManager.GetCenterDrugItembyPY(this.tbCenterSpell.Text.ToUpper());
 					if (alCenterItem != null) {
 						DataRow row;
