@@ -92,6 +92,33 @@ namespace SyleLor.Tests
         }
 
         [Fact]
+        public void ReUpload_AfterAnotherPatient_TotalsDiffer_CorrectsThisPatientOnce()
+        {
+            string first = Registered().ID;
+            HisHost.Program.CreateDetails(first);
+            string id = Registered().ID;
+            Exec("update fin_ipb_itemlist set tot_cost = 44.90 where inpatient_no = '" + id + "' and item_code = 'F00009'"); // 3 x 15.00 charged 44.90
+            HisHost.Program.CreateDetails(id);
+            ucProcessSI uc = Screen(first);
+            var query = (ucQueryInpatientNo)Field(uc, "ucQueryInpatientNo1");
+            query.TextBox.Text = id;
+            query.Query();
+
+            // the centre's total (466.00) differs from the local one (465.90): one corrective re-upload (a click on 重传, so
+            // the screen is shown); a third re-upload would go on without end, so its button is hidden then
+            var reUpload = (Control)Field(uc, "btReUpload");
+            using (Form form = HisHost.Program.Window(uc))
+            using (AnswerDialogs(f => Noted(f, shown) && (shown.Count(m => m == "重新上传明细成功！") < 3 || !(reUpload.Visible = false))))
+            {
+                form.Show();
+                Call(uc, "btReUpload_Click", null, EventArgs.Empty);
+            }
+            Assert.Equal(new[] { "重新上传明细成功！", "重新上传明细成功！" }, shown);
+            PatientInfo p = (PatientInfo)Field(uc, "currentPatientInfo");
+            Assert.Equal(465.90m, p.SIMainInfo.TotCost); // this patient's 单价 corrected: the centre's total is the HIS's
+        }
+
+        [Fact]
         public void CentreDetails_ShowsTheCentresDetailsAndTheirTotal()
         {
             string id = Uploaded();

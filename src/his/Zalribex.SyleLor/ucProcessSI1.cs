@@ -100,6 +100,10 @@ namespace SyleLor.Process.Controls
         /// 已找无合规记录
         /// </summary>
         private bool bFind = false;
+        /// <summary>
+        /// 正在按费用校验规则重传（这次重传后不再校验）
+        /// </summary>
+        private bool isValidReUpload = false;
         #endregion
 
         #region 业务
@@ -112,7 +116,7 @@ namespace SyleLor.Process.Controls
             if (!this.isInitedSIConnection)
             {
                 string hospitalID = Neusoft.FrameWork.WinForms.Classes.Function.ReadPrivateProfile("LOCAL", "HOSCODE", Neusoft.FrameWork.WinForms.Classes.Function.CurrentPath + "\\HNSIPlatform.INI");
-                string hospitalName = Neusoft.FrameWork.WinForms.Classes.Function.ReadPrivateProfile("LOCAL", "HOSCODE", Neusoft.FrameWork.WinForms.Classes.Function.CurrentPath + "\\HNSIPlatform.INI");
+                string hospitalName = Neusoft.FrameWork.WinForms.Classes.Function.ReadPrivateProfile("LOCAL", "HOSNAME", Neusoft.FrameWork.WinForms.Classes.Function.CurrentPath + "\\HNSIPlatform.INI");
 
                 if (string.IsNullOrEmpty(hospitalID))
                 {
@@ -149,6 +153,8 @@ namespace SyleLor.Process.Controls
         /// <param name="inpatientNo">住院号</param>
         private void QueryPatientInfo(string inpatientNo)
         {
+            //不合规记录按本次检索的患者重找
+            this.bFind = false;
             //取患者基本信息
             this.currentPatientInfo = this.radtManger.QueryPatientInfoByInpatientNO(inpatientNo);
             
@@ -625,6 +631,8 @@ namespace SyleLor.Process.Controls
                 Neusoft.FrameWork.WinForms.Classes.Function.HideWaitForm();
                 System.Windows.Forms.Application.DoEvents();
                 SyleLor.Loger.Loger.Log(string.Format(SyleLor.Process.Logic.Constant.ProcessInfoMessageFormat, "住院撤销费用明细失败", this.inparam.ToString(), returnValue.ToString(), interfaceMessageString.ToString()), true);
+                MessageBox.Show("撤消中心费用明细上传信息出错！" + interfaceMessageString.ToString());
+                return;
             }
             else
             {
@@ -688,7 +696,7 @@ namespace SyleLor.Process.Controls
             ach.AutoPreBalance(this.currentPatientInfo);
 
             decimal num = this.validTotCost - currentPatientInfo.SIMainInfo.TotCost;
-            if (num != 0)
+            if (num != 0 && !this.isValidReUpload)
             {
 
                 int iDelete = this.localManager.DeleteFeeDetail(currentPatientInfo.ID);
@@ -704,7 +712,9 @@ namespace SyleLor.Process.Controls
 
                     decimal newPrice = validPrice + num;
                     this.localManager.UpdateUndrugSingFeePrice(this.currentPatientInfo.ID, validReceiptNo, validSeuqNo, validTransType, newPrice);
+                    this.isValidReUpload = true;
                     this.btReUpload.PerformClick();
+                    this.isValidReUpload = false;
 
                     this.QueryPatientInfo(this.currentPatientInfo.ID);
 
