@@ -143,19 +143,27 @@ namespace HisHost
                 return 1;
             }
             medcare.BeginTranscation();
-            int ret = call(medcare);
-            Console.WriteLine("返回值 = " + ret + "  ErrMsg = " + medcare.ErrMsg);
-            if (ret == -1 || rollback)
+            int ret = -1;
+            try
             {
-                PublicTrans.RollBack();
-                Console.WriteLine("Rollback = " + medcare.Rollback());
+                ret = call(medcare);
+                Console.WriteLine("返回值 = " + ret + "  ErrMsg = " + medcare.ErrMsg);
             }
-            else
+            finally
             {
-                PublicTrans.Commit();
-                Console.WriteLine("Commit = " + medcare.Commit());
+                // 插件抛出异常时也回滚两边并断开
+                if (ret == -1 || rollback)
+                {
+                    PublicTrans.RollBack();
+                    Console.WriteLine("Rollback = " + medcare.Rollback());
+                }
+                else
+                {
+                    PublicTrans.Commit();
+                    Console.WriteLine("Commit = " + medcare.Commit());
+                }
+                Console.WriteLine("Disconnect = " + medcare.Disconnect());
             }
-            Console.WriteLine("Disconnect = " + medcare.Disconnect());
             return ret == -1 ? 1 : 0;
         }
 
