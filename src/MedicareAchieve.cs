@@ -186,7 +186,7 @@ namespace SyleLor
 
             iReturn = Process.Interface.BUSINESS_HANDLE(pzin.ToString(), sbOut);//尝试上传读取处理结果
 
-            if (sbOut.ToString(0, 1) == "^")
+            if (sbOut.Length == 0 || sbOut.ToString(0, 1) == "^")
             {
                 this.errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + sbOut.ToString();
                 Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊登记失败", pzin.ToString(), iReturn.ToString(), sbOut.ToString()), true);
@@ -474,7 +474,7 @@ namespace SyleLor
                     pzin = this.rollBackLine[i];
                     iReturn = Process.Interface.BUSINESS_HANDLE(pzin.ToString(), sbOut);//尝试上传读取处理结果
 
-                    if (sbOut.ToString(0, 1) == "^")
+                    if (sbOut.Length == 0 || sbOut.ToString(0, 1) == "^")
                     {
                         this.errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + sbOut.ToString();
                     }

@@ -29,6 +29,16 @@ namespace SyleLor.Tests
         }
 
         [Fact]
+        public void Mistake_TheCentreAnswersEmpty_RegistrationMinusOneWithItsMessage()
+        {
+            PatientInfo p = Inpatient(NewInpatient());
+            string err = null;
+            using (Registering(p.SSN, new List<string>()))
+                Assert.Equal(-1, OutpatientTests.Offline("2210", () => His(m => m.GetRegInfoInpatient(p) == -1 ? -1 : m.UploadRegInfoInpatient(p), out err)));
+            Assert.Contains("医保中心返回值为空", err);
+        }
+
+        [Fact]
         public void AutoPreBalance_NothingUploaded_LeavesTheLocalTotals()
         {
             PatientInfo p = Inpatient(Registered().ID);

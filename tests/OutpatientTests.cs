@@ -151,6 +151,31 @@ namespace SyleLor.Tests
         }
 
         [Fact]
+        public void Mistake_TheCentreAnswersEmpty_EachStepMinusOneWithItsMessage()
+        {
+            Register r = Reg(NewPatient());
+            string err = null;
+            Func<string, Func<MedicareAchieve, int>, int> empty = (code, call) =>
+            {
+                using (Registering("P0001", new List<string>()))
+                    return Offline(code, () => His(call, out err));
+            };
+            Func<MedicareAchieve, int> charge = m => { Register again = Reg(r.ID); ArrayList fees = OutpatientFees(again); return m.UploadFeeDetailsOutpatient(again, ref fees); };
+
+            Assert.Equal(-1, empty("2210", charge));                                  // registration
+            Assert.Contains("医保中心返回值为空", err);
+            r = Offline("2320", () => Charge(r.ID, rollBack: true));                  // the rollback goes on past an empty reply
+            Assert.Equal("0", CentreReg(r)[11]);
+            r = Charge(r.ID);
+            Assert.Equal(-1, empty("1400", charge));                                  // the registered patient read again
+            Assert.Contains("医保中心返回值为空", err);
+            Assert.Equal(-1, empty("2310", m => m.UploadFeeDetailOutpatient(r, OutpatientFees(Reg(r.ID))[0] as OutFeeItemList)));
+            Assert.Contains("医保中心返回值为空", err);
+            Assert.Equal(-1, empty("2410", m => { ArrayList fees = OutpatientFees(r); return Settle(m, r, fees); }));
+            Assert.Contains("医保中心返回值为空", err);
+        }
+
+        [Fact]
         public void Rollback_AfterTheSettlement_ReversesItAndCancelsTheRegistrationAtTheCentre()
         {
             Register r = Charge(NewPatient(), Settle, rollBack: true);
@@ -208,6 +233,15 @@ namespace SyleLor.Tests
             int v = m.PreBalanceOutpatient(r, ref fees);
             r.SIMainInfo.InvoiceNo = "T7INV" + r.ID;
             return v == 1 ? m.BalanceOutpatient(r, ref fees) : v;
+        }
+
+        /// <summary>call while the centre stand-in answers transaction code with an empty reply (its state file offline-&lt;code&gt;).</summary>
+        public static T Offline<T>(string code, Func<T> call)
+        {
+            string file = Path.Combine(Environment.GetEnvironmentVariable("SI_DATA"), "offline-" + code);
+            File.WriteAllText(file, "");
+            try { return call(); }
+            finally { File.Delete(file); }
         }
 
         /// <summary>A new outpatient: MZ0001's registration, fee lines and diagnosis under new keys.</summary>

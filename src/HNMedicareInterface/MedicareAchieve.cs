@@ -67,7 +67,7 @@ namespace SyleLor
             System.Text.StringBuilder outparam = new System.Text.StringBuilder(2048);
             System.Text.StringBuilder strReturn = new System.Text.StringBuilder(2048);
             int returnvalue = Interface.BUSINESS_HANDLE(bizinparam.ToString(), outparam);
-            if (outparam.ToString().Substring(0, 1) == "^")
+            if (outparam.Length == 0 || outparam.ToString().Substring(0, 1) == "^")
             {
                 this.errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因："+outparam.ToString();
                 Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "住院结算确认", bizinparam.ToString(), returnvalue, outparam), true);
@@ -157,7 +157,7 @@ namespace SyleLor
                 string strReturn = string.Empty;
                 System.Text.StringBuilder outparam = new System.Text.StringBuilder(2048);
                 iret = Interface.BUSINESS_HANDLE(bizinparam.ToString(), outparam);
-                if (outparam.ToString().Substring(0, 1) == "^")
+                if (outparam.Length == 0 || outparam.ToString().Substring(0, 1) == "^")
                 {
                     this.errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + outparam.ToString();
                     return -1;

@@ -99,7 +99,7 @@ namespace SyleLor
                 System.Text.StringBuilder bufOutParam = new System.Text.StringBuilder(2048);
                 iReturn = Interface.BUSINESS_HANDLE(inParam.ToString(), bufOutParam);
 
-                if (bufOutParam.ToString(0, 1) == "^")
+                if (bufOutParam.Length == 0 || bufOutParam.ToString(0, 1) == "^")
                 {
                     errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + bufOutParam.ToString();
                     return -1;
@@ -266,7 +266,7 @@ namespace SyleLor
                 System.Text.StringBuilder bufOutParam = new System.Text.StringBuilder(2048);
                 iReturn = Interface.BUSINESS_HANDLE(inParam.ToString(), bufOutParam);
 
-                if (bufOutParam.ToString(0, 1) == "^")
+                if (bufOutParam.Length == 0 || bufOutParam.ToString(0, 1) == "^")
                 {
                     errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + bufOutParam.ToString();
                     return -1;
@@ -475,7 +475,7 @@ namespace SyleLor
                 //调业务处理函数
                 iReturn = Interface.BUSINESS_HANDLE(inParam.ToString(), bufOutParam);
                 
-                if (bufOutParam.ToString(0, 1) == "^")
+                if (bufOutParam.Length == 0 || bufOutParam.ToString(0, 1) == "^")
                 {
                     errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + bufOutParam.ToString();
                     return -1;

@@ -9,7 +9,8 @@
  * Input: code^hosp^oper^cycle^hisSeq^sysCode^f0|f1|...|[$rec...]^1   (strings are UTF-8 bytes)
  * State: plain tab-separated text files under $SI_DATA (default /tmp/SiCentre), seeded from the
  * shipped files in $SI_HOME (default: stubs/SiInterface/data at build time).  $SI_CARD names the
- * personal number whose card is in the reader (2100/2150/2110/2160).
+ * personal number whose card is in the reader (2100/2150/2110/2160).  While a file $SI_DATA/offline-<code>
+ * exists, transaction <code> fails with an empty reply, as when the line to the centre drops.
  */
 #include <errno.h>
 #include <fcntl.h>
@@ -1087,7 +1088,7 @@ EXPORT int BUSINESS_HANDLE(char *inStr, char *outStr)
 {
     Ctx ctx;
     char *fields[16];
-    int rc, code, fd;
+    int rc, code, fd, offline = 0;
     if (!outStr) return -1;
     pthread_mutex_lock(&g_lock);
     memset(&ctx, 0, sizeof ctx);
@@ -1113,6 +1114,7 @@ EXPORT int BUSINESS_HANDLE(char *inStr, char *outStr)
         }
     }
     code = isnum(ctx.code) ? atoi(ctx.code) : 0;
+    if ((offline = access(afmt("%s/offline-%s", g_data, ctx.code), F_OK) == 0)) { rc = -1; close(fd); goto done; }
     snprintf(ctx.biz, sizeof ctx.biz, "%s", next_id(afmt("biz%.8s", ctx.now), afmt("%.8s", ctx.now), 6));
     switch (code) {
     case 1200: rc = tx_detail_query(); break;
@@ -1144,7 +1146,8 @@ EXPORT int BUSINESS_HANDLE(char *inStr, char *outStr)
             if (g_dirty[i] && save(i, ctx.err) != 0) rc = -1;
     close(fd);
 done:
-    if (rc == 0) {
+    if (offline) *outStr = 0;  /* a test's state file offline-<code>: the line drops, the reply buffer stays empty */
+    else if (rc == 0) {
         const char *cycle = empty(ctx.cycle) ? afmt("C%.8s", ctx.now) : ctx.cycle;
         sprintf(outStr, "%s^%s^%s^", ctx.biz, cycle, ctx.out.s ? ctx.out.s : "");
     } else {

@@ -192,7 +192,7 @@ namespace SyleLor
                 #endregion
 
                 #region  错误返回值处理
-                if (request.ToString(0, 1) == "^")
+                if (request.Length == 0 || request.ToString(0, 1) == "^")
                 {
                     //交易结果
                     this.errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + request.ToString();
@@ -340,7 +340,7 @@ namespace SyleLor
 
             iRes = Interface.BUSINESS_HANDLE(inParamBalance.ToString(), request);
 
-            if (request.ToString(0, 1) == "^")
+            if (request.Length == 0 || request.ToString(0, 1) == "^")
             {
                 //交易结果
                 this.errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + request.ToString();

@@ -179,7 +179,7 @@ namespace SyleLor
 
                     StringBuilder outStr = new StringBuilder(2048);
                     ret = Process.Interface.BUSINESS_HANDLE(bizInParam.ToString(), outStr);
-                    if (outStr.ToString(0, 1) == "^")
+                    if (outStr.Length == 0 || outStr.ToString(0, 1) == "^")
                     {
                         errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + outStr.ToString();
                         return -1;

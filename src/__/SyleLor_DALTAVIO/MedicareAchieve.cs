@@ -133,7 +133,7 @@ namespace SyleLor
             iReturn = SyleLor.Process.Interface.BUSINESS_HANDLE(bizInfo.ToString(), HISReturnStr);
 
             //对输出进行检验
-            if (HISReturnStr.ToString(0, 1) == "^")
+            if (HISReturnStr.Length == 0 || HISReturnStr.ToString(0, 1) == "^")
             {
                 this.errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + HISReturnStr.ToString();
                 Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊结算", bizInfo.ToString(), iReturn.ToString(), HISReturnStr.ToString()), true);

@@ -137,7 +137,7 @@ namespace SyleLor
 
                 iRe = Interface.BUSINESS_HANDLE(myInParam.ToString(), outParam);
 
-                if (outParam.ToString(0, 1) == "^")
+                if (outParam.Length == 0 || outParam.ToString(0, 1) == "^")
                 {
                     errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + outParam;
                     return -1;
@@ -393,7 +393,7 @@ namespace SyleLor
 
                 iRe = Interface.BUSINESS_HANDLE(myInParam.ToString(), outParam);
 
-                if (outParam.ToString(0, 1) == "^")
+                if (outParam.Length == 0 || outParam.ToString(0, 1) == "^")
                 {
                     errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + outParam.ToString();
                     return -1;
@@ -469,7 +469,7 @@ namespace SyleLor
 
                 iRe = Interface.BUSINESS_HANDLE(myInParam.ToString(), outParam);
 
-                if (outParam.ToString(0, 1) == "^")
+                if (outParam.Length == 0 || outParam.ToString(0, 1) == "^")
                 {
                     errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + outParam.ToString();
 
@@ -607,7 +607,7 @@ namespace SyleLor
 
             iRe = Interface.BUSINESS_HANDLE(myInParam.ToString(), outParam);
 
-            if (outParam.ToString(0, 1) == "^")
+            if (outParam.Length == 0 || outParam.ToString(0, 1) == "^")
             {
                 errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + outParam.ToString();
                 return -1;

@@ -86,7 +86,7 @@ namespace SyleLor
                 MyCreateUploadOutpatientFeeItemParamIn(f, regInfo, ref paramIn);
                 inputInfo.SetFormatString(paramHead + paramIn + "^" + this.isConnectValid);
                 iReturn = Process.Interface.BUSINESS_HANDLE(inputInfo.ToString(), sbOutInfo);
-                if (sbOutInfo.ToString(0, 1) == "^")
+                if (sbOutInfo.Length == 0 || sbOutInfo.ToString(0, 1) == "^")
                 {
                     this.errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + sbOutInfo.ToString();
                     Loger.Loger.Log(string.Format(Process.Logic.Constant.ProcessInfoMessageFormat
@@ -115,7 +115,7 @@ namespace SyleLor
                     Process.Interface.MakeParameter(Process.Interface.EnumParameterLevel.Three, false, ref cancelParam, cancelList.ToArray());
                     inputInfo2.SetFormatString(cancelHead + cancelParam + "^" + this.isConnectValid);
                     iReturn = Process.Interface.BUSINESS_HANDLE(inputInfo2.ToString(), sbOutInfo);//撤销
-                    if (sbOutInfo.ToString(0, 1) == "^")
+                    if (sbOutInfo.Length == 0 || sbOutInfo.ToString(0, 1) == "^")
                     {
                         this.errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + sbOutInfo.ToString();
                         return -1;

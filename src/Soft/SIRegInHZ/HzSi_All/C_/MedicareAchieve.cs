@@ -247,7 +247,7 @@ namespace SyleLor
             StringBuilder returnString = new StringBuilder(2048);
             intReturn = Process.Interface.BUSINESS_HANDLE(bizIn.ToString(), returnString);
 
-            if (returnString.ToString(0, 1) == "^")
+            if (returnString.Length == 0 || returnString.ToString(0, 1) == "^")
             {
                 errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + returnString.ToString();
                 return -1;

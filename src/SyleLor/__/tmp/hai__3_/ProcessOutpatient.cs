@@ -116,7 +116,7 @@ namespace SyleLor
                 {
                     r.SSN = r1.SSN;
                     r.SIMainInfo.SysCodeForSIPlat = r1.SIMainInfo.SysCodeForSIPlat;
-                    this.GetRegInfoOutpatient(r);
+                    if (this.GetRegInfoOutpatient(r) == -1) return -1;
                 }
 
               
@@ -266,7 +266,7 @@ namespace SyleLor
                 string strH2310 = SyleLor.Process.Logic.Convert.MyGetProcessInParamHeaderForPlat(this.hospitalInfo.ID, this.localManager.Operator.ID, 2310.ToString(), sign.SigninBizCycleNO, patient.SIMainInfo.SysCodeForSIPlat);
                 inParam.SetFormatString(strH2310 + paramIn + "^" + this.isConnectValid);
                 intReturn = SyleLor.Process.Interface.BUSINESS_HANDLE(inParam.ToString(), strOutparam);
-                if (strOutparam.ToString(0, 1) == "^")
+                if (strOutparam.Length == 0 || strOutparam.ToString(0, 1) == "^")
                 {
                     this.errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + strOutparam.ToString();
                     string info = Constant.ProcessInfoMessageFormat;
@@ -293,7 +293,7 @@ namespace SyleLor
                     SyleLor.Process.Interface.MakeParameter(SyleLor.Process.Interface.EnumParameterLevel.Three, false, ref tmpParam2320, strParam2320.ToArray());
                     inParamRollBack.SetFormatString(strH2320 + tmpParam2320 + "^" + this.isConnectValid);
                     intReturn = SyleLor.Process.Interface.BUSINESS_HANDLE(inParamRollBack.ToString(), strOutparam);
-                    if (strOutparam.ToString(0, 1) == "^")
+                    if (strOutparam.Length == 0 || strOutparam.ToString(0, 1) == "^")
                     {
                         this.errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + strOutparam.ToString();
                         return -1;

@@ -104,7 +104,7 @@ namespace SyleLor
                 inParam.SetFormatString(strInParamHeader + strParam + "^" + isConnectValid);
                 Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "住院预结算设置参数", inParam.ToString(), "1", ""),false);
                 returnValue = SyleLor.Process.Interface.BUSINESS_HANDLE(inParam.ToString(), outParam);
-                if (outParam.ToString(0, 1) == "^")
+                if (outParam.Length == 0 || outParam.ToString(0, 1) == "^")
                 {
                     this.errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + outParam.ToString();
                     return -1;
@@ -333,7 +333,7 @@ namespace SyleLor
 
             inParam = strInParamHeader + sign.SigninBizCycleNO + "^" + sign.SigninHISBizSeqNO + "^0000^" + patient.ID + "01||||" + this.localManager.Operator.Name + "|^" + sign.MacAddress + "|^";
             returnValue = SyleLor.Process.Interface.BUSINESS_HANDLE(inParam, outParam);
-            if (outParam.ToString(0, 1) == "^")
+            if (outParam.Length == 0 || outParam.ToString(0, 1) == "^")
             {
                 this.errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + outParam.ToString();
                 return -1;
@@ -443,7 +443,7 @@ namespace SyleLor
 
             StringBuilder outParam = new StringBuilder(2048);
             intReturnValue = SyleLor.Process.Interface.BUSINESS_HANDLE(inParam.ToString(), outParam);
-            if (outParam.ToString(0, 1) == "^")
+            if (outParam.Length == 0 || outParam.ToString(0, 1) == "^")
             {
                 this.errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + outParam.ToString();
                 return -1;
@@ -530,7 +530,7 @@ namespace SyleLor
             StringBuilder outParam = new StringBuilder(2048);            
             StringBuilder outParam2 = new StringBuilder(2048); 
             returnValue = SyleLor.Process.Interface.BUSINESS_HANDLE(inParam.ToString(), outParam);
-            if (outParam.ToString(0, 1) == "^")
+            if (outParam.Length == 0 || outParam.ToString(0, 1) == "^")
             {
                 this.errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + outParam.ToString();
                 Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "住院结算确认", inParam.ToString(), returnValue.ToString(), outParam.ToString()), true);

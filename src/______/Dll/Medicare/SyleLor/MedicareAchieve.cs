@@ -101,7 +101,7 @@ namespace SyleLor
 
             StringBuilder infoReturn = new StringBuilder(2048); //返回信息
             iReturn = SyleLor.Process.Interface.BUSINESS_HANDLE(biz.ToString(), infoReturn);
-            if (infoReturn.ToString(0, 1) == "^")
+            if (infoReturn.Length == 0 || infoReturn.ToString(0, 1) == "^")
             {
                 this.errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + infoReturn.ToString();
                 Loger.Loger.Log(string.Format(SyleLor.Process.Logic.Constant.ProcessInfoMessageFormat, "结算召回失败", biz.ToString(), iReturn.ToString(), infoReturn.ToString()));
@@ -232,7 +232,7 @@ namespace SyleLor
 
             infoReturn = new StringBuilder(2048); //返回信息
             iReturn = SyleLor.Process.Interface.BUSINESS_HANDLE(biz.ToString(), infoReturn);
-            if (infoReturn.ToString(0, 1) == "^")
+            if (infoReturn.Length == 0 || infoReturn.ToString(0, 1) == "^")
             {
                 this.errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + infoReturn.ToString();
                 return -1;
@@ -274,7 +274,7 @@ namespace SyleLor
             infoReturn = new StringBuilder(2048); //返回信息
             iReturn = SyleLor.Process.Interface.BUSINESS_HANDLE(biz1.ToString(), infoReturn);
 
-            if (infoReturn.ToString(0, 1) == "^")
+            if (infoReturn.Length == 0 || infoReturn.ToString(0, 1) == "^")
             {
                 this.errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + infoReturn.ToString();
                 return -1;
@@ -430,7 +430,7 @@ namespace SyleLor
 
             StringBuilder infoReturn = new StringBuilder(2048); //返回信息
             iReturn = SyleLor.Process.Interface.BUSINESS_HANDLE(biz.ToString(), infoReturn);
-            if (infoReturn.ToString(0, 1) == "^")
+            if (infoReturn.Length == 0 || infoReturn.ToString(0, 1) == "^")
             {
                 this.errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + infoReturn.ToString();
                 return -1;
@@ -463,7 +463,7 @@ namespace SyleLor
 
             infoReturn = new StringBuilder(2048); //返回信息
             iReturn = SyleLor.Process.Interface.BUSINESS_HANDLE(biz.ToString(), infoReturn);
-            if (infoReturn.ToString(0, 1) == "^")
+            if (infoReturn.Length == 0 || infoReturn.ToString(0, 1) == "^")
             {
                 this.errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + infoReturn.ToString();
                 return -1;
