@@ -151,6 +151,20 @@ namespace SyleLor.Tests
         }
 
         [Fact]
+        public void Mistake_LinesSentAgain_TheLocalRowFails_MinusOne_ARollbackUndoesTheCentresCopy()
+        {
+            Register r = Charge(NewPatient());
+            OutFeeItemList first = OutpatientFees(Reg(r.ID))[0] as OutFeeItemList;
+            string err;
+
+            Assert.Equal(-1, His(m => m.UploadFeeDetailOutpatient(r, first), out err));   // one line
+            Assert.Contains("保存医保费用明细出错", err);
+            Assert.Equal(3, Details(r).Count(d => d[20] == "1"));
+            Assert.Equal(-1, His(m => { Register again = Reg(r.ID); ArrayList fees = OutpatientFees(again); return m.UploadFeeDetailsOutpatient(again, ref fees); }, out err));
+            Assert.Contains("保存医保费用明细出错", err);                                     // the batch
+        }
+
+        [Fact]
         public void Mistake_TheCentreAnswersEmpty_EachStepMinusOneWithItsMessage()
         {
             Register r = Reg(NewPatient());

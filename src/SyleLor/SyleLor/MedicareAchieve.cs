@@ -249,7 +249,13 @@ namespace SyleLor
             #region 插入费用明细和处方明细对照表数据
             //不管医保返回成功失败，都插入一条数据
             f.Patient = patient;
+            Process.Logic.Convert.ConvertFeeItemToSIFeeDetail(f, ref siFeeDetail);
             ret = localManager.InsertFeeDetail(patient, siFeeDetail);
+            if (ret == -1)
+            {
+                errText = "保存医保费用明细出错！" + localManager.Err;
+                return -1;
+            }
             #endregion
 
             return 1;

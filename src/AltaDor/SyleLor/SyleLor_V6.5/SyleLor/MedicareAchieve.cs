@@ -175,7 +175,11 @@ namespace SyleLor
                 //保存本地
                 f.Patient = regInfo;
                 Process.Logic.Convert.ConvertFeeItemToSIFeeDetail(f, ref feeInfo);
-                localManager.InsertFeeDetail(patient, feeInfo);
+                if (localManager.InsertFeeDetail(patient, feeInfo) == -1)
+                {
+                    this.errText = "保存医保费用明细出错！" + this.localManager.Err;
+                    return -1;
+                }
             }
             else
             {

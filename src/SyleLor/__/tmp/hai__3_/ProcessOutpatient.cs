@@ -357,7 +357,11 @@ namespace SyleLor
                     siFeeDetail.Memo = eachDetail[7];
                     f.Patient = r;
                     SyleLor.Process.Logic.Convert.ConvertFeeItemToSIFeeDetail(f, ref siFeeDetail);
-                    this.localManager.InsertFeeDetail(patient, siFeeDetail);
+                    if (this.localManager.InsertFeeDetail(patient, siFeeDetail) == -1)
+                    {
+                        this.errText = "保存医保费用明细出错！" + this.localManager.Err;
+                        return -1;
+                    }
                 }
 
                 #endregion
