@@ -226,12 +226,7 @@ namespace SyleLor
         /// <returns>true 是 false 否</returns>
         public bool IsInBlackList(Neusoft.HISFC.Models.Registration.Register r)
         {
-            if (CancelRegInfoOutpatient(r) == -1)
-            {
-                return false;
-            }
-
-            return true;
+            return false;
         }
 
         /// <summary>
