@@ -96,6 +96,7 @@ namespace SyleLor.Tests
             Assert.Equal(42m, r.SIMainInfo.PTotCost);
             Assert.Equal(16m, r.SIMainInfo.PSIPubCost);
             Assert.Equal(CentreReg(r)[12], r.SIMainInfo.PFeeID);
+            Assert.Equal(new[] { 42m, 16m + r.SIMainInfo.PAccountCost }, new[] { r.SIMainInfo.TotCost, r.SIMainInfo.PubCost });
         }
 
         [Fact]
@@ -103,7 +104,7 @@ namespace SyleLor.Tests
         {
             Register r = Charge(NewPatient(), Settle);
 
-            Assert.Equal("42.00", One("select tot_cost from fin_ipr_siinmaininfo_local where inpatient_no = '" + r.ID +
+            Assert.Equal("42.00 " + r.SIMainInfo.PubCost.ToString("0.00") + " " + r.SIMainInfo.OwnCost.ToString("0.00"), One("select concat(tot_cost, ' ', pub_cost, ' ', own_cost) from fin_ipr_siinmaininfo_local where inpatient_no = '" + r.ID +
                 "' and balance_state = '1' and trans_type = '1' and valid_flag = '1' and invoice_no = '" + r.SIMainInfo.InvoiceNo + "'"));
             Assert.Equal("3", One("select count(*) from fin_ipb_sifeedetail_platform where inpatient_no = '" + r.ID + "' and balance_flag = '1'"));
             Assert.Contains(Centre("settles.txt"), s => s[1] == r.SIMainInfo.RegisterID && s[8] == "1");

@@ -282,6 +282,8 @@ namespace SyleLor
             r.SIMainInfo.OwnCost = r.SIMainInfo.TotCost - r.SIMainInfo.PubCost;
 
             regInfo.SIMainInfo.TotCost = r.SIMainInfo.TotCost;
+            regInfo.SIMainInfo.PubCost = r.SIMainInfo.PubCost;
+            regInfo.SIMainInfo.OwnCost = r.SIMainInfo.OwnCost;
             regInfo.SIMainInfo.PTreatFeeSelfPay = r.SIMainInfo.PTreatFeeSelfPay;
             regInfo.SIMainInfo.PType2SelfCost = r.SIMainInfo.PType2SelfCost;
             regInfo.SIMainInfo.PUndrugCost = r.SIMainInfo.PUndrugCost;

@@ -498,6 +498,7 @@ namespace SyleLor
             patient.SIMainInfo.PServantCost = NConvert.ToDecimal(p[7]);
             patient.SIMainInfo.PDisabilityCost = NConvert.ToDecimal(p[8]);
             patient.SIMainInfo.PCashCost = NConvert.ToDecimal(p[9]);//个人自付现金
+            patient.SIMainInfo.POwnCost = NConvert.ToDecimal(p[10]);//个人负担总金额
             patient.SIMainInfo.PType2SelfCost = NConvert.ToDecimal(p[11]);//大额自付
             patient.SIMainInfo.POverSelfPay = NConvert.ToDecimal(p[12]);//超限额自费合计
             patient.SIMainInfo.PBaseMedicalCost = NConvert.ToDecimal(p[13]);//基础医疗费用
@@ -539,6 +540,23 @@ namespace SyleLor
             patient.SIMainInfo.PMedicalPayType = p[49];//医疗付款方式
             patient.SIMainInfo.PAccountRemain = NConvert.ToDecimal(p[50]);//帐户余额
             patient.SIMainInfo.PSIPubZoneNo = p[51];//统筹地区编号
+
+            //统筹、个人负担及总额，同门诊预结算（2420）
+            if (regInfo.SIMainInfo.PersonType.ID == "11" || regInfo.SIMainInfo.PersonType.ID == "21")
+            {
+                patient.SIMainInfo.PubCost = patient.SIMainInfo.PSIPubCost
+                    + patient.SIMainInfo.PServantCost + patient.SIMainInfo.PDisabilityCost
+                    + patient.SIMainInfo.PAccountCost;
+            }
+            else
+            {
+                patient.SIMainInfo.PubCost = patient.SIMainInfo.PSIPubCost
+                    + patient.SIMainInfo.PServantCost + patient.SIMainInfo.PDisabilityCost
+                    + patient.SIMainInfo.PSeriousDiseaseCost + patient.SIMainInfo.PAccountCost;
+            }
+            patient.SIMainInfo.PayCost = 0;
+            patient.SIMainInfo.TotCost = patient.SIMainInfo.PTotCost;
+            patient.SIMainInfo.OwnCost = patient.SIMainInfo.PTotCost - patient.SIMainInfo.PubCost;
 
             #endregion
         #endregion
