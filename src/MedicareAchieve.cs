@@ -349,6 +349,7 @@ namespace SyleLor
                         this.isInitedSIConnection = false;
 
                         Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "配置文件", "", "-1", this.errText), true);
+                        return -1;
                     }
                     else
                     {
@@ -377,6 +378,7 @@ namespace SyleLor
                     if (iReturn != 0)
                     {
                         this.isInitedSIConnection = false;
+                        this.errText = message;
                         Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "连接医保", "", iReturn.ToString(), message), true);
                     }
                     else
@@ -391,7 +393,7 @@ namespace SyleLor
             }
             #endregion
 
-            return 1;
+            return this.isNeedInitSIConnection && !this.isInitedSIConnection ? -1 : 1;
         }
 
         public long Disconnect()
@@ -468,6 +470,7 @@ namespace SyleLor
                 }
                 StringBuilder sbOut = new StringBuilder(2048);
                 int iReturn = 0;
+                long rollbackReturn = 1;
                 BizInParam pzin = null;
                 for (int i = this.rollBackLine.Count - 1; i >= 0; i--)
                 {
@@ -481,6 +484,7 @@ namespace SyleLor
 
                     if (iReturn != 0)
                     {
+                        rollbackReturn = -1;
                         Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "回滚撤消失败", pzin.ToString(), iReturn.ToString(), sbOut.ToString()), true);
                     }
                     else
@@ -569,6 +573,7 @@ namespace SyleLor
                     }
                 }
                 this.rollBackLine.Clear();
+                return rollbackReturn;
             }
             return 1;
         }

@@ -54,6 +54,12 @@ namespace SyleLor
                 Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息", "", iReturn.ToString(), errTemp), true);//LOG2 输出错误信息
                 return -1;
             }
+            else if (iReturn == 0)
+            {
+                errText = "未检索到操作员的签到信息，进行业务操作前请进行【签到】。";
+                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到", "", iReturn.ToString(), errText), true);
+                return -1;
+            }
             else
             {
                 Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息。", "", iReturn.ToString(), sign.ToString()), false);

@@ -144,7 +144,12 @@ namespace SyleLor
 
                     Compare compare = new Compare();
 
-                     this.localManager.GetCompareSingleItem(patient.Pact.ID, item.Item.ID, ref compare);
+                    if (this.localManager.GetCompareSingleItem(patient.Pact.ID, item.Item.ID, ref compare) == -1)
+                    {
+                        this.errText = this.localManager.Err;
+
+                        return -1;
+                    }
 
                     item.Compare = compare;
 

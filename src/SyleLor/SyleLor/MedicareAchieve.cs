@@ -98,7 +98,8 @@ namespace SyleLor
                     string printsignInfoD = Constant.ProcessInfoMessageFormat;
 
                     Loger.Loger.Log(string.Format(printsignInfoD, "住院上传费用明细", "获取原收费明细项目出错！", ret.ToString(), localManager.Err), true);
-
+                    errText = "获取原收费明细项目出错！" + localManager.Err;
+                    return -1;
                 }
                 else
                 {
@@ -148,6 +149,11 @@ namespace SyleLor
                     #region 项目目录对照情况检查
                     Neusoft.HISFC.Models.SIInterface.Compare compare = new Neusoft.HISFC.Models.SIInterface.Compare();
                     ret = localManager.GetCompareSingleItem(((Neusoft.HISFC.Models.RADT.Patient)patient).Pact.ID, f.Item.ID, ref compare);
+                    if (ret == -1)
+                    {
+                        errText = localManager.Err;
+                        return -1;
+                    }
                     //目录没有对照，中心目录为空
                     f.Compare = compare;
                     if (string.IsNullOrEmpty(f.Compare.CenterItem.ID))
@@ -316,9 +322,9 @@ namespace SyleLor
             ret = localManager.GetFeeDetail(currentPatientInfo.ID, false, ref siFeeItemList);
             if (ret == -1)
             {
-                str = "检索未上传费用明细项目出错，请手工确定是否有未上传费用，及时上传费用明细。" + localManager.Err;
+                this.errText = "检索未上传费用明细项目出错，请手工确定是否有未上传费用，及时上传费用明细。" + localManager.Err;
                 string printuploadInfoP = Constant.ProcessHISMessageFormat;
-                Loger.Loger.Log(string.Format(printuploadInfoP, "检索上传费用明细信息", "", ret.ToString(), str), true);
+                Loger.Loger.Log(string.Format(printuploadInfoP, "检索上传费用明细信息", "", ret.ToString(), this.errText), true);
                 return -1;
             }
             else if (siFeeItemList.Count > 0)
@@ -332,12 +338,12 @@ namespace SyleLor
                 ret = localManager.GetRegPatientInfo(currentPatientInfo.ID, currentPatientInfo.Pact.ID, ref regPatientInfo);
                 if (ret == -1)
                 {
-                    str = "获取患者登记信息出错！" + localManager.Err;
+                    this.errText = "获取患者登记信息出错！" + localManager.Err;
                     return -1;
                 }
                 else if (ret == 0)
                 {
-                    str = "未查询到患者登记信息！";
+                    this.errText = "未查询到患者登记信息！";
                     return -1;
                 }
 
@@ -384,7 +390,7 @@ namespace SyleLor
                     f.Compare = compared;
                     if (string.IsNullOrEmpty(f.Compare.CenterItem.ID))
                     {
-                        str += "院内项目编码【" + f.Item.ID + "】院内项目名称【" + f.Item.Name + "】没有进行项目对照，请进行对照。";
+                        this.errText = "院内项目编码【" + f.Item.ID + "】院内项目名称【" + f.Item.Name + "】没有进行项目对照，请进行对照。";
                         return -1;
                     }
                     f.User03 = fee_seq.ToString();
@@ -457,7 +463,7 @@ namespace SyleLor
                                         siFeeDetail.Memo = outArray[7];
                                         siFeeDetail.ReceiptSeuqence = bizOutParam.BizSeqNO;
                                         siFeeDetail.UploadFlag = "1";
-                                        siFeeDetail.UploadDate = feeDetail.FeeDate;
+                                        siFeeDetail.UploadDate = siFeeDetail.FeeDate;
                                         siFeeDetail.His_bizseqno = bizInParam.HISBizSeqNO;
                                         siFeeDetail.Si_cycleno = bizOutParam.BizCyclyNO;
                                         ret = localManager.UpdateFeeDetailUploadInfo(siFeeDetail);
@@ -525,7 +531,7 @@ namespace SyleLor
                 }
                 else
                 {
-                    str = "上传费用失败！以下项目未正确上传。" + Environment.NewLine + errText;
+                    this.errText = "上传费用失败！以下项目未正确上传。" + Environment.NewLine + errText;
                     return -1;
                 }
             }

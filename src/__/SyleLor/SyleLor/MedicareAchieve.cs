@@ -295,6 +295,15 @@ namespace SyleLor
                 return -1;
             }
 
+            if (iRe == 0)
+            {
+                errText = "未检索到操作员的签到信息，进行业务操作前请进行【签到】。";
+
+                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到", "", iRe.ToString(), errText), true);
+
+                return -1;
+            }
+
             Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息。", "", iRe.ToString(), sign.ToString()), false);
 
             //==================================================

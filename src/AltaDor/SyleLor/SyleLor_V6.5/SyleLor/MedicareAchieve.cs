@@ -50,7 +50,11 @@ namespace SyleLor
 
                 //2.HIS收费项目视图----医保中心项目视图对照
                 Neusoft.HISFC.Models.SIInterface.Compare ObjCompareItemDict = new Neusoft.HISFC.Models.SIInterface.Compare(); //项目
-                this.localManager.GetCompareSingleItem(patient.Pact.ID, f.Item.ID, ref ObjCompareItemDict);
+                if (this.localManager.GetCompareSingleItem(patient.Pact.ID, f.Item.ID, ref ObjCompareItemDict) == -1)
+                {
+                    this.errText = this.localManager.Err;
+                    return -1;
+                }
                 f.Compare = ObjCompareItemDict;
                 if (string.IsNullOrEmpty(f.Compare.CenterItem.ID))
                 {

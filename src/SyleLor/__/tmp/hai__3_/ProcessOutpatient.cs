@@ -180,7 +180,11 @@ namespace SyleLor
                     else
                     {
                         Compare compItem = new Compare();
-                        localManager.GetCompareSingleItem(r.Pact.ID, feeItem.Item.ID,ref compItem);
+                        if (localManager.GetCompareSingleItem(r.Pact.ID, feeItem.Item.ID,ref compItem) == -1)
+                        {
+                            this.errText = localManager.Err;
+                            return -1;
+                        }
                         feeItem.Compare = compItem;
                         if (string.IsNullOrEmpty(feeItem.Compare.CenterItem.ID))
                         {

@@ -254,6 +254,7 @@ namespace SyleLor
                     {
                         this.errText = this.localManager.Err;
                         Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "住院预结算本地数据", "插入医保结算明细表出错", returnValue.ToString(), localManager.Err), true);
+                        return -1;
                     }
                 }
                 #endregion
@@ -279,7 +280,11 @@ namespace SyleLor
                     patient.SIMainInfo.OwnCost = patient.SIMainInfo.TotCost - tempFt.PubCost;
                     patient.SIMainInfo.PayCost = tempFt.PayCost;
             }
-            this.localManager.UpdateInmainInfo(patient);
+            if (this.localManager.UpdateInmainInfo(patient) == -1)
+            {
+                this.errText = this.localManager.Err;
+                return -1;
+            }
             return 1;
         }
         
