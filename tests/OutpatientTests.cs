@@ -152,17 +152,18 @@ namespace SyleLor.Tests
         }
 
         [Fact]
-        public void Mistake_LinesSentAgain_TheLocalRowFails_MinusOne_ARollbackUndoesTheCentresCopy()
+        public void ChargeAgain_AfterACancelledSettlement_TheLocalRowsTakeTheNewDetails()
         {
-            Register r = Charge(NewPatient());
-            OutFeeItemList first = OutpatientFees(Reg(r.ID))[0] as OutFeeItemList;
-            string err;
+            Register r = Charge(NewPatient(), Settle);
+            Register again = Reg(r.ID);
+            again.SIMainInfo.InvoiceNo = r.SIMainInfo.InvoiceNo;
+            Ok(m => { ArrayList fees = OutpatientFees(again); return m.CancelBalanceOutpatient(again, ref fees); });
 
-            Assert.Equal(-1, His(m => m.UploadFeeDetailOutpatient(r, first), out err));   // one line
-            Assert.Contains("保存医保费用明细出错", err);
-            Assert.Equal(3, Details(r).Count(d => d[20] == "1"));
-            Assert.Equal(-1, His(m => { Register again = Reg(r.ID); ArrayList fees = OutpatientFees(again); return m.UploadFeeDetailsOutpatient(again, ref fees); }, out err));
-            Assert.Contains("保存医保费用明细出错", err);                                     // the batch
+            Register third = Charge(r.ID, lines: 2);                                   // registers again, the batch of two lines
+            Ok(m => m.UploadFeeDetailOutpatient(third, OutpatientFees(Reg(r.ID))[2] as OutFeeItemList)); // the third line alone
+            Assert.NotEqual(r.SIMainInfo.RegisterID, third.SIMainInfo.RegisterID);
+            Assert.Equal(Details(third).Where(d => d[20] == "1").Select(d => d[0]).OrderBy(x => x),
+                Column("select detail_id from fin_ipb_sifeedetail_platform where inpatient_no = '" + r.ID + "' order by detail_id"));
         }
 
         [Fact]

@@ -257,7 +257,8 @@ namespace SyleLor
             f.Patient = patient;
             Process.Logic.Convert.ConvertFeeItemToSIFeeDetail(f, ref siFeeDetail);
             ret = localManager.InsertFeeDetail(patient, siFeeDetail);
-            if (ret == -1)
+            //该明细已有本地记录时更新其上传信息
+            if (ret == -1 && localManager.UpdateFeeDetailUploadInfo(siFeeDetail) < 1)
             {
                 errText = "保存医保费用明细出错！" + localManager.Err;
                 return -1;

@@ -179,7 +179,8 @@ namespace SyleLor
                 //保存本地
                 f.Patient = regInfo;
                 Process.Logic.Convert.ConvertFeeItemToSIFeeDetail(f, ref feeInfo);
-                if (localManager.InsertFeeDetail(patient, feeInfo) == -1)
+                //该明细已有本地记录时（如撤销结算后重传）更新其上传信息
+                if (localManager.InsertFeeDetail(patient, feeInfo) == -1 && localManager.UpdateFeeDetailUploadInfo(feeInfo) < 1)
                 {
                     this.errText = "保存医保费用明细出错！" + this.localManager.Err;
                     return -1;

@@ -361,7 +361,8 @@ namespace SyleLor
                     siFeeDetail.Memo = eachDetail[7];
                     f.Patient = r;
                     SyleLor.Process.Logic.Convert.ConvertFeeItemToSIFeeDetail(f, ref siFeeDetail);
-                    if (this.localManager.InsertFeeDetail(patient, siFeeDetail) == -1)
+                    //该明细已有本地记录时（如撤销结算后重传）更新其上传信息
+                    if (this.localManager.InsertFeeDetail(patient, siFeeDetail) == -1 && this.localManager.UpdateFeeDetailUploadInfo(siFeeDetail) < 1)
                     {
                         this.errText = "保存医保费用明细出错！" + this.localManager.Err;
                         return -1;
