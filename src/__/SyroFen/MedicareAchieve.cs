@@ -541,19 +541,9 @@ namespace SyleLor
             patient.SIMainInfo.PAccountRemain = NConvert.ToDecimal(p[50]);//帐户余额
             patient.SIMainInfo.PSIPubZoneNo = p[51];//统筹地区编号
 
-            //统筹、个人负担及总额，同门诊预结算（2420）
-            if (regInfo.SIMainInfo.PersonType.ID == "11" || regInfo.SIMainInfo.PersonType.ID == "21")
-            {
-                patient.SIMainInfo.PubCost = patient.SIMainInfo.PSIPubCost
-                    + patient.SIMainInfo.PServantCost + patient.SIMainInfo.PDisabilityCost
-                    + patient.SIMainInfo.PAccountCost;
-            }
-            else
-            {
-                patient.SIMainInfo.PubCost = patient.SIMainInfo.PSIPubCost
-                    + patient.SIMainInfo.PServantCost + patient.SIMainInfo.PDisabilityCost
-                    + patient.SIMainInfo.PSeriousDiseaseCost + patient.SIMainInfo.PAccountCost;
-            }
+            //统筹、个人负担及总额，同门诊预结算（2420）：人员身份 11、21 不计大病救助
+            patient.SIMainInfo.PubCost = patient.SIMainInfo.PSIPubCost + patient.SIMainInfo.PServantCost + patient.SIMainInfo.PDisabilityCost + patient.SIMainInfo.PAccountCost
+                + (regInfo.SIMainInfo.PersonType.ID == "11" || regInfo.SIMainInfo.PersonType.ID == "21" ? 0 : patient.SIMainInfo.PSeriousDiseaseCost);
             patient.SIMainInfo.PayCost = 0;
             patient.SIMainInfo.TotCost = patient.SIMainInfo.PTotCost;
             patient.SIMainInfo.OwnCost = patient.SIMainInfo.PTotCost - patient.SIMainInfo.PubCost;
