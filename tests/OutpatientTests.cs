@@ -203,21 +203,17 @@ namespace SyleLor.Tests
         }
 
         [Fact]
-        public void CancelRegInfo_InvalidatesTheRegistration_ARollbackRegistersAgainWithANewSerial_IsInBlackListCancelsNothing()
+        public void CancelRegInfo_ThroughIsInBlackList_InvalidatesTheRegistration_ARollbackRegistersAgainWithANewSerial()
         {
             Register r = Charge(NewPatient());
             string where = " from fin_ipr_siinmaininfo_local where inpatient_no = '" + r.ID + "' and balance_state = '0'";
             string before = One("select reg_bizseqno" + where), during = null;
-            bool listed = true;
 
-            Ok(m => { listed = m.IsInBlackList(Reg(r.ID)); return 1; });
-            Assert.False(listed);
-            Assert.Equal("1", CentreReg(r)[11]);
             Ok(m =>
             {
-                int v = m.CancelRegInfoOutpatient(Reg(r.ID));
+                bool cancelled = m.IsInBlackList(Reg(r.ID)); // IsInBlackList(Register) is CancelRegInfoOutpatient
                 during = One("select valid_flag" + where);
-                return v;
+                return cancelled ? 1 : -1;
             }, rollBack: true);
             Assert.Equal("0", during);
             Assert.Equal("0", CentreReg(r)[11]);                                    // 2240 went through

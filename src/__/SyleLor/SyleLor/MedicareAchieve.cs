@@ -226,7 +226,12 @@ namespace SyleLor
         /// <returns>true 是 false 否</returns>
         public bool IsInBlackList(Neusoft.HISFC.Models.Registration.Register r)
         {
-            return false;
+            if (CancelRegInfoOutpatient(r) == -1)
+            {
+                return false;
+            }
+
+            return true;
         }
 
         /// <summary>
