@@ -56,21 +56,7 @@ namespace Neusoft.FrameWork.Management
         /// <returns>0 成功 -1 失败</returns>
         public int ExecQuery(string strSql)
         {
-            this.CloseReader();
-            try
-            {
-                using (MySqlCommand cmd = this.CreateCommand(strSql))
-                using (MySqlDataReader dr = cmd.ExecuteReader())
-                {
-                    this.reader = Load(dr).CreateDataReader();
-                }
-                return 0;
-            }
-            catch (Exception e)
-            {
-                this.SetErr(e, strSql);
-                return -1;
-            }
+            return this.ExecQuery(strSql, (IDictionary<string, object>)null);
         }
 
         /// <summary>
@@ -94,7 +80,7 @@ namespace Neusoft.FrameWork.Management
         }
 
         /// <summary>
-        /// 执行查询, 值按参数绑定 (语句中写 @名称, 不拼入语句), 结果在 Reader 中
+        /// 执行查询, 值按参数绑定 (语句中写 @名称, 不拼入语句; 无参数时为 null), 结果在 Reader 中
         /// </summary>
         /// <returns>0 成功 -1 失败</returns>
         public int ExecQuery(string strSql, IDictionary<string, object> parameters)
@@ -104,11 +90,14 @@ namespace Neusoft.FrameWork.Management
             {
                 using (MySqlCommand cmd = this.CreateCommand(strSql))
                 {
-                    foreach (KeyValuePair<string, object> parameter in parameters)
+                    if (parameters != null)
                     {
-                        cmd.Parameters.AddWithValue(parameter.Key, parameter.Value);
+                        foreach (KeyValuePair<string, object> parameter in parameters)
+                        {
+                            cmd.Parameters.AddWithValue(parameter.Key, parameter.Value);
+                        }
+                        cmd.Prepare();
                     }
-                    cmd.Prepare();
                     using (MySqlDataReader dr = cmd.ExecuteReader())
                     {
                         this.reader = Load(dr).CreateDataReader();
