@@ -268,7 +268,7 @@ create table fin_com_sisigninfo_platform (
 );
 create index idx_sisigninfo_oper on fin_com_sisigninfo_platform (oper_code, signin_flag);
 
--- 项目对照: columns 0-31 in the order of LocalManager.thisMyInsertCompareItem.
+-- 项目对照: columns 0-31 in the order of LocalManager.MyInsertCompareItem.
 -- center_sys_class: 1 药品 2 诊疗项目 3 服务设施
 create table fin_com_compare (
   pact_code         varchar2(10) not null,  -- 0

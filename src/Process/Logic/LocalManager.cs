@@ -3715,7 +3715,7 @@ namespace SyleLor.Process.Logic
             try
             {
                 sql = string.Format(sql,
-                                this.thisMyInsertCompareItem(compare)
+                                this.MyInsertCompareItem(compare)
                                 );
             }
             catch (Exception e)
@@ -3747,7 +3747,7 @@ namespace SyleLor.Process.Logic
             return this.ExecNoQuery(sql);
         }
 
-        private string[] thisMyInsertCompareItem(Compare compare)
+        private string[] MyInsertCompareItem(Compare compare)
         {
             string[]_returnValue ={
 										  compare.CenterItem.PactCode                     /*0  医保编码*/

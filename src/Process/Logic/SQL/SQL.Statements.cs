@@ -693,7 +693,7 @@ select s.inpatient_no, s.reg_no, s.fee_times, '{2}', s.invoice_no, s.medical_typ
                           and t.valid_flag = '1')";
 
         /// <summary>
-        /// 插入对照 {0}-{31} 见 thisMyInsertCompareItem ({24} yyyyMMddHHmmss)
+        /// 插入对照 {0}-{31} 见 MyInsertCompareItem ({24} yyyyMMddHHmmss)
         /// </summary>
         public const string InsertCompareItem = @"insert into fin_com_compare
       (pact_code, his_code, his_name, regular_name, center_code, center_sys_class,
