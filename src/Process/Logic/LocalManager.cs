@@ -1868,7 +1868,7 @@ namespace SyleLor.Process.Logic
             string sql = SQL.SQL.GetSignCheckAccountFeeInfo;
             sql = string.Format(sql, operCode, bizCycleNO, "ALL");
 
-            return this.MyGetSingCheckAccountInfo(sql, ref feeInfo);
+            return this.MyGetSignCheckAccountInfo(sql, ref feeInfo);
 
         }
 
@@ -1885,7 +1885,7 @@ namespace SyleLor.Process.Logic
             string sql = SQL.SQL.GetSignCheckAccountFeeInfo;
             sql = string.Format(sql, operCode, bizCycleNO, isOutpatient ? "1" : "2");
 
-            return this.MyGetSingCheckAccountInfo(sql, ref feeInfo);
+            return this.MyGetSignCheckAccountInfo(sql, ref feeInfo);
 
         }
 
@@ -1895,7 +1895,7 @@ namespace SyleLor.Process.Logic
         /// <param name="sql">SQL</param>
         /// <param name="feeInfo">费用基本信息实体</param>
         /// <returns>1成功</returns>
-        private int MyGetSingCheckAccountInfo(string sql, ref FT feeInfo)
+        private int MyGetSignCheckAccountInfo(string sql, ref FT feeInfo)
         {
             if (this.ExecQuery(sql) == -1)
             {
