@@ -2067,9 +2067,9 @@ namespace SyleLor.Process.Logic
         /// 插入非药品项目内容管理
         /// </summary>
         /// <param name="pactCode">pact编码</param>
-        /// <param name="drugList">非药品项目</param>
+        /// <param name="undrugList">非药品项目</param>
         /// <returns>>=0成功 -1 失败</returns>
-        public int InsertUndrugItems(string pactCode, List<SIUndrugItem> drugList)
+        public int InsertUndrugItems(string pactCode, List<SIUndrugItem> undrugList)
         {
             string sql = SQL.SQL.DeleteSIUndrugItem;
 
@@ -2080,7 +2080,7 @@ namespace SyleLor.Process.Logic
 
             sql = SQL.SQL.InsertSIUndrugItem;
             string executeStr = "";
-            foreach (SIUndrugItem undrug in drugList)
+            foreach (SIUndrugItem undrug in undrugList)
             {
                 executeStr = string.Format(sql, undrug.P_诊疗项目编码0,
                                               undrug.P_项目名称1.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("'", "&apos;").Replace("\"", "&quot;"),
@@ -2134,9 +2134,9 @@ namespace SyleLor.Process.Logic
         /// 插入医疗服务项目内容
         /// </summary>
         /// <param name="pactCode">pact编码</param>
-        /// <param name="drugList">医疗服务设施列表</param>
+        /// <param name="serviceList">医疗服务设施列表</param>
         /// <returns>>=0成功 -1 失败</returns>
-        public int InsertServiceItems(string pactCode, List<SIServiceItem> drugList)
+        public int InsertServiceItems(string pactCode, List<SIServiceItem> serviceList)
         {
             string sql = SQL.SQL.DeleteSIServiceItem;
             sql = string.Format(sql, pactCode, "1");
@@ -2147,7 +2147,7 @@ namespace SyleLor.Process.Logic
 
             sql = SQL.SQL.InsertSIServiceItem;
             string executeStr = "";
-            foreach (SIServiceItem service in drugList)
+            foreach (SIServiceItem service in serviceList)
             {
                 executeStr = string.Format(sql,
                                                   service.P_医疗服务设施编码0,
@@ -2189,9 +2189,9 @@ namespace SyleLor.Process.Logic
         /// 插入病种内容管理
         /// </summary>
         /// <param name="pactCode">pact编码</param>
-        /// <param name="drugList">疾病目录列表</param>
+        /// <param name="diagnoseList">疾病目录列表</param>
         /// <returns>>=0成功 -1 失败</returns>
-        public int InsertDiagnoseItems(string pactCode, List<SIDiagnose> drugList)
+        public int InsertDiagnoseItems(string pactCode, List<SIDiagnose> diagnoseList)
         {
             string sql = SQL.SQL.DeleteSIDiagnoseItem;
 
@@ -2202,7 +2202,7 @@ namespace SyleLor.Process.Logic
 
             sql = SQL.SQL.InsertSIDiagnoseItem;
             string executeStr = "";
-            foreach (SIDiagnose diagnoeItem in drugList)
+            foreach (SIDiagnose diagnoeItem in diagnoseList)
             {
                 executeStr = string.Format(sql,
                                 diagnoeItem.P_疾病编码0,
