@@ -4360,18 +4360,18 @@ namespace SyleLor.Process.Logic
             try
             {
                 string sql = string.Empty;
-                string _yesorno = string.Empty;
-                string Oper = string.Empty;
+                string pactCode = string.Empty;
+                string pactName = string.Empty;
                 int iReturn = -1;
                 if (iPact == 0)
                 {
-                    _yesorno = "6666";
-                    Oper = "医疗平台";
+                    pactCode = "6666";
+                    pactName = "医疗平台";
                 }
                 else
                 {
-                    _yesorno = "12";
-                    Oper = "市保";
+                    pactCode = "12";
+                    pactName = "市保";
                 }
                 for (int i = 0; i < dt.Table.Rows.Count; i++)
                 {
@@ -4382,22 +4382,22 @@ namespace SyleLor.Process.Logic
                             string type = dt.Table.Rows[i][16].ToString();
                             string CardNO = dt.Table.Rows[i][17].ToString();
                             string balno = dt.Table.Rows[i][19].ToString();
-                            string totCOST = string.Empty;
+                            string updateSql = string.Empty;
                             string OperDate = string.Empty;
                             OperDate = GetDateTimeFromSysDateTime().ToString("yyyy-MM-dd HH:mm:ss");
                             if (opertype == "1")
                             {
                                 if (type.Contains("ZY"))
                                 {
-                                    totCOST = SQL.SQL.UpdateBalanceBedInfoSQL;
-                                    totCOST = string.Format(totCOST, new string[] { operName, OperDate, balno });
-                                    iReturn = this.ExecNoQuery(totCOST);
+                                    updateSql = SQL.SQL.UpdateBalanceBedInfoSQL;
+                                    updateSql = string.Format(updateSql, new string[] { operName, OperDate, balno });
+                                    iReturn = this.ExecNoQuery(updateSql);
                                 }
                                 else
                                 {
-                                    totCOST = SQL.SQL.UpdateInvoiceInfoSQL;
-                                    totCOST = string.Format(totCOST, new string[] { operName, OperDate, balno });
-                                    iReturn = this.ExecNoQuery(totCOST);
+                                    updateSql = SQL.SQL.UpdateInvoiceInfoSQL;
+                                    updateSql = string.Format(updateSql, new string[] { operName, OperDate, balno });
+                                    iReturn = this.ExecNoQuery(updateSql);
                                 }
                                 if (iReturn == -1)
                                 {
@@ -4418,8 +4418,8 @@ namespace SyleLor.Process.Logic
                                         _operdate,
                                         _operdate,
                                         _operdate,
-                                        _yesorno,
-                                        Oper});
+                                        pactCode,
+                                        pactName});
 
                                 iReturn = this.ExecNoQuery(sql);
                                 if (iReturn == -1)
@@ -4430,9 +4430,9 @@ namespace SyleLor.Process.Logic
                             }
                             else
                             {
-                                totCOST = SQL.SQL.sqlUpdateYDSendInfo;
-                                totCOST = string.Format(totCOST, new string[] { operCode, OperDate, type });
-                                iReturn = this.ExecNoQuery(totCOST);
+                                updateSql = SQL.SQL.sqlUpdateYDSendInfo;
+                                updateSql = string.Format(updateSql, new string[] { operCode, OperDate, type });
+                                iReturn = this.ExecNoQuery(updateSql);
                                 if (iReturn == -1)
                                 {
                                     this.Err = "更新请求结算表信息失败！";
