@@ -1104,12 +1104,10 @@ namespace SyleLor.Process.Logic
         {
             string sql = "";
 
-            string strWhere = "";
-            string where1 = "";
-            where1 = SQL.SQL.GetMaxBalNoForPlat;
+            string maxBalNo = "";
             try
             {
-                sql = string.Format(where1, inpatientNo);
+                sql = string.Format(SQL.SQL.GetMaxBalNoForPlat, inpatientNo);
             }
             catch (Exception e)
             {
@@ -1123,10 +1121,10 @@ namespace SyleLor.Process.Logic
             {
                 while (this.Reader.Read())
                 {
-                    strWhere = this.Reader[0].ToString();
+                    maxBalNo = this.Reader[0].ToString();
                 }
                 this.Reader.Close();
-                return strWhere;
+                return maxBalNo;
             }
             catch (Exception e)
             {
@@ -4128,7 +4126,7 @@ namespace SyleLor.Process.Logic
         /// <returns>上次下载数据上次下载日期</returns>
         public string QueryDownloadTime(string datacode)
         {
-            string strStatsCode = "";
+            string downloadTime = "";
             string querySQL = SQL.SQL.QueryDownloadTime;
 
             try
@@ -4143,7 +4141,7 @@ namespace SyleLor.Process.Logic
             }
             try
             {
-                strStatsCode = this.ExecSqlReturnOne(querySQL);
+                downloadTime = this.ExecSqlReturnOne(querySQL);
             }
             catch (Exception e)
             {
@@ -4151,7 +4149,7 @@ namespace SyleLor.Process.Logic
                 this.Err = e.Message;
                 return null;
             }
-            return strStatsCode;
+            return downloadTime;
         }
 
 
@@ -4164,10 +4162,10 @@ namespace SyleLor.Process.Logic
         /// <returns>-1失败</returns>
         public int InsertDownloadInfo(string datacode, string downloadDate, string memo, string operCode)
         {
-            string strWhere = SQL.SQL.InsertDownloadInfo;
+            string sql = SQL.SQL.InsertDownloadInfo;
             try
             {
-                strWhere = string.Format(strWhere, datacode, downloadDate, memo, operCode);
+                sql = string.Format(sql, datacode, downloadDate, memo, operCode);
             }
             catch (Exception e)
             {
@@ -4175,7 +4173,7 @@ namespace SyleLor.Process.Logic
                 this.Err = e.Message;
                 return -1;
             }
-            return this.ExecNoQuery(strWhere);
+            return this.ExecNoQuery(sql);
         }
 
         public int UpdateCacheVersion(string cacheKey)
