@@ -730,7 +730,7 @@ namespace SyleLor.Process.Logic
             {
                 this.Err = "格式【删除医保中间表注册信息】出错。" + ex.Message;
             }
-            int iReturn = this.ExecNoQuery(strSql);
+            this.ExecNoQuery(strSql);
         }
 
         /// <summary>
@@ -1838,7 +1838,7 @@ namespace SyleLor.Process.Logic
 
 
             sql = string.Format(
-                SQL.SQL.UpdateSignOutInfo,
+                sql,
                 signin.Oper.ID,//操作员
                 signin.SigninBizCycleNO,//签到交易周期号
                 (signin.IsSignIn ? "1" : "0"),//是否已经签到
@@ -2481,9 +2481,7 @@ namespace SyleLor.Process.Logic
 
             strWhere = string.Format(strWhere, inpatentNO);
 
-            int returnValue = this.myGetFeeDetail(sql + strWhere, ref feeDetailList);
-
-            return returnValue;
+            return this.myGetFeeDetail(sql + strWhere, ref feeDetailList);
         }
 
         /// <summary>
@@ -2501,9 +2499,7 @@ namespace SyleLor.Process.Logic
 
             strWhere = string.Format(strWhere, inpatentNO, isUploaded ? "1" : "0");
 
-            int returnValue = this.myGetFeeDetail(sql + strWhere, ref feeDetailList);
-
-            return returnValue;
+            return this.myGetFeeDetail(sql + strWhere, ref feeDetailList);
         }
 
         /// <summary>
@@ -2521,9 +2517,7 @@ namespace SyleLor.Process.Logic
 
             strWhere = string.Format(strWhere, inpatentNO, invoiceNO);
 
-            int returnValue = this.myGetFeeDetail(sql + strWhere, ref feeDetailList);
-
-            return returnValue;
+            return this.myGetFeeDetail(sql + strWhere, ref feeDetailList);
         }
 
         /// <summary>
@@ -2569,9 +2563,7 @@ namespace SyleLor.Process.Logic
         {
             string strSql = SQL.SQL.myGetTotCostByInPatientNO;
             strSql = string.Format(strSql, InpatientNO);
-            decimal returnValue = new decimal();
-            returnValue = NConvert.ToDecimal(this.ExecSqlReturnOne(strSql, "0"));
-            return returnValue;
+            return NConvert.ToDecimal(this.ExecSqlReturnOne(strSql, "0"));
 
         }
 
@@ -3559,8 +3551,7 @@ namespace SyleLor.Process.Logic
                 this.Err = "格式字符串出错！" + e.Message;
                 return null;
             }
-            ArrayList list = MyGetCompareItems(sql);
-            return list;
+            return MyGetCompareItems(sql);
         }
 
         #region 内部方法
@@ -4190,8 +4181,7 @@ namespace SyleLor.Process.Logic
             }
 
 
-            int rev = this.ExecNoQuery(sql);
-            return rev;
+            return this.ExecNoQuery(sql);
         }
 
         #endregion
