@@ -1170,7 +1170,7 @@ namespace SyleLor.Process.Logic
                 {
                     foreach (string balance in balList)
                     {
-                        strbalanceNo = strbalanceNo + balance + "|"; ;
+                        strbalanceNo = strbalanceNo + balance + "|";
                     }
                     strbalanceNo = strbalanceNo.Substring(0, strbalanceNo.Length - 1);
                     balanceNO = strbalanceNo;
@@ -3030,12 +3030,12 @@ namespace SyleLor.Process.Logic
                 int resultValue = this.ExecQuery(strSql);
                 if (resultValue == -1)
                 {
-                    this.Err = "查询发票流水号失败！"; ;
+                    this.Err = "查询发票流水号失败！";
                     return -1;
                 }
                 if (resultValue == 0)
                 {
-                    this.Err = "没有查到该发票号相关信息！"; ;
+                    this.Err = "没有查到该发票号相关信息！";
                     return -1;
                 }
                 while (this.Reader.Read())
