@@ -439,7 +439,7 @@ namespace SyleLor.Process.Logic
                 if (mo["IPEnabled"].ToString() == "True")
                     mac = mo["MacAddress"].ToString();
             }
-            return (mac);
+            return mac;
         }
 
         /// <summary>
@@ -522,9 +522,7 @@ namespace SyleLor.Process.Logic
             paramList[22] = f.FeeOper.ID;
             paramList[23] = sUnit;
 
-            string sTemp = "";
-            Interface.MakeParameter(Interface.EnumParameterLevel.Three, false, ref sTemp, paramList.ToArray());
-            paramIn = sTemp;
+            Interface.MakeParameter(Interface.EnumParameterLevel.Three, false, ref paramIn, paramList.ToArray());
             #endregion
         }
 
@@ -618,9 +616,7 @@ namespace SyleLor.Process.Logic
             paramList[28] = sMinUnit;
             paramList[29] = "0";
             paramList[30] = "0";
-            string sTemp = "";
-            Interface.MakeParameter(Interface.EnumParameterLevel.Three, false, ref sTemp, paramList.ToArray());
-            paramIn = sTemp;
+            Interface.MakeParameter(Interface.EnumParameterLevel.Three, false, ref paramIn, paramList.ToArray());
             #endregion
         }
         
@@ -728,7 +724,7 @@ namespace SyleLor.Process.Logic
         public static string MyGetProcessInParamHeader(string hospitalCode, string operCode, string processCode, string signBizCycleNO)
         {
             string businessSeqNO = "";
-            int iReturn = GetBusinessSeqNO(hospitalCode, ref businessSeqNO);
+            GetBusinessSeqNO(hospitalCode, ref businessSeqNO);
             string result = "";
             Interface.MakeParameter(Interface.EnumParameterLevel.Zero, false, ref result, processCode, hospitalCode, operCode,
                 signBizCycleNO, businessSeqNO, "0000");
@@ -747,7 +743,7 @@ namespace SyleLor.Process.Logic
         public static string MyGetProcessInParamHeaderForPlat(string hospitalCode, string operCode, string processCode, string signBizCycleNO, string sysCode)
         {
             string businessSeqNO = "";
-            int iReturn = GetBusinessSeqNO(hospitalCode, ref businessSeqNO);
+            GetBusinessSeqNO(hospitalCode, ref businessSeqNO);
             string result = "";
             Interface.MakeParameter(Interface.EnumParameterLevel.Zero, false, ref result, processCode, hospitalCode, operCode,
                 signBizCycleNO, businessSeqNO, sysCode);
