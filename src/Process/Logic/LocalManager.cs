@@ -3738,7 +3738,7 @@ namespace SyleLor.Process.Logic
 
         private string[] MyInsertCompareItem(Compare compare)
         {
-            string[]_returnValue ={
+            return new string[]{
 										  compare.CenterItem.PactCode                     /*0  医保编码*/
 										 ,compare.HisCode                                /*1  项目编码*/
 										 ,compare.Name                                   /*2  名称*/
@@ -3772,7 +3772,6 @@ namespace SyleLor.Process.Logic
                                          ,""                                                 //门诊诊断
                                          ,compare.User03 //医保项目定义
             };
-            return _returnValue;
         }
 
         /// <summary>
