@@ -1231,9 +1231,9 @@ namespace SyleLor.Process.Logic
         /// 根据身份证号查询医保
         /// </summary>
         /// <param name="indno"></param>
-        /// <param name="InpatientNO">住院流水号</param>
+        /// <param name="registerNO">门诊卡号</param>
         /// <returns></returns>
-        public int GetRegisterNO(string indno, ref string InpatientNO)
+        public int GetRegisterNO(string indno, ref string registerNO)
         {
             string sql = @"select max(c.card_no) from fin_opr_register c where c.idenno = '{0}' and substr(c.card_no,0,1) <>'9'";
             try
@@ -1254,7 +1254,7 @@ namespace SyleLor.Process.Logic
                 }
                 while (this.Reader.Read())
                 {
-                    InpatientNO = this.Reader[0].ToString();
+                    registerNO = this.Reader[0].ToString();
 
                 }
                 this.Reader.Close();
