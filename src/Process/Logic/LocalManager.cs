@@ -4253,57 +4253,57 @@ namespace SyleLor.Process.Logic
                 string sql = string.Empty;
                 string sqlwhere = string.Empty;
                 sql = SQL.SQL.GetBalnceInfoSQL;
-                string where1 = string.Empty;
-                string where1_1 = string.Empty;
-                string where2 = string.Empty;
-                string where3 = string.Empty;
-                string where4 = string.Empty;
-                string where5 = string.Empty;
+                string inpatientFilter = string.Empty;
+                string outpatientFilter = string.Empty;
+                string pactFilter = string.Empty;
+                string medicalTypeFilter = string.Empty;
+                string commitFilter = string.Empty;
+                string sysCodeFilter = string.Empty;
 
                 if (pactCode == "全部")
                 {
-                    where2 = "all";
-                    where5 = "all";
+                    pactFilter = "all";
+                    sysCodeFilter = "all";
                 }
                 else
                 {
-                    where2 = pactCode;
-                    where5 = syscode;
+                    pactFilter = pactCode;
+                    sysCodeFilter = syscode;
                 }
                 if (medicalType == "住院")
                 {
-                    where3 = "all";
-                    where1 = "all";
+                    medicalTypeFilter = "all";
+                    inpatientFilter = "all";
                 }
                 else if (medicalType == "门诊")
                 {
-                    where3 = "all";
-                    where1_1 = "all";
+                    medicalTypeFilter = "all";
+                    outpatientFilter = "all";
                 }
                 else if (medicalType == "全部")
                 {
-                    where3 = "all";
-                    where1 = "all";
-                    where1_1 = "all";
+                    medicalTypeFilter = "all";
+                    inpatientFilter = "all";
+                    outpatientFilter = "all";
                 }
                 else if (medicalType == "21" || medicalType == "64" || medicalType == "65")
                 {
-                    where3 = medicalType;
-                    where1 = "all";
+                    medicalTypeFilter = medicalType;
+                    inpatientFilter = "all";
                 }
                 else
                 {
-                    where3 = medicalType;
-                    where1_1 = "all";
+                    medicalTypeFilter = medicalType;
+                    outpatientFilter = "all";
                 }
 
                 if (isCommit == "全部")
                 {
-                    where4 = "all";
+                    commitFilter = "all";
                 }
                 else
                 {
-                    where4 = isCommit;
+                    commitFilter = isCommit;
                 }
                 if (sqlwhere.Trim() != "")
                 {
@@ -4312,12 +4312,12 @@ namespace SyleLor.Process.Logic
                 int ireturn = -1;
                 if (OperType == "1")
                 {
-                    sql = string.Format(sql, new string[] { where1_1, where1, dtBeginDate.ToString("yyyy-MM-dd"), dtEndDate.AddDays(1).ToString("yyyy-MM-dd"), where2, where3, where4, where5 });
+                    sql = string.Format(sql, new string[] { outpatientFilter, inpatientFilter, dtBeginDate.ToString("yyyy-MM-dd"), dtEndDate.AddDays(1).ToString("yyyy-MM-dd"), pactFilter, medicalTypeFilter, commitFilter, sysCodeFilter });
                 }
                 else
                 {
                     sql = SQL.SQL.GetYDSendInfo;
-                    sql = string.Format(sql, new string[] { dtBeginDate.ToString("yyyy-MM-dd"), dtEndDate.AddDays(1).ToString("yyyy-MM-dd"), where2, where4, where5 });
+                    sql = string.Format(sql, new string[] { dtBeginDate.ToString("yyyy-MM-dd"), dtEndDate.AddDays(1).ToString("yyyy-MM-dd"), pactFilter, commitFilter, sysCodeFilter });
 
 
                 }
