@@ -1619,23 +1619,23 @@ namespace SyleLor.Process.Logic
         {
             //查询会诉合数据
 
-            List<Sign> tmpList1 = new List<Sign>();
-            int res = this.GetSignInfo(this.Operator.ID, true, ref tmpList1);
+            List<Sign> signInList = new List<Sign>();
+            int res = this.GetSignInfo(this.Operator.ID, true, ref signInList);
             if (res == -1)
             {
                 return -1;
             }
 
             //查询诉合明细数据
-            List<Sign> tmpList2 = new List<Sign>();
-            res = this.GetSignInfo(this.Operator.ID, false, ref tmpList2);
+            List<Sign> signOutList = new List<Sign>();
+            res = this.GetSignInfo(this.Operator.ID, false, ref signOutList);
             if (res == -1)
             {
                 return -1;
             }
 
-            tmpList1.AddRange(tmpList2);
-            list = tmpList1;
+            signInList.AddRange(signOutList);
+            list = signInList;
             return res;
         }
 
@@ -1697,23 +1697,23 @@ namespace SyleLor.Process.Logic
         {
             //查询会诉合数据
 
-            List<Sign> tmpList1 = new List<Sign>();
-            int res = this.GetSignInfo(this.Operator.ID, true, beginDate, endDate, ref tmpList1);
+            List<Sign> signInList = new List<Sign>();
+            int res = this.GetSignInfo(this.Operator.ID, true, beginDate, endDate, ref signInList);
             if (res == -1)
             {
                 return -1;
             }
 
             //查询诉合明细数据
-            List<Sign> tmpList2 = new List<Sign>();
-            res = this.GetSignInfo(this.Operator.ID, false, beginDate, endDate, ref tmpList2);
+            List<Sign> signOutList = new List<Sign>();
+            res = this.GetSignInfo(this.Operator.ID, false, beginDate, endDate, ref signOutList);
             if (res == -1)
             {
                 return -1;
             }
 
-            tmpList1.AddRange(tmpList2);
-            list = tmpList1;
+            signInList.AddRange(signOutList);
+            list = signInList;
             return res;
         }
 
