@@ -495,7 +495,7 @@ namespace SyleLor.Process.Logic
         /// </summary>
         /// <param name="patientInfo"></param>
         /// <returns></returns>
-        private string[] MyInsertInMainInfoParam(PatientInfo patient, string trnasType)
+        private string[] MyInsertInMainInfoParam(PatientInfo patient, string transType)
         {
             #region
             if (patient == null)
@@ -569,7 +569,7 @@ namespace SyleLor.Process.Logic
                 patient.SIMainInfo.OfficalCost.ToString()					/*所有医院管理员统筹支付部分  61 */,
                 patient.SIMainInfo.Memo										/*备注                     62 */,
                 "2"/*医保类型                64  */,
-                trnasType/*业务传输类型                  63     */,
+                transType/*业务传输类型                  63     */,
                 patient.SIMainInfo.PersonType.ID							/*人员类别  [打印人员参保类型]      65 */,
                 patient.SIMainInfo.Corporation.ID							/*单位编码                 66  */,
                 patient.SIMainInfo.AnotherCity.Name							/*转往医院名称             67  */,
@@ -738,7 +738,7 @@ namespace SyleLor.Process.Logic
         /// </summary>
         /// <param name="patient">医保登记对象</param>
         /// <returns>相应的字符串数组</returns>
-        private string[] MyInsertInMainInfoParam(Register patient, string trnasType)
+        private string[] MyInsertInMainInfoParam(Register patient, string transType)
         {
             #region
             if (patient == null)
@@ -812,7 +812,7 @@ namespace SyleLor.Process.Logic
                 patient.SIMainInfo.OfficalCost.ToString()				/*所有医院管理员统筹支付部分  61  */,
                 patient.SIMainInfo.Memo									/*备注                 62  */,
                 "1"/*医保类型                64  */,
-                trnasType/*业务传输类型              63  */,
+                transType/*业务传输类型              63  */,
                 patient.SIMainInfo.PersonType.ID						/*人员类别  [打印人员参保类型]   65  */,
                 patient.SIMainInfo.Corporation.ID						/*单位编码              66  */,
                 patient.SIMainInfo.AnotherCity.Name						/*转往医院名称          67  */,
@@ -1140,12 +1140,12 @@ namespace SyleLor.Process.Logic
         /// <param name="inpatientNO">住院流水号</param>
         /// <param name="balanceNO">结算序号</param>
         /// <returns>-1:失败 0 一条结算次序，1 多条结算次序</returns>
-        public int GetBalNo(string inpatientNO, string invoiceNO, string trandType, string typeCode, ref string balanceNO)
+        public int GetBalNo(string inpatientNO, string invoiceNO, string transType, string typeCode, ref string balanceNO)
         {
             string sql = @"Select s.Balance_No From FIN_IPR_SIINMAININFO_LOCAL s Where s.Inpatient_No = '{0}' And s.Invoice_No = '{1}' And s.Trans_Type = '{2}' And s.Type_Code = '{3}'  ";
             try
             {
-                sql = string.Format(sql, this.EscapeSqlValue(inpatientNO), this.EscapeSqlValue(invoiceNO), this.EscapeSqlValue(trandType), this.EscapeSqlValue(typeCode));
+                sql = string.Format(sql, this.EscapeSqlValue(inpatientNO), this.EscapeSqlValue(invoiceNO), this.EscapeSqlValue(transType), this.EscapeSqlValue(typeCode));
             }
             catch (Exception e)
             {
