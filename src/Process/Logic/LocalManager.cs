@@ -1189,15 +1189,15 @@ namespace SyleLor.Process.Logic
         /// <summary>
         /// 根据身份证号查询医保
         /// </summary>
-        /// <param name="indno"></param>
+        /// <param name="idNO"></param>
         /// <param name="InpatientNO">住院流水号</param>
         /// <returns></returns>
-        public int GetInpatientNO(string indno, ref string InpatientNO)
+        public int GetInpatientNO(string idNO, ref string InpatientNO)
         {
             string sql = @"select m.inpatient_no from fin_ipr_inmaininfo m where m.idenno ='{0}' and m.In_State in ('I','B','R')";
             try
             {
-                sql = string.Format(sql, this.EscapeSqlValue(indno));
+                sql = string.Format(sql, this.EscapeSqlValue(idNO));
             }
             catch (Exception e)
             {
@@ -1230,15 +1230,15 @@ namespace SyleLor.Process.Logic
         /// <summary>
         /// 根据身份证号查询医保
         /// </summary>
-        /// <param name="indno"></param>
+        /// <param name="idNO"></param>
         /// <param name="registerNO">门诊卡号</param>
         /// <returns></returns>
-        public int GetRegisterNO(string indno, ref string registerNO)
+        public int GetRegisterNO(string idNO, ref string registerNO)
         {
             string sql = @"select max(c.card_no) from fin_opr_register c where c.idenno = '{0}' and substr(c.card_no,0,1) <>'9'";
             try
             {
-                sql = string.Format(sql, this.EscapeSqlValue(indno));
+                sql = string.Format(sql, this.EscapeSqlValue(idNO));
             }
             catch (Exception e)
             {
@@ -2469,17 +2469,17 @@ namespace SyleLor.Process.Logic
         /// <summary>
         /// 获取费用明细信息
         /// </summary>
-        /// <param name="inpatentNO">住院号</param>
+        /// <param name="inpatientNO">住院号</param>
         /// <param name="feeDetailList">费用明细列表</param>
         /// <returns>-1 失败 1 成功</returns>
-        public int GetFeeDetail(string inpatentNO, ref List<SIFeeDetail> feeDetailList)
+        public int GetFeeDetail(string inpatientNO, ref List<SIFeeDetail> feeDetailList)
         {
             string sql = SQL.SQL.GetFeeDetailMainPlatForm;
 
             string strWhere = SQL.SQL.GetFeeDetailByInpatientNO;
 
 
-            strWhere = string.Format(strWhere, inpatentNO);
+            strWhere = string.Format(strWhere, inpatientNO);
 
             return this.myGetFeeDetail(sql + strWhere, ref feeDetailList);
         }
@@ -2487,17 +2487,17 @@ namespace SyleLor.Process.Logic
         /// <summary>
         /// 获取费用明细信息
         /// </summary>
-        /// <param name="inpatentNO">住院号</param>
+        /// <param name="inpatientNO">住院号</param>
         /// <param name="feeDetailList">费用明细列表</param>
         /// <returns>-1 失败 1 成功</returns>
-        public int GetFeeDetail(string inpatentNO, bool isUploaded, ref List<SIFeeDetail> feeDetailList)
+        public int GetFeeDetail(string inpatientNO, bool isUploaded, ref List<SIFeeDetail> feeDetailList)
         {
             string sql = SQL.SQL.GetFeeDetailMainPlatForm;
 
             string strWhere = SQL.SQL.GetFeeDetailByInpatientNOAndUploadFlag;
 
 
-            strWhere = string.Format(strWhere, inpatentNO, isUploaded ? "1" : "0");
+            strWhere = string.Format(strWhere, inpatientNO, isUploaded ? "1" : "0");
 
             return this.myGetFeeDetail(sql + strWhere, ref feeDetailList);
         }
@@ -2505,17 +2505,17 @@ namespace SyleLor.Process.Logic
         /// <summary>
         /// 根据住院号，结算发票号获取费用明细信息[结算时必须保证该费用明细已经上传,发票号通过查询fin_ipr_siinmaininfo-InvoiceNO]
         /// </summary>
-        /// <param name="inpatentNO">住院号</param>
+        /// <param name="inpatientNO">住院号</param>
         /// <param name="feeDetailList">费用明细列表</param>
         /// <returns>-1 失败 1 成功</returns>
-        public int GetFeeDetail(string inpatentNO, string invoiceNO, ref List<SIFeeDetail> feeDetailList)
+        public int GetFeeDetail(string inpatientNO, string invoiceNO, ref List<SIFeeDetail> feeDetailList)
         {
             string sql = SQL.SQL.GetFeeDetailMain;
 
             string strWhere = SQL.SQL.GetFeeDetailByInpatientNOAndInvoiceNO;
 
 
-            strWhere = string.Format(strWhere, inpatentNO, invoiceNO);
+            strWhere = string.Format(strWhere, inpatientNO, invoiceNO);
 
             return this.myGetFeeDetail(sql + strWhere, ref feeDetailList);
         }
@@ -2523,19 +2523,19 @@ namespace SyleLor.Process.Logic
         /// <summary>
         /// 获取单个费用明细信息
         /// </summary>
-        /// <param name="inpatentNO">住院号</param>
+        /// <param name="inpatientNO">住院号</param>
         /// <param name="reciptNO">处方号</param>
         /// <param name="sequenceNO">流水号码</param>
         /// <param name="feeDetail">费用明细对象</param>
         /// <returns>-1 失败 1 成功</returns>
-        public int GetFeeDetail(string inpatentNO, string reciptNO, string sequenceNO, ref SIFeeDetail feeDetail)
+        public int GetFeeDetail(string inpatientNO, string reciptNO, string sequenceNO, ref SIFeeDetail feeDetail)
         {
             string sql = SQL.SQL.GetFeeDetailMain;
 
             string strWhere = SQL.SQL.GetFeeDetailByInpatientNOAndReciptInfo;
 
 
-            strWhere = string.Format(strWhere, inpatentNO, reciptNO, sequenceNO);
+            strWhere = string.Format(strWhere, inpatientNO, reciptNO, sequenceNO);
             List<SIFeeDetail> feeDetailList = new List<SIFeeDetail>();
             int returnValue = this.myGetFeeDetail(sql + strWhere, ref feeDetailList);
 
