@@ -23,9 +23,9 @@ namespace SyleLor
         /// </summary>
         private Neusoft.FrameWork.Models.NeuObject hospitalInfo = new Neusoft.FrameWork.Models.NeuObject();
         /// <summary>
-        /// 医院HIS工作室 目前固定“Zalribex“
+        /// 医院HIS工作室 目前固定“Neusoft“
         /// </summary>
-        private string HISworkname = "Zalribex";
+        private string HISworkname = "Neusoft";
         /// <summary>
         /// 本地管理类(目前个保诊疗库)
         /// </summary>
