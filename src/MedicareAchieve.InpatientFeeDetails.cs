@@ -148,7 +148,7 @@ namespace SyleLor
                 {
                     #region 项目目录对照情况检查
                     Neusoft.HISFC.Models.SIInterface.Compare compare = new Neusoft.HISFC.Models.SIInterface.Compare();
-                    ret = localManager.GetCompareSingleItem(((Neusoft.HISFC.Models.RADT.Patient)patient).Pact.ID, f.Item.ID, ref compare);
+                    ret = localManager.GetCompareSingleItem(patient.Pact.ID, f.Item.ID, ref compare);
                     if (ret == -1)
                     {
                         errText = localManager.Err;
@@ -385,7 +385,7 @@ namespace SyleLor
                     Process.Logic.Convert.ConvertSIFeeDetailToFeeItem(feeDetail, ref f);
 
                     Neusoft.HISFC.Models.SIInterface.Compare compared = new Neusoft.HISFC.Models.SIInterface.Compare();
-                    ret = localManager.GetCompareSingleItem(((Neusoft.HISFC.Models.RADT.Patient)regPatientInfo).Pact.ID, f.Item.ID, ref compared);
+                    ret = localManager.GetCompareSingleItem(regPatientInfo.Pact.ID, f.Item.ID, ref compared);
 
                     //目录没有对照，中心目录为空
                     f.Compare = compared;
@@ -564,7 +564,7 @@ namespace SyleLor
             string doseCode = string.Empty;
             if (f.Item.ItemType == EnumItemType.Drug)
             {
-                doseCode = ((Neusoft.HISFC.Models.Pharmacy.Item)(f.Item)).DosageForm.ID;
+                doseCode = ((Neusoft.HISFC.Models.Pharmacy.Item)f.Item).DosageForm.ID;
             }
             string stockUnit = f.Item.PriceUnit;
             string dosageUnit = f.Item.PriceUnit;
@@ -576,7 +576,7 @@ namespace SyleLor
 
             List<string> indexStrList = Process.Logic.Convert.ConvertEnumToIndexStringList(EnumInIndex2310费用明细上报.就诊流水号1);
             indexStrList[0] = regPatientInfo.SIMainInfo.RegisterID;
-            indexStrList[1] = ((Neusoft.FrameWork.Models.NeuObject)regPatientInfo.SIMainInfo).User01.ToString();
+            indexStrList[1] = regPatientInfo.SIMainInfo.User01.ToString();
             indexStrList[2] = f.Compare.CenterItem.SysClass;
             indexStrList[3] = f.Compare.CenterItem.FeeCode;
             indexStrList[4] = f.TransType == TransTypes.Positive ? f.RecipeNO + f.SequenceNO.ToString() + ((int)f.TransType).ToString() : f.CancelRecipeNO + f.CancelSequenceNO.ToString() + ((int)1).ToString();

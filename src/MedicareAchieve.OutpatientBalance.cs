@@ -63,7 +63,7 @@ namespace SyleLor
 
             //获得挂号信息
             Register regInfo = new Register();
-            iReturn = localManager.GetRegPatientInfo(r.ID, (r.Pact as Neusoft.HISFC.Models.Base.PactInfo).ID, ref regInfo);
+            iReturn = localManager.GetRegPatientInfo(r.ID, r.Pact.ID, ref regInfo);
             if (iReturn == -1)
             {
                 this.errText = this.localManager.Err;

@@ -263,7 +263,7 @@ namespace SyleLor
                 }
 
                 DateTime uploadDateTime = this.localManager.GetDateTimeFromSysDateTime();
-                Register r = (Register)patient;
+                Register r = patient;
                 BizOutParam outParam = new BizOutParam();
                 StringBuilder strOutparam = new StringBuilder(30048);
                 BizInParam inParam = new BizInParam();

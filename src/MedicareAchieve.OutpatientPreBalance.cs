@@ -410,13 +410,13 @@ namespace SyleLor
             string dosageForm = string.Empty;
             if (f.Item.ItemType == Neusoft.HISFC.Models.Base.EnumItemType.Drug)
             {
-                dosageForm = ((Neusoft.HISFC.Models.Pharmacy.Item)(object)f.Item).DosageForm.ID;//剂型
+                dosageForm = ((Neusoft.HISFC.Models.Pharmacy.Item)f.Item).DosageForm.ID;//剂型
             }
             //单价单位
             string priceUnit = f.Item.PriceUnit;
             if (f.Item.ItemType == Neusoft.HISFC.Models.Base.EnumItemType.Drug)
             {
-                priceUnit = ((Neusoft.HISFC.Models.Pharmacy.Item)(object)f.Item).DoseUnit;//单价单位
+                priceUnit = ((Neusoft.HISFC.Models.Pharmacy.Item)f.Item).DoseUnit;//单价单位
             }
 
             //=========================业务参数
