@@ -73,16 +73,13 @@ namespace SyleLor
             if (ret == -1)
             {
                 errText = "获取操作员签到信息出错。" + localManager.Err;
-                string printsignInfoD = Constant.ProcessHISMessageFormat;
-                Loger.Loger.Log(string.Format(printsignInfoD, "签到信息", "", ret.ToString(), errText), true);
+                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息", "", ret.ToString(), errText), true);
 
                 return -1;
             }
             else
             {
-                string printsignInfoD = Constant.ProcessHISMessageFormat;
-
-                Loger.Loger.Log(string.Format(printsignInfoD, "签到信息。", "", ret.ToString(), sign.ToString()), false);
+                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息。", "", ret.ToString(), sign.ToString()), false);
             }
             #endregion
 
@@ -95,9 +92,7 @@ namespace SyleLor
                 ret = localManager.GetFeeDetail(patient.ID, f.CancelRecipeNO, f.CancelSequenceNO.ToString(), ref siFeeItem);
                 if (ret == -1)
                 {
-                    string printsignInfoD = Constant.ProcessInfoMessageFormat;
-
-                    Loger.Loger.Log(string.Format(printsignInfoD, "住院上传费用明细", "获取原收费明细项目出错！", ret.ToString(), localManager.Err), true);
+                    Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "住院上传费用明细", "获取原收费明细项目出错！", ret.ToString(), localManager.Err), true);
                     errText = "获取原收费明细项目出错！" + localManager.Err;
                     return -1;
                 }
@@ -125,9 +120,7 @@ namespace SyleLor
             if (ret == -1)
             {
                 errText = localManager.Err;
-                string printLogInfo = Constant.ProcessInfoMessageFormat;
-
-                Loger.Loger.Log(string.Format(printLogInfo, "住院结算获取登记信息", "", ret.ToString(), localManager.Err), true);
+                Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "住院结算获取登记信息", "", ret.ToString(), localManager.Err), true);
 
                 return -1;
             }
@@ -195,16 +188,12 @@ namespace SyleLor
                         siFeeDetail.UploadFlag = "0";
                         errText = outStr.ToString();
 
-                        string printuploadFeeItemI = Constant.ProcessInfoMessageFormat;
-
-                        Loger.Loger.Log(string.Format(printuploadFeeItemI, "住院上传费用明细", bizInParam.ToString(), ret.ToString(), outStr.ToString()), true);
+                        Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "住院上传费用明细", bizInParam.ToString(), ret.ToString(), outStr.ToString()), true);
                     }
                     else
                     {
                         bizOutParam.SetFormatString(outStr.ToString());
-                        string printuploadInfoP = Constant.ProcessInfoMessageFormat;
-
-                        Loger.Loger.Log(string.Format(printuploadInfoP, "住院上传费用明细", bizInParam.ToString(), ret.ToString(), bizOutParam.ToString()), false);
+                        Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "住院上传费用明细", bizInParam.ToString(), ret.ToString(), bizOutParam.ToString()), false);
 
                         string[] outArray = Process.Interface.SplitString(bizOutParam.Parameter, '|');
                         siFeeDetail.DetailID = outArray[0];
@@ -285,8 +274,7 @@ namespace SyleLor
                 if (!isInitedSIConnection)
                 {
                     errText = "未连接医保网络，不能进行业务操作。";
-                    string printAppInfo = Constant.ProcessHISMessageFormat;
-                    Loger.Loger.Log(string.Format(printAppInfo, "连接信息", "", "", errText), true);
+                    Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "连接信息", "", "", errText), true);
                     return -1;
                 }
 
@@ -305,15 +293,12 @@ namespace SyleLor
             if (ret == -1)
             {
                 errText = "获取操作员签到信息出错。" + localManager.Err;
-                string printsignInfoD = Constant.ProcessHISMessageFormat;
-                Loger.Loger.Log(string.Format(printsignInfoD, "签到信息", "", ret.ToString(), errText), true);
+                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息", "", ret.ToString(), errText), true);
                 return -1;
             }
             else
             {
-                string printsignInfoD = Constant.ProcessHISMessageFormat;
-
-                Loger.Loger.Log(string.Format(printsignInfoD, "签到信息。", "", ret.ToString(), sign.ToString()), false);
+                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息。", "", ret.ToString(), sign.ToString()), false);
             }
             #endregion
 
@@ -324,8 +309,7 @@ namespace SyleLor
             if (ret == -1)
             {
                 this.errText = "检索未上传费用明细项目出错，请手工确定是否有未上传费用，及时上传费用明细。" + localManager.Err;
-                string printuploadInfoP = Constant.ProcessHISMessageFormat;
-                Loger.Loger.Log(string.Format(printuploadInfoP, "检索上传费用明细信息", "", ret.ToString(), this.errText), true);
+                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "检索上传费用明细信息", "", ret.ToString(), this.errText), true);
                 return -1;
             }
             else if (siFeeItemList.Count > 0)
@@ -430,18 +414,15 @@ namespace SyleLor
                                 if (ret != 0)
                                 {
 
-                                    string printuploadInfoP = Constant.ProcessInfoMessageFormat;
                                     errText += "上传明细调用交易不成功： " + outStr.ToString() + Environment.NewLine;
-                                    Loger.Loger.Log(string.Format(printuploadInfoP, "住院上传费用明细", bizInParam.ToString(), ret.ToString(), outStr.ToString()), true);
+                                    Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "住院上传费用明细", bizInParam.ToString(), ret.ToString(), outStr.ToString()), true);
 
                                 }
                                 else
                                 {
                                     BizOutParam bizOutParam = new BizOutParam();
                                     bizOutParam.SetFormatString(outStr.ToString());
-                                    string printuploadInfoParam = Constant.ProcessInfoMessageFormat;
-
-                                    Loger.Loger.Log(string.Format(printuploadInfoParam, "住院上传费用明细", bizInParam.ToString(), ret.ToString(), bizOutParam.ToString()), false);
+                                    Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "住院上传费用明细", bizInParam.ToString(), ret.ToString(), bizOutParam.ToString()), false);
 
                                     string[] resultArrays = bizOutParam.Parameter.Split('$');
                                     string[] outArray = null;
@@ -497,13 +478,11 @@ namespace SyleLor
                                             ret = Process.Interface.BUSINESS_HANDLE(bizInParamRoll.ToString(), outStr);
                                             if (ret != 0)
                                             {
-                                                string printRollDetail = Constant.ProcessInfoMessageFormat;
-                                                Loger.Loger.Log(string.Format(printRollDetail, "住院撤销费用明细失败", bizInParamRoll.ToString(), ret.ToString(), outStr.ToString()), true);
+                                                Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "住院撤销费用明细失败", bizInParamRoll.ToString(), ret.ToString(), outStr.ToString()), true);
                                             }
                                             else
                                             {
-                                                string printRollDetail = Constant.ProcessInfoMessageFormat;
-                                                Loger.Loger.Log(string.Format(printRollDetail, "住院撤销费用明细成功", bizInParamRoll.ToString(), ret.ToString(), outStr.ToString()), false);
+                                                Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "住院撤销费用明细成功", bizInParamRoll.ToString(), ret.ToString(), outStr.ToString()), false);
                                             }
 
 
@@ -617,9 +596,7 @@ namespace SyleLor
             indexStrList[28] = stockUnit;
             indexStrList[29] = "0";
             indexStrList[30] = "0";
-            string p = "";
-            Process.Interface.MakeParameter(Process.Interface.EnumParameterLevel.Three, false, ref p, indexStrList.ToArray());
-            paramIn = p;
+            Process.Interface.MakeParameter(Process.Interface.EnumParameterLevel.Three, false, ref paramIn, indexStrList.ToArray());
 
         }
 

@@ -40,21 +40,18 @@ namespace SyleLor
             if (intReturn == -1)
             {
                 this.errText = "获取操作员签到信息出错。" + this.localManager.Err;
-                string err = string.Format(Constant.ProcessHISMessageFormat, "签到信息", "", intReturn.ToString(), this.errText);
-                Loger.Loger.Log(err, true);
+                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息", "", intReturn.ToString(), this.errText), true);
                 return -1;
             }
             else if (intReturn == 0)
             {
                 this.errText = "未检索到操作员签到信息。" + this.localManager.Err;
-                string err = string.Format(Constant.ProcessHISMessageFormat, "签到信息", "", intReturn.ToString(), this.errText);
-                Loger.Loger.Log(err, true);
+                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息", "", intReturn.ToString(), this.errText), true);
                 return -1;
             }
             else
             {
-                string err = string.Format(Constant.ProcessHISMessageFormat, "签到信息。", "", intReturn.ToString(), sign.ToString());
-                Loger.Loger.Log(err, false);
+                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息。", "", intReturn.ToString(), sign.ToString()), false);
             }
 
             #endregion
@@ -241,8 +238,7 @@ namespace SyleLor
 
             bizIn.SetFormatString(inputString2210 + inputString + "^" + this.isConnectValid);
 
-            string infoFormat = Constant.ProcessHISMessageFormat;
-            Loger.Loger.Log(string.Format(infoFormat, "住院登记传入参数", bizIn.ToString(), "1", ""), false);
+            Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "住院登记传入参数", bizIn.ToString(), "1", ""), false);
 
             StringBuilder returnString = new StringBuilder(2048);
             intReturn = Process.Interface.BUSINESS_HANDLE(bizIn.ToString(), returnString);
@@ -256,8 +252,7 @@ namespace SyleLor
             if (intReturn != 0)
             {
                 this.errText = returnString.ToString();
-                string err = string.Format(Constant.ProcessInfoMessageFormat, "住院登记", bizIn.ToString(), intReturn.ToString(), returnString.ToString());
-                Loger.Loger.Log(err, true);
+                Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "住院登记", bizIn.ToString(), intReturn.ToString(), returnString.ToString()), true);
                 return -1;
             }
             #endregion
@@ -280,8 +275,7 @@ namespace SyleLor
             patient.SIMainInfo.Official_logo = outParm[2];                     //患者ID地区码NVARCHAR(2)  （2位）                
             patient.SIMainInfo.PFeeID = outParm[1];                             //业务流水号      
 
-            infoFormat = Constant.ProcessInfoMessageFormat;
-            Loger.Loger.Log(string.Format(infoFormat, "住院登记传出参数", bizIn.ToString(), intReturn.ToString(), bizOut.ToString()), false);
+            Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "住院登记传出参数", bizIn.ToString(), intReturn.ToString(), bizOut.ToString()), false);
 
             SyleLor.Process.Logic.Model.BizInParam bizInRollBack = new SyleLor.Process.Logic.Model.BizInParam();
 
@@ -304,8 +298,7 @@ namespace SyleLor
             bizInRollBack.SetFormatString(inputStringHeader + inputStringRollBack + "^" + this.isConnectValid);
             rollBackLine.Add(bizInRollBack);
 
-            infoFormat = Constant.ProcessInfoMessageFormat;
-            Loger.Loger.Log(string.Format(infoFormat, "回滚设置住院登记撤消", bizInRollBack.ToString(), "1", ""), false);
+            Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "回滚设置住院登记撤消", bizInRollBack.ToString(), "1", ""), false);
             #endregion
 
             #region 插入本地信息
@@ -323,14 +316,12 @@ namespace SyleLor
             if (intReturn == -1)
             {
                 this.errText = this.localManager.Err;
-                string err = string.Format(Constant.ProcessHISMessageFormat, "住院登记", "插入医保表", intReturn.ToString(), this.localManager.Err);
-                Loger.Loger.Log(err, true);
+                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "住院登记", "插入医保表", intReturn.ToString(), this.localManager.Err), true);
                 return -1;
             }
             else
             {
-                string err = string.Format(Constant.ProcessHISMessageFormat, "住院登记", "插入医保表", intReturn.ToString(), "住院登记成功。");
-                Loger.Loger.Log(err, false);
+                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "住院登记", "插入医保表", intReturn.ToString(), "住院登记成功。"), false);
                 return 1;
             }
             #endregion
@@ -356,26 +347,22 @@ namespace SyleLor
                     //加载疾病诊断
                     patientDiagList = this.localManager.GetDiagnoseList(pactCode);
                     frmInpatientRegInfo.DiagnoseList = patientDiagList;
-                    string ErrorInfo = Constant.ProcessHISMessageFormat;
-                    Loger.Loger.Log(string.Format(ErrorInfo, "疾病诊断", "", "1", "疾病诊断加载成功。" + patientDiagList.Count.ToString()), false);
+                    Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "疾病诊断", "", "1", "疾病诊断加载成功。" + patientDiagList.Count.ToString()), false);
 
                     //加载医疗类别
                     medicalTreatmentList = SyleLor.Process.Logic.Convert.ConvertEnumToHISArray(SyleLor.Process.Logic.Enum医疗类别_住院.普通住院);
                     frmInpatientRegInfo.MedicalTreatmentList = medicalTreatmentList;
-                    ErrorInfo = Constant.ProcessHISMessageFormat;
-                    Loger.Loger.Log(string.Format(ErrorInfo, "医疗类别", "", "1", "医疗类别加载成功。" + medicalTreatmentList.Count.ToString()), false);
+                    Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "医疗类别", "", "1", "医疗类别加载成功。" + medicalTreatmentList.Count.ToString()), false);
 
                     //加载生育费用类别
                     medicalSYList = SyleLor.Process.Logic.Convert.ConvertEnumToHISArray(SyleLor.Process.Logic.Enum生育费用类别.产前检查);
                     frmInpatientRegInfo.MedicalSYList = medicalSYList;
-                    ErrorInfo = Constant.ProcessHISMessageFormat;
-                    Loger.Loger.Log(string.Format(ErrorInfo, "生育费用类别", "", "1", "生育费用类别加载成功。" + medicalSYList.Count.ToString()), false);
+                    Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "生育费用类别", "", "1", "生育费用类别加载成功。" + medicalSYList.Count.ToString()), false);
 
                     //加载工伤费用类别
                     medicalGSList = SyleLor.Process.Logic.Convert.ConvertEnumToHISArray(SyleLor.Process.Logic.Enum工伤费用类别.工伤医疗);
                     frmInpatientRegInfo.MedicalGSList = medicalGSList;
-                    ErrorInfo = Constant.ProcessHISMessageFormat;
-                    Loger.Loger.Log(string.Format(ErrorInfo, "工伤费用类别", "", "1", "工伤费用类别加载成功。" + medicalGSList.Count.ToString()), false);
+                    Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "工伤费用类别", "", "1", "工伤费用类别加载成功。" + medicalGSList.Count.ToString()), false);
 
                     frmInpatientRegInfo.Clear();
                     frmInpatientRegInfo.SelectItemChanagedEvent += new Process.Controls.Inpatient.frmRegInfo.SelectItemChanagedEventHandle(frmInpatientRegInfo_SelectItemChanagedEvent);
@@ -391,8 +378,7 @@ namespace SyleLor
                     //加载疾病诊断
                     patientDiagList = this.localManager.GetDiagnoseList(pactCode);
                     frmOutpatientRegInfo.DiagnoseList = patientDiagList;
-                    string ErrorInfo = Constant.ProcessHISMessageFormat;
-                    Loger.Loger.Log(string.Format(ErrorInfo, "疾病诊断", "", "1", "疾病诊断加载成功。" + patientDiagList.Count.ToString()), false);
+                    Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "疾病诊断", "", "1", "疾病诊断加载成功。" + patientDiagList.Count.ToString()), false);
 
                     //加载门诊 开立慢特病的病种
                     diagnoseListApprove = this.localManager.GetDiagnoseListApprove(pactCode);
@@ -402,8 +388,7 @@ namespace SyleLor
                     {
                         intReturn = diagnoseListApprove.Count;
                     }
-                    ErrorInfo = Constant.ProcessHISMessageFormat;
-                    Loger.Loger.Log(string.Format(ErrorInfo, "门诊特病诊断", "", "1", "门诊特病诊断加载成功。" + intReturn.ToString()), false);
+                    Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "门诊特病诊断", "", "1", "门诊特病诊断加载成功。" + intReturn.ToString()), false);
                     //加载医疗类别
                     medicalTreatmentList = SyleLor.Process.Logic.Convert.ConvertEnumToHISArray(SyleLor.Process.Logic.Enum医疗类别_门诊.普通门诊);
                     frmOutpatientRegInfo.MedicalTreatmentList = medicalTreatmentList;
@@ -412,14 +397,12 @@ namespace SyleLor
                     //加载生育费用类别
                     medicalSYList = SyleLor.Process.Logic.Convert.ConvertEnumToHISArray(SyleLor.Process.Logic.Enum生育费用类别.产前检查);
                     frmOutpatientRegInfo.MedicalSYList = medicalSYList;
-                    ErrorInfo = Constant.ProcessHISMessageFormat;
-                    Loger.Loger.Log(string.Format(ErrorInfo, "医疗类别", "", "1", "医疗类别加载成功。" + medicalTreatmentList.Count.ToString()), false);
+                    Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "医疗类别", "", "1", "医疗类别加载成功。" + medicalTreatmentList.Count.ToString()), false);
 
                     //加载工伤费用类别
                     medicalGSList = SyleLor.Process.Logic.Convert.ConvertEnumToHISArray(SyleLor.Process.Logic.Enum工伤费用类别.工伤医疗);
                     frmOutpatientRegInfo.MedicalGSList = medicalGSList;
-                    ErrorInfo = Constant.ProcessHISMessageFormat;
-                    Loger.Loger.Log(string.Format(ErrorInfo, "工伤费用类别", "", "1", "工伤费用类别加载成功。" + medicalGSList.Count.ToString()), false);
+                    Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "工伤费用类别", "", "1", "工伤费用类别加载成功。" + medicalGSList.Count.ToString()), false);
 
                     frmOutpatientRegInfo.SelectItemChanagedEvent += new Process.Controls.Outpatient.frmRegInfo.SelectItemChanagedEventHandle(frmOutpatientRegInfo_SelectItemChanagedEvent);
 

@@ -56,9 +56,7 @@ namespace SyleLor
             if (!this.feeIntegrage.SetRecipeNOOutpatient(r, feeDetails, ref errText))
             {
                 this.errText = this.feeIntegrage.Err;
-                string info = Constant.ProcessHISMessageFormat;
-                info = string.Format(info,"门诊上传明细", "设置HIS处方号", "-1", this.feeIntegrage.Err);
-                Loger.Loger.Log(info, true);
+                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "门诊上传明细", "设置HIS处方号", "-1", this.feeIntegrage.Err), true);
                 return -1;
             }
            
@@ -67,16 +65,12 @@ namespace SyleLor
                 if (intReturn == -1)
                 {
                     this.errText = "获取操作员签到信息出错。" + localManager.Err;
-                    string info = Constant.ProcessHISMessageFormat;
-                    info = string.Format(info,"签到信息", "", intReturn.ToString(), errText);
-                    Loger.Loger.Log(info, true);
+                    Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息", "", intReturn.ToString(), errText), true);
                     return -1;
                 }
                 else
                 {
-                    string info = Constant.ProcessHISMessageFormat;
-                    info = string.Format(info,"签到信息。", "", intReturn.ToString(), sign.ToString());
-                    Loger.Loger.Log(info, isLog);
+                    Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息。", "", intReturn.ToString(), sign.ToString()), isLog);
                 }
                 DateTime uploadDateTime = this.localManager.GetDateTimeFromSysDateTime();
                 Register r1 = new Register();
@@ -87,9 +81,7 @@ namespace SyleLor
                 if (intReturn == -1)
                 {
                     this.errText = this.localManager.Err;
-                    string info = Constant.ProcessInfoMessageFormat;
-                    info = string.Format(info, "门诊结算获取登记信息", "", intReturn.ToString(), this.localManager.Err);
-                    Loger.Loger.Log(info, true);
+                    Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊结算获取登记信息", "", intReturn.ToString(), this.localManager.Err), true);
                     return -1;
                 }
                 else if (intReturn == 0)
@@ -106,9 +98,7 @@ namespace SyleLor
                     if (intReturn == -1)
                     {
                         this.errText = this.localManager.Err;
-                        string info = Constant.ProcessInfoMessageFormat;
-                        info = string.Format(info, "门诊结算获取登记信息", "", intReturn.ToString(), this.localManager.Err);
-                        Loger.Loger.Log(info, true);
+                        Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊结算获取登记信息", "", intReturn.ToString(), this.localManager.Err), true);
                         return -1;
                     }
                 }
@@ -137,9 +127,7 @@ namespace SyleLor
                     if (intReturn == -1)
                     {
                         this.errText = this.localManager.Err;
-                        string info = Constant.ProcessInfoMessageFormat;
-                        info = string.Format(info, "门诊结算获取登记信息", "", intReturn.ToString(), this.localManager.Err);
-                        Loger.Loger.Log(info, true);
+                        Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊结算获取登记信息", "", intReturn.ToString(), this.localManager.Err), true);
                         return -1;
                     }
                 }
@@ -250,16 +238,12 @@ namespace SyleLor
                 if (intReturn == -1)
                 {
                     this.errText = "获取操作员签到信息出错。" + localManager.Err;
-                    string info = Constant.ProcessHISMessageFormat;
-                    info = string.Format(info, "签到信息", "", intReturn.ToString(), errText);
-                    Loger.Loger.Log(info, true);
+                    Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息", "", intReturn.ToString(), errText), true);
                     return -1;
                 }
                 else
                 {
-                    string info = Constant.ProcessHISMessageFormat;
-                    info = string.Format(info,"签到信息。", "", intReturn.ToString(), sign.ToString());
-                    Loger.Loger.Log(info, false);
+                    Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息。", "", intReturn.ToString(), sign.ToString()), false);
                 }
 
                 DateTime uploadDateTime = this.localManager.GetDateTimeFromSysDateTime();
@@ -273,17 +257,13 @@ namespace SyleLor
                 if (strOutparam.Length == 0 || strOutparam.ToString(0, 1) == "^")
                 {
                     this.errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + strOutparam.ToString();
-                    string info = Constant.ProcessInfoMessageFormat;
-                    info = string.Format(info,"门诊上传费用明细", inParam.ToString(), intReturn.ToString(), strOutparam.ToString());
-                    Loger.Loger.Log(info, true);
+                    Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊上传费用明细", inParam.ToString(), intReturn.ToString(), strOutparam.ToString()), true);
                     return -1;
                 }
                 if (intReturn != 0)
                 {
                     this.errText = "上传明细失败" + strOutparam.ToString() + Environment.NewLine;
-                    string info = Constant.ProcessInfoMessageFormat;
-                    info = string.Format(info,"门诊上传费用明细", inParam.ToString(), intReturn.ToString(), strOutparam.ToString());
-                    Loger.Loger.Log(info, true);
+                    Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊上传费用明细", inParam.ToString(), intReturn.ToString(), strOutparam.ToString()), true);
                     BizInParam inParamRollBack = new BizInParam();
                     string strH2320 = SyleLor.Process.Logic.Convert.MyGetProcessInParamHeaderForPlat(this.hospitalInfo.ID, this.localManager.Operator.ID, 2320.ToString(), sign.SigninBizCycleNO, r.SIMainInfo.SysCodeForSIPlat);
                     List<string> strParam2320 = SyleLor.Process.Logic.Convert.ConvertEnumToIndexStringList(EnumInIndex2320费用明细撤销.住院流水号门诊流水号1);
@@ -304,17 +284,13 @@ namespace SyleLor
                     }
                     if (intReturn != 0)
                     {
-                        string info1 = Constant.ProcessInfoMessageFormat;
-                        info1 = string.Format(info1,"门诊上传费用明细", inParam.ToString(), intReturn.ToString(), strOutparam.ToString());
-                        Loger.Loger.Log(info1, true);
+                        Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊上传费用明细", inParam.ToString(), intReturn.ToString(), strOutparam.ToString()), true);
                     }
 
                     return -1;
                 }
                 outParam.SetFormatString(strOutparam.ToString());
-                string info11 = Constant.ProcessInfoMessageFormat;
-                info11 = string.Format(info11,"门诊上传费用明细", inParam.ToString(), intReturn.ToString(), outParam.ToString());
-                Loger.Loger.Log(info11, false);
+                Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊上传费用明细", inParam.ToString(), intReturn.ToString(), outParam.ToString()), false);
                 string[] uploadDetails = outParam.Parameter.Split('$');
                 string[] eachDetail = null;
                 #region 回滚信息存储及明细保存

@@ -274,9 +274,7 @@ namespace SyleLor
             indexList[29] = "0";
             indexList[30] = "0";
 
-            string inputValue = "";
-            Process.Interface.MakeParameter(Process.Interface.EnumParameterLevel.Three, false, ref inputValue, indexList.ToArray());
-            paramIn = inputValue;
+            Process.Interface.MakeParameter(Process.Interface.EnumParameterLevel.Three, false, ref paramIn, indexList.ToArray());
         }
         #endregion
     }

@@ -49,9 +49,8 @@ namespace SyleLor
 
             if (iReturn == -1)
             {
-                string errTemp = "获取操作员签到信息出错。" + this.localManager.Err;
-                errText = errTemp;
-                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息", "", iReturn.ToString(), errTemp), true);//LOG2 输出错误信息
+                errText = "获取操作员签到信息出错。" + this.localManager.Err;
+                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息", "", iReturn.ToString(), errText), true);//LOG2 输出错误信息
                 return -1;
             }
             else if (iReturn == 0)
@@ -224,9 +223,8 @@ namespace SyleLor
 
             if (iReturn == -1)
             {
-                string errTemp = "获取操作员签到信息出错。" + this.localManager.Err;
-                errText = errTemp;
-                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息", "", iReturn.ToString(), errTemp), true);//LOG2 输出错误信息
+                errText = "获取操作员签到信息出错。" + this.localManager.Err;
+                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息", "", iReturn.ToString(), errText), true);//LOG2 输出错误信息
                 return -1;
             }
             else

@@ -272,11 +272,8 @@ namespace SyleLor
 
         private string GetMedicareXztypeInfo(SIMainInfo sIMainInfo)
         {
-            string tmp = sIMainInfo.Memo;
-            string[] infos;
-            string xztype;
-            infos = tmp.Split('|');
-            xztype = string.Empty;
+            string[] infos = sIMainInfo.Memo.Split('|');
+            string xztype = string.Empty;
             if (infos != null && infos.Length > 15)
                 xztype = infos[14];
 
