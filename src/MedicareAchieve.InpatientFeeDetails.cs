@@ -558,7 +558,7 @@ namespace SyleLor
             indexStrList[1] = regPatientInfo.SIMainInfo.User01.ToString();
             indexStrList[2] = f.Compare.CenterItem.SysClass;
             indexStrList[3] = f.Compare.CenterItem.FeeCode;
-            indexStrList[4] = f.TransType == TransTypes.Positive ? f.RecipeNO + f.SequenceNO.ToString() + ((int)f.TransType).ToString() : f.CancelRecipeNO + f.CancelSequenceNO.ToString() + ((int)1).ToString();
+            indexStrList[4] = f.TransType == TransTypes.Positive ? f.RecipeNO + f.SequenceNO.ToString() + ((int)f.TransType).ToString() : f.CancelRecipeNO + f.CancelSequenceNO.ToString() + ((int)TransTypes.Positive).ToString();
             indexStrList[5] = f.FeeOper.OperTime.ToString("yyyyMMddHHmmss");
             indexStrList[6] = f.Item.ID;
             indexStrList[7] = f.Compare.CenterItem.ID;

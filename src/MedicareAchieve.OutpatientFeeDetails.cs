@@ -251,7 +251,7 @@ namespace SyleLor
                 BizOutParam outParam = new BizOutParam();
                 StringBuilder strOutparam = new StringBuilder(30048);
                 BizInParam inParam = new BizInParam();
-                string strH2310 = SyleLor.Process.Logic.Convert.MyGetProcessInParamHeaderForPlat(this.hospitalInfo.ID, this.localManager.Operator.ID, 2310.ToString(), sign.SigninBizCycleNO, patient.SIMainInfo.SysCodeForSIPlat);
+                string strH2310 = SyleLor.Process.Logic.Convert.MyGetProcessInParamHeaderForPlat(this.hospitalInfo.ID, this.localManager.Operator.ID, "2310", sign.SigninBizCycleNO, patient.SIMainInfo.SysCodeForSIPlat);
                 inParam.SetFormatString(strH2310 + paramIn + "^" + this.isConnectValid);
                 intReturn = SyleLor.Process.Interface.BUSINESS_HANDLE(inParam.ToString(), strOutparam);
                 if (strOutparam.Length == 0 || strOutparam.ToString(0, 1) == "^")
@@ -265,7 +265,7 @@ namespace SyleLor
                     this.errText = "上传明细失败" + strOutparam.ToString() + Environment.NewLine;
                     Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊上传费用明细", inParam.ToString(), intReturn.ToString(), strOutparam.ToString()), true);
                     BizInParam inParamRollBack = new BizInParam();
-                    string strH2320 = SyleLor.Process.Logic.Convert.MyGetProcessInParamHeaderForPlat(this.hospitalInfo.ID, this.localManager.Operator.ID, 2320.ToString(), sign.SigninBizCycleNO, r.SIMainInfo.SysCodeForSIPlat);
+                    string strH2320 = SyleLor.Process.Logic.Convert.MyGetProcessInParamHeaderForPlat(this.hospitalInfo.ID, this.localManager.Operator.ID, "2320", sign.SigninBizCycleNO, r.SIMainInfo.SysCodeForSIPlat);
                     List<string> strParam2320 = SyleLor.Process.Logic.Convert.ConvertEnumToIndexStringList(EnumInIndex2320费用明细撤销.住院流水号门诊流水号1);
                     strParam2320[1] = r.SIMainInfo.ProceatePcNo;//这个字段存储着挂号时彩读卡的单据流水号，撤销必须使用  --它是有效业主编号！！！！
                     strParam2320[2] = inParam.HISBizSeqNO;
@@ -296,7 +296,7 @@ namespace SyleLor
                 #region 回滚信息存储及明细保存
 
                 BizInParam inParamRollBack1 = new BizInParam();
-                string strH23201 = SyleLor.Process.Logic.Convert.MyGetProcessInParamHeaderForPlat(this.hospitalInfo.ID, this.localManager.Operator.ID, 2320.ToString(), sign.SigninBizCycleNO, r.SIMainInfo.SysCodeForSIPlat);
+                string strH23201 = SyleLor.Process.Logic.Convert.MyGetProcessInParamHeaderForPlat(this.hospitalInfo.ID, this.localManager.Operator.ID, "2320", sign.SigninBizCycleNO, r.SIMainInfo.SysCodeForSIPlat);
                 List<string> strParam23201 = SyleLor.Process.Logic.Convert.ConvertEnumToIndexStringList(EnumInIndex2320费用明细撤销.住院流水号门诊流水号1);
                 strParam23201[1] = patient.SIMainInfo.ProceatePcNo;//这个字段存储着本次业主编号及彩读卡的单据流水号，撤销必须使用  --它是有效业主编号！！！！
                 strParam23201[2] = "";   //此为HIS的单据流水号

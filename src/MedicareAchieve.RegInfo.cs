@@ -153,14 +153,14 @@ namespace SyleLor
                 strListUpdata[(int)EnumInIndex2210门诊住院登记.登记操作员姓名20] = this.localManager.Operator.Name;
                 strListUpdata[(int)EnumInIndex2210门诊住院登记.医疗证号21] = p.SIMainInfo.RegNo;//医疗证号
                 strListUpdata[(int)EnumInIndex2210门诊住院登记.HIS工作站名称C36] = HISworkname;
-                strListUpdata[12] = "";
-                strListUpdata[13] = "";
-                strListUpdata[14] = "";
-                strListUpdata[15] = "";
-                strListUpdata[16] = "";
-                strListUpdata[17] = "";
-                strListUpdata[18] = "";
-                strListUpdata[19] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.外伤标记] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.孕产妇接受生育方式代码] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.出生医学证号码] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.计划生育服务证号码] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.出生医院] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.发生计划生育费用类别] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.生育类别] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.生育子女序号] = "";
 
                 string InParamUpdata = "";
                 Interface.MakeParameter(Interface.EnumParameterLevel.Three, false, ref InParamUpdata, strListUpdata.ToArray());
@@ -318,14 +318,14 @@ namespace SyleLor
                 strListUpdata[(int)EnumInIndex2210门诊住院登记.登记操作员姓名20] = this.localManager.Operator.Name;
                 strListUpdata[(int)EnumInIndex2210门诊住院登记.医疗证号21] = p.SIMainInfo.RegNo;//医疗证号
                 strListUpdata[(int)EnumInIndex2210门诊住院登记.HIS工作站名称C36] = HISworkname;
-                strListUpdata[12] = "";
-                strListUpdata[13] = "";
-                strListUpdata[14] = "";
-                strListUpdata[15] = "";
-                strListUpdata[16] = "";
-                strListUpdata[17] = "";
-                strListUpdata[18] = "";
-                strListUpdata[19] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.外伤标记] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.孕产妇接受生育方式代码] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.出生医学证号码] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.计划生育服务证号码] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.出生医院] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.发生计划生育费用类别] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.生育类别] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.生育子女序号] = "";
 
                 string InParamUpdata = "";
                 Interface.MakeParameter(Interface.EnumParameterLevel.Three, false, ref InParamUpdata, strListUpdata.ToArray());

@@ -59,7 +59,7 @@ namespace SyleLor
 
             Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息。", "", iret, sign), false);
 
-            string bizpublicinparam = Convert.MyGetProcessInParamHeaderForPlat(this.hospitalInfo.ID, this.localManager.Operator.ID, 2450.ToString(),
+            string bizpublicinparam = Convert.MyGetProcessInParamHeaderForPlat(this.hospitalInfo.ID, this.localManager.Operator.ID, "2450",
                 sign.SigninBizCycleNO,syscode);
 
             BizInParam bizinparam = new BizInParam();
@@ -149,7 +149,7 @@ namespace SyleLor
 
                 #endregion
 
-                string bizpublicinparam = Convert.MyGetProcessInParamHeaderForPlat(this.hospitalInfo.ID, this.localManager.Operator.ID, 2100.ToString(),
+                string bizpublicinparam = Convert.MyGetProcessInParamHeaderForPlat(this.hospitalInfo.ID, this.localManager.Operator.ID, ProcessFunctionEnum.居民基本信息查询2100,
                     sign.SigninBizCycleNO,"");
 
                 BizInParam bizinparam = new BizInParam();
