@@ -352,16 +352,16 @@ namespace SyleLor
 
                 #region 分次循环一次上传500条明细及其以下
 
-                bool isCan = false;
+                bool hasDetails = false;
 
                 int fee_seq = 1;
                 bool isEnd = false;
 
 
-                int EndIndex = siFeeItemList.Count / 500;//密度
-                int fstIndex = 500;//本次上传循环控制
-                int secIndex = 0;//明细数量密度索引
-                int thiIndex = 1;
+                int lastBatchIndex = siFeeItemList.Count / 500;//密度
+                int batchSize = 500;//本次上传循环控制
+                int batchIndex = 0;//明细数量密度索引
+                int indexInBatch = 1;
 
                 foreach (SIFeeDetail feeDetail in siFeeItemList)
                 {
@@ -385,11 +385,11 @@ namespace SyleLor
 
                     #region 每次循环控制
 
-                    if (secIndex <= EndIndex)//最后一次遍历 目的上个大if
+                    if (batchIndex <= lastBatchIndex)//最后一次遍历 目的上个大if
                     {
-                        if (thiIndex <= fstIndex)//明细控制
+                        if (indexInBatch <= batchSize)//明细控制
                         {
-                            if (!isCan)
+                            if (!hasDetails)
                             {
                                 paramIn = detailsIn;
                             }
@@ -397,9 +397,9 @@ namespace SyleLor
                             {
                                 paramIn = paramIn + "$" + detailsIn;
                             }
-                            isCan = true;
+                            hasDetails = true;
                             fee_seq++;
-                            if (thiIndex == fstIndex || secIndex * fstIndex + thiIndex == siFeeItemList.Count)
+                            if (indexInBatch == batchSize || batchIndex * batchSize + indexInBatch == siFeeItemList.Count)
                             {
                                 isEnd = true;
 
@@ -433,7 +433,7 @@ namespace SyleLor
                                     {
                                         outArray = Process.Interface.SplitString(resultArrays[i], '|');
 
-                                        siFeeDetail = siFeeItemList[(secIndex * fstIndex + i)];
+                                        siFeeDetail = siFeeItemList[(batchIndex * batchSize + i)];
                                         siFeeDetail.DetailID = outArray[0];
                                         siFeeDetail.Si_cost = Neusoft.FrameWork.Function.NConvert.ToDecimal(outArray[1]);
                                         siFeeDetail.Si_ownpaycost = Neusoft.FrameWork.Function.NConvert.ToDecimal(outArray[2]);
@@ -492,12 +492,12 @@ namespace SyleLor
                                     }
                                     #endregion
                                 }
-                                isCan = false;
-                                secIndex++;
-                                thiIndex = 0;
+                                hasDetails = false;
+                                batchIndex++;
+                                indexInBatch = 0;
                                 #endregion
                             }
-                            thiIndex++;
+                            indexInBatch++;
                         }
                     }
                     #endregion
