@@ -159,16 +159,16 @@ namespace SyleLor
                         item.Compare.CenterItem.Name = item.Item.Name;
                         item.Compare.CenterItem.ItemGrade = "3";
 
-                        string isCheck = this.localManager.GetCenterStat("ZY01", item.Item.MinFee.ID);
+                        string feeCode = this.localManager.GetCenterStat("ZY01", item.Item.MinFee.ID);
 
-                        if (isCheck == "-1" || string.IsNullOrEmpty(isCheck))
+                        if (feeCode == "-1" || string.IsNullOrEmpty(feeCode))
                         {
                             this.errText = "最小费用【" + item.Item.MinFee.ID + "】没有进行维护医保费用类别，请对【ZY01】统计大类进行维护。";
 
                             return -1;
                         }
 
-                        item.Compare.CenterItem.FeeCode = isCheck;
+                        item.Compare.CenterItem.FeeCode = feeCode;
                         item.Compare.CenterItem.ItemType = item.Compare.CenterItem.FeeCode;
                     }
 

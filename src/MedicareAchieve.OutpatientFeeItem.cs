@@ -62,15 +62,15 @@ namespace SyleLor
                     f.Compare.CenterItem.Name = f.Item.Name;
                     f.Compare.CenterItem.ItemGrade = "3";
                     //未对照的进行默认处理
-                    string GrounpType = this.localManager.GetCenterStat("MZ01", f.Item.MinFee.ID);
-                    if (GrounpType == "-1" || string.IsNullOrEmpty(GrounpType))
+                    string feeCode = this.localManager.GetCenterStat("MZ01", f.Item.MinFee.ID);
+                    if (feeCode == "-1" || string.IsNullOrEmpty(feeCode))
                     {
                         this.errText = f.Item.Name + "没有进行医保对照，请联系医保办人员进行对照后再结算。";
                         return -1;
                     }
                     else
                     {
-                        f.Compare.CenterItem.FeeCode = GrounpType;
+                        f.Compare.CenterItem.FeeCode = feeCode;
                         f.Compare.CenterItem.ItemType = f.Compare.CenterItem.FeeCode;
                     }
                 }

@@ -397,13 +397,13 @@ namespace SyleLor
             //技术参数
             InParamString = Convert.MyGetProcessInParamHeaderForPlat(this.hospitalInfo.ID, this.localManager.Operator.ID, "2710", mySign.SigninBizCycleNO, patient.SIMainInfo.SysCodeForSIPlat);
 
-            decimal itemQty = 0;
+            decimal price = 0;
             //单价
             string itemPrice = f.Item.Price.ToString("########.0000");
             if (f.Item.ItemType == Neusoft.HISFC.Models.Base.EnumItemType.Drug)
             {
-                itemQty = Math.Round(f.Item.Price / f.Item.PackQty, 4);//自动四舍五入4位
-                itemPrice = itemQty.ToString("########.0000");
+                price = Math.Round(f.Item.Price / f.Item.PackQty, 4);//自动四舍五入4位
+                itemPrice = price.ToString("########.0000");
             }
 
             //剂型
