@@ -77,7 +77,7 @@ namespace SyleLor
         /// <summary>
         /// 收费综合业务类
         /// </summary>
-        private Neusoft.HISFC.BizProcess.Integrate.Fee feeIntegrage = new Neusoft.HISFC.BizProcess.Integrate.Fee();
+        private Neusoft.HISFC.BizProcess.Integrate.Fee feeIntegrate = new Neusoft.HISFC.BizProcess.Integrate.Fee();
         /// <summary>
         /// 上传标志
         /// </summary>

@@ -53,10 +53,10 @@ namespace SyleLor
 
                 return -1;
             }
-            if (!this.feeIntegrage.SetRecipeNOOutpatient(r, feeDetails, ref errText))
+            if (!this.feeIntegrate.SetRecipeNOOutpatient(r, feeDetails, ref errText))
             {
-                this.errText = this.feeIntegrage.Err;
-                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "门诊上传明细", "设置HIS处方号", "-1", this.feeIntegrage.Err), true);
+                this.errText = this.feeIntegrate.Err;
+                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "门诊上传明细", "设置HIS处方号", "-1", this.feeIntegrate.Err), true);
                 return -1;
             }
            
