@@ -600,27 +600,6 @@ namespace SyleLor
 
         }
 
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
         #endregion
         #endregion
     }

@@ -93,12 +93,12 @@ namespace SyleLor
             paraIn[5] = currentTime.ToString("yyyyMMddHHmmss");
             paraIn[6] = "";
             paraIn[7] = regInfo.SIMainInfo.OutDiagnose.ID;
-            paraIn[8] = regInfo.SIMainInfo.OutDiagnose.Name; ;
-            paraIn[9] = ""; ;
+            paraIn[8] = regInfo.SIMainInfo.OutDiagnose.Name;
+            paraIn[9] = "";
             paraIn[10] = "";
             paraIn[11] = "";
             paraIn[12] = "";
-            paraIn[13] = ""; ;
+            paraIn[13] = "";
             paraIn[14] = "";
             paraIn[15] = "1";
             paraIn[16] = "0";

@@ -33,7 +33,7 @@ namespace SyleLor
             if (isInitedSIConnection)
             {
                 //1. 得到签到信息
-                Process.Logic.Model.Sign sign = new SyleLor.Process.Logic.Model.Sign(); ;
+                Process.Logic.Model.Sign sign = new SyleLor.Process.Logic.Model.Sign();
                 int iReturn = this.localManager.GetSignInfo(ref sign);
                 if (iReturn == -1)
                 {

@@ -84,7 +84,7 @@ namespace SyleLor
                 Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "请求结算确认", bizinparam.ToString(), returnvalue, outparam), false);
                 return 1;
             }
-                        #endregion  
+            #endregion
         }
 
 
