@@ -533,7 +533,6 @@ namespace SyleLor
             BizInParam inParam = new BizInParam();
             inParam.SetFormatString(strInParamHeader + inparamstr + "^"+isConnectValid);
             StringBuilder outParam = new StringBuilder(2048);            
-            StringBuilder outParam2 = new StringBuilder(2048); 
             returnValue = SyleLor.Process.Interface.BUSINESS_HANDLE(inParam.ToString(), outParam);
             if (outParam.Length == 0 || outParam.ToString(0, 1) == "^")
             {

@@ -110,8 +110,6 @@ namespace SyleLor
                 }
 
               
-                BizInParam inParam = new BizInParam();
-                bool uploadReg = true;
                 int balanceCount = this.localManager.GetBalanceCount(r.ID, r.Pact.ID);
                 if (!isReadCardWiter && (balanceCount == -1 || balanceCount > 0))//如果由于彩读卡增加了登记信息 
                 {
@@ -136,7 +134,6 @@ namespace SyleLor
                     r.SIMainInfo.ProceatePcNo = r1.SIMainInfo.ProceatePcNo;
                     r.SIMainInfo.User01 = r1.SIMainInfo.ProceatePcNo;
                     r.SIMainInfo.RegisterID = r1.SIMainInfo.RegisterID;
-                    uploadReg = false;
                 }
                 DateTime sysDatetime = this.localManager.GetDateTimeFromSysDateTime();
                 int returnValue = 0;

@@ -65,7 +65,6 @@ namespace SyleLor
             BizInParam bizinparam = new BizInParam();
             bizinparam.SetFormatString(bizpublicinparam + inparamstr + "^" + this.isConnectValid);
             System.Text.StringBuilder outparam = new System.Text.StringBuilder(2048);
-            System.Text.StringBuilder strReturn = new System.Text.StringBuilder(2048);
             int returnvalue = Interface.BUSINESS_HANDLE(bizinparam.ToString(), outparam);
             if (outparam.Length == 0 || outparam.ToString().Substring(0, 1) == "^")
             {
@@ -200,14 +199,14 @@ namespace SyleLor
         public string GetInpatientNO(string idno)
         {
             string InpatientNO = string.Empty;
-            int iRe = localManager.GetInpatientNO(idno, ref InpatientNO);
+            localManager.GetInpatientNO(idno, ref InpatientNO);
             return InpatientNO;
         }
 
         public string GetRegistrationNO(string idno)
         {
             string RegistrationNO = string.Empty;
-            int iRe = localManager.GetRegisterNO(idno, ref RegistrationNO);
+            localManager.GetRegisterNO(idno, ref RegistrationNO);
             return RegistrationNO;
         }
 
