@@ -251,10 +251,10 @@ namespace SyleLor
             #endregion 发医保平台交易.单病种上传
             #region 发医保平台交易.结算撤销 ==================================================
 
-            BizInParam biz1 = new BizInParam();
+            BizInParam bizCancel = new BizInParam();
 
             //进行交易。
-            string businessHeader1 = SyleLor.Process.Logic.Convert.MyGetProcessInParamHeaderForPlat(hospitalInfo.ID, this.localManager.Operator.ID, "2430", sign.SigninBizCycleNO, tempPatient.SIMainInfo.SysCodeForSIPlat);
+            string businessHeaderCancel = SyleLor.Process.Logic.Convert.MyGetProcessInParamHeaderForPlat(hospitalInfo.ID, this.localManager.Operator.ID, "2430", sign.SigninBizCycleNO, tempPatient.SIMainInfo.SysCodeForSIPlat);
 
             List<String> inParamList = SyleLor.Process.Logic.Convert.ConvertEnumToIndexStringList(EnumInIndex2430结算撤销.就诊流水号1);
             inParamList[0] = tempPatient.SIMainInfo.PFeeID;
@@ -264,15 +264,15 @@ namespace SyleLor
             inParamList[4] = this.localManager.Operator.Name;
             inParamList[5] = "1";
             inParamList[6] = this.HISworkname;
-            string inParamStr1 = ""; //一级三级参数混合结构。
+            string inParamStrCancel = ""; //一级三级参数混合结构。
             SyleLor.Process.Interface.MakeParameter(Process.Interface.EnumParameterLevel.Three,
-                false, ref inParamStr1, inParamList.ToArray());
+                false, ref inParamStrCancel, inParamList.ToArray());
 
             //拼成交易的入参。
-            biz1.SetFormatString(businessHeader1 + inParamStr1 + "^" + this.isConnectValid);
+            bizCancel.SetFormatString(businessHeaderCancel + inParamStrCancel + "^" + this.isConnectValid);
 
             infoReturn = new StringBuilder(2048); //返回信息
-            iReturn = SyleLor.Process.Interface.BUSINESS_HANDLE(biz1.ToString(), infoReturn);
+            iReturn = SyleLor.Process.Interface.BUSINESS_HANDLE(bizCancel.ToString(), infoReturn);
 
             if (infoReturn.Length == 0 || infoReturn.ToString(0, 1) == "^")
             {
@@ -284,7 +284,7 @@ namespace SyleLor
                 this.errText = infoReturn.ToString();
 
                 //插入错误日志信息。
-                Loger.Loger.Log(string.Format(SyleLor.Process.Logic.Constant.ProcessInfoMessageFormat, "结算召回", biz1.ToString(), iReturn.ToString(), infoReturn.ToString()));
+                Loger.Loger.Log(string.Format(SyleLor.Process.Logic.Constant.ProcessInfoMessageFormat, "结算召回", bizCancel.ToString(), iReturn.ToString(), infoReturn.ToString()));
 
                 //发生错误。
                 return -1;
@@ -296,11 +296,11 @@ namespace SyleLor
 
             bizOut.SetFormatString(infoReturn.ToString());
 
-            string hisBizSeqNO = biz1.HISBizSeqNO;
+            string hisBizSeqNO = bizCancel.HISBizSeqNO;
             string bizSeqNO = bizOut.BizSeqNO;
             string tradeCycelNO = sign.SigninBizCycleNO;
 
-            Loger.Loger.Log(string.Format(SyleLor.Process.Logic.Constant.ProcessInfoMessageFormat, "结算召回", biz1.ToString(), iReturn.ToString(), bizOut.ToString()), true);
+            Loger.Loger.Log(string.Format(SyleLor.Process.Logic.Constant.ProcessInfoMessageFormat, "结算召回", bizCancel.ToString(), iReturn.ToString(), bizOut.ToString()), true);
 
             #endregion 发医保平台交易 ==================================================
 
@@ -422,11 +422,11 @@ namespace SyleLor
             inParamList[3] = "";
             inParamList[5] = "";
 
-            string inParamStr1 = ""; //一级三级参数混合结构。
-            SyleLor.Process.Interface.MakeParameter(SyleLor.Process.Interface.EnumParameterLevel.Three, false, ref inParamStr1, inParamList.ToArray());
+            string inParamStrDetail = ""; //一级三级参数混合结构。
+            SyleLor.Process.Interface.MakeParameter(SyleLor.Process.Interface.EnumParameterLevel.Three, false, ref inParamStrDetail, inParamList.ToArray());
 
             //交易入参。
-            biz.Parameter = inParamStr1;
+            biz.Parameter = inParamStrDetail;
 
             StringBuilder infoReturn = new StringBuilder(2048); //返回信息
             iReturn = SyleLor.Process.Interface.BUSINESS_HANDLE(biz.ToString(), infoReturn);
@@ -491,10 +491,10 @@ namespace SyleLor
             #region {C17EE0ED-1628-4a6c-96D1-06249110C07F} （作废登记事务交易流水号）
 
 
-            BizInParam rollBackBiz1 = new BizInParam();
+            BizInParam rollBackBiz = new BizInParam();
 
             //进行交易。
-            string businessHeaderRollBack1 = SyleLor.Process.Logic.Convert.MyGetProcessInParamHeaderForPlat(hospitalInfo.ID, this.localManager.Operator.ID, "2210", sign.SigninBizCycleNO, tempPatient.SIMainInfo.SysCodeForSIPlat);
+            string businessHeaderRollBack = SyleLor.Process.Logic.Convert.MyGetProcessInParamHeaderForPlat(hospitalInfo.ID, this.localManager.Operator.ID, "2210", sign.SigninBizCycleNO, tempPatient.SIMainInfo.SysCodeForSIPlat);
 
             List<string> rollBackInParamList = SyleLor.Process.Logic.Convert.ConvertEnumToIndexStringList(EnumInIndex2210门诊住院登记.病历信息5);
             rollBackInParamList[0] = tempPatient.SIMainInfo.User01;
@@ -521,30 +521,30 @@ namespace SyleLor
             rollBackInParamList[18] = "";
             rollBackInParamList[19] = "";
 
-            string rollBackInParamStr1 = ""; //一级三级参数混合结构。
+            string rollBackInParamStr = ""; //一级三级参数混合结构。
             SyleLor.Process.Interface.MakeParameter(SyleLor.Process.Interface.EnumParameterLevel.Three,
-                false, ref rollBackInParamStr1, rollBackInParamList.ToArray());
+                false, ref rollBackInParamStr, rollBackInParamList.ToArray());
 
             
-            List<string> rollBackInParamList11 = SyleLor.Process.Logic.Convert.ConvertEnumToIndexStringList(EnumInIndexFINLLYOPERKEY_更新登记交易流水号信息.住院号);
-            rollBackInParamList11[0] = tempPatient.ID;
-            rollBackInParamList11[1] = tempPatient.Pact.ID;
-            rollBackInParamList11[2] = "";
-            rollBackInParamList11[3] = "";
-            rollBackInParamList11[4] = rollBackBiz1.HISBizSeqNO;
+            List<string> rollBackMemoList = SyleLor.Process.Logic.Convert.ConvertEnumToIndexStringList(EnumInIndexFINLLYOPERKEY_更新登记交易流水号信息.住院号);
+            rollBackMemoList[0] = tempPatient.ID;
+            rollBackMemoList[1] = tempPatient.Pact.ID;
+            rollBackMemoList[2] = "";
+            rollBackMemoList[3] = "";
+            rollBackMemoList[4] = rollBackBiz.HISBizSeqNO;
 
-            string rollBackInParamStr11 = ""; //一级三级参数混合结构。
+            string rollBackMemo = ""; //一级三级参数混合结构。
             SyleLor.Process.Interface.MakeParameter(SyleLor.Process.Interface.EnumParameterLevel.Three,
-                false, ref rollBackInParamStr11, rollBackInParamList11.ToArray());
+                false, ref rollBackMemo, rollBackMemoList.ToArray());
 
-            rollBackBiz1.Name = "FKEY_UPDATE_REG_BIZSEQNO";
-            rollBackBiz1.Memo = rollBackInParamStr11;
+            rollBackBiz.Name = "FKEY_UPDATE_REG_BIZSEQNO";
+            rollBackBiz.Memo = rollBackMemo;
 
             //拼成交易的入参。
-            rollBackBiz1.SetFormatString(businessHeaderRollBack1 + rollBackInParamStr1 + "^" + this.isConnectValid);
+            rollBackBiz.SetFormatString(businessHeaderRollBack + rollBackInParamStr + "^" + this.isConnectValid);
 
             //添加到回滚列表里面。
-            this.rollBackLine.Add(rollBackBiz1);
+            this.rollBackLine.Add(rollBackBiz);
 
 
             #endregion

@@ -292,19 +292,19 @@ namespace SyleLor
                 string[] eachDetail = null;
                 #region 回滚信息存储及明细保存
 
-                BizInParam inParamRollBack1 = new BizInParam();
-                string strH23201 = SyleLor.Process.Logic.Convert.MyGetProcessInParamHeaderForPlat(this.hospitalInfo.ID, this.localManager.Operator.ID, "2320", sign.SigninBizCycleNO, r.SIMainInfo.SysCodeForSIPlat);
-                List<string> strParam23201 = SyleLor.Process.Logic.Convert.ConvertEnumToIndexStringList(EnumInIndex2320费用明细撤销.住院流水号门诊流水号1);
-                strParam23201[1] = patient.SIMainInfo.ProceatePcNo;//这个字段存储着本次业主编号及彩读卡的单据流水号，撤销必须使用  --它是有效业主编号！！！！
-                strParam23201[2] = "";   //此为HIS的单据流水号
-                strParam23201[4] = this.localManager.Operator.Name;
-                strParam23201[0] = r.SIMainInfo.RegisterID;   //他是必定存在的“门诊_住院登记表所在数据号”
-                strParam23201[3] = "";   //这个其实是删除的参数与Index3中的其实是一样的
-                strParam23201[5] = "";
-                string tmpParam23201 = "";
-                SyleLor.Process.Interface.MakeParameter(SyleLor.Process.Interface.EnumParameterLevel.Three, false, ref tmpParam23201, strParam23201.ToArray());
-                inParamRollBack1.SetFormatString(strH23201 + tmpParam23201 + "^" + this.isConnectValid);
-                this.rollBackLine.Add(inParamRollBack1);
+                BizInParam inParamForRollBack = new BizInParam();
+                string strH2320ForRollBack = SyleLor.Process.Logic.Convert.MyGetProcessInParamHeaderForPlat(this.hospitalInfo.ID, this.localManager.Operator.ID, "2320", sign.SigninBizCycleNO, r.SIMainInfo.SysCodeForSIPlat);
+                List<string> strParam2320ForRollBack = SyleLor.Process.Logic.Convert.ConvertEnumToIndexStringList(EnumInIndex2320费用明细撤销.住院流水号门诊流水号1);
+                strParam2320ForRollBack[1] = patient.SIMainInfo.ProceatePcNo;//这个字段存储着本次业主编号及彩读卡的单据流水号，撤销必须使用  --它是有效业主编号！！！！
+                strParam2320ForRollBack[2] = "";   //此为HIS的单据流水号
+                strParam2320ForRollBack[4] = this.localManager.Operator.Name;
+                strParam2320ForRollBack[0] = r.SIMainInfo.RegisterID;   //他是必定存在的“门诊_住院登记表所在数据号”
+                strParam2320ForRollBack[3] = "";   //这个其实是删除的参数与Index3中的其实是一样的
+                strParam2320ForRollBack[5] = "";
+                string tmpParam2320ForRollBack = "";
+                SyleLor.Process.Interface.MakeParameter(SyleLor.Process.Interface.EnumParameterLevel.Three, false, ref tmpParam2320ForRollBack, strParam2320ForRollBack.ToArray());
+                inParamForRollBack.SetFormatString(strH2320ForRollBack + tmpParam2320ForRollBack + "^" + this.isConnectValid);
+                this.rollBackLine.Add(inParamForRollBack);
 
                 SIFeeDetail siFeeDetail = new SIFeeDetail();
                 FeeItemList f = null;

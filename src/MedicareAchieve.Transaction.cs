@@ -78,8 +78,8 @@ namespace SyleLor
 
             NeuObject medicalType = null;//就诊类型
             NeuObject diagInfo = null;//诊断信息
-            NeuObject mediSubtype = null;//门特类型
-            NeuObject mediSubtype1 = null;//门特类型
+            NeuObject medicalSY = null;//门特类型
+            NeuObject medicalGS = null;//门特类型
             this.InitFrmRegInfo(false, r.Pact.ID);
             this.frmOutpatientRegInfo.Patient = r;
             this.frmOutpatientRegInfo.IsDiagnoseShow = false;
@@ -89,8 +89,8 @@ namespace SyleLor
             {
                 medicalType = this.frmOutpatientRegInfo.SelectedMedicalTreatment;
                 diagInfo = this.frmOutpatientRegInfo.SelectedInDiagnose;
-                mediSubtype = this.frmOutpatientRegInfo.SelectedMedicalSY;
-                mediSubtype1 = this.frmOutpatientRegInfo.SelectedMedicalGS;
+                medicalSY = this.frmOutpatientRegInfo.SelectedMedicalSY;
+                medicalGS = this.frmOutpatientRegInfo.SelectedMedicalGS;
 
                 if (diagInfo != null)
                 {
@@ -105,31 +105,31 @@ namespace SyleLor
                     r.SIMainInfo.MedicalType.ID = medicalType.ID;
                     r.SIMainInfo.MedicalType.Name = medicalType.Name;
                 }
-                if (mediSubtype != null)
+                if (medicalSY != null)
                 {
-                    if (mediSubtype.ID.Length == 1)
+                    if (medicalSY.ID.Length == 1)
                     {
                        
-                        r.SIMainInfo.MedicalType.User01 = mediSubtype.ID.PadLeft(2, '0');
+                        r.SIMainInfo.MedicalType.User01 = medicalSY.ID.PadLeft(2, '0');
                        
                     }
                     else
                     {
-                        r.SIMainInfo.MedicalType.User01 = mediSubtype.ID;
+                        r.SIMainInfo.MedicalType.User01 = medicalSY.ID;
                     }
-                    r.SIMainInfo.MedicalType.User02 = mediSubtype.Name;
+                    r.SIMainInfo.MedicalType.User02 = medicalSY.Name;
                 }
-                if (mediSubtype1 != null)
+                if (medicalGS != null)
                 {
-                    if (mediSubtype1.ID.Length == 1)
+                    if (medicalGS.ID.Length == 1)
                     {
-                        r.SIMainInfo.MedicalType.User01 = mediSubtype1.ID.PadLeft(2, '0');
+                        r.SIMainInfo.MedicalType.User01 = medicalGS.ID.PadLeft(2, '0');
                     }
                     else
                     {
-                        r.SIMainInfo.MedicalType.User01 = mediSubtype1.ID;
+                        r.SIMainInfo.MedicalType.User01 = medicalGS.ID;
                     }
-                    r.SIMainInfo.MedicalType.User02 = mediSubtype1.Name;
+                    r.SIMainInfo.MedicalType.User02 = medicalGS.Name;
                 }
                 r.SIMainInfo.OperInfo = this.localManager.Operator;
                 r.SIMainInfo.OperDate = this.localManager.GetDateTimeFromSysDateTime();
@@ -224,23 +224,23 @@ namespace SyleLor
 
                 #region 保存回滚对象
 
-                BizInParam pzin11 = new BizInParam();
-                string inPara11 = Convert.MyGetProcessInParamHeaderForPlat(this.hospitalInfo.ID, localManager.Operator.ID, ((int)Convert.ENUM_SI_BizCode.门急诊登记撤销).ToString(),
+                BizInParam pzinCancel = new BizInParam();
+                string inParaCancel = Convert.MyGetProcessInParamHeaderForPlat(this.hospitalInfo.ID, localManager.Operator.ID, ((int)Convert.ENUM_SI_BizCode.门急诊登记撤销).ToString(),
                     sign.SigninBizCycleNO, r.SIMainInfo.SysCodeForSIPlat);
 
-                List<string> inPut11 = Convert.ConvertEnumToIndexStringList(EnumInIndex2240登记挂号撤销.就诊登记ID0);
+                List<string> inPutCancel = Convert.ConvertEnumToIndexStringList(EnumInIndex2240登记挂号撤销.就诊登记ID0);
                 //被撤销的登记业务生成的交易流水号
-                inPut11[(int)EnumInIndex2240登记挂号撤销.就诊登记ID] = r.SIMainInfo.RegisterID;
-                inPut11[(int)EnumInIndex2240登记挂号撤销.住院号] = r.SIMainInfo.ProceatePcNo;
-                inPut11[(int)EnumInIndex2240登记挂号撤销.操作员姓名] = localManager.Operator.Name;
-                inPut11[(int)EnumInIndex2240登记挂号撤销.病人类型] = r.SIMainInfo.MedicalType.ID;
-                inPut11[(int)EnumInIndex2240登记挂号撤销.业务交易流水号] = r.SIMainInfo.AnotherCity.Name;
-                string par11 = "";
-                Process.Interface.MakeParameter(Process.Interface.EnumParameterLevel.Three, false, ref par11, inPut11.ToArray());//得到2240上传参数
+                inPutCancel[(int)EnumInIndex2240登记挂号撤销.就诊登记ID] = r.SIMainInfo.RegisterID;
+                inPutCancel[(int)EnumInIndex2240登记挂号撤销.住院号] = r.SIMainInfo.ProceatePcNo;
+                inPutCancel[(int)EnumInIndex2240登记挂号撤销.操作员姓名] = localManager.Operator.Name;
+                inPutCancel[(int)EnumInIndex2240登记挂号撤销.病人类型] = r.SIMainInfo.MedicalType.ID;
+                inPutCancel[(int)EnumInIndex2240登记挂号撤销.业务交易流水号] = r.SIMainInfo.AnotherCity.Name;
+                string parCancel = "";
+                Process.Interface.MakeParameter(Process.Interface.EnumParameterLevel.Three, false, ref parCancel, inPutCancel.ToArray());//得到2240上传参数
 
-                pzin11.SetFormatString(inPara11 + par11 + "^" + isConnectValid);//组装门诊上传外部系统完整参数
+                pzinCancel.SetFormatString(inParaCancel + parCancel + "^" + isConnectValid);//组装门诊上传外部系统完整参数
 
-                this.rollBackLine.Add(pzin11);//保存回滚数据
+                this.rollBackLine.Add(pzinCancel);//保存回滚数据
 
                 #endregion
 
