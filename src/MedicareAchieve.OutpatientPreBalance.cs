@@ -162,14 +162,14 @@ namespace SyleLor
             //第三层分隔符","
             InParamString += strParam;
             //输入参数
-            BizInParam BizInParam = new BizInParam();
-            BizInParam.SetFormatString(InParamString + "^" + this.isConnectValid);
+            BizInParam bizInParam = new BizInParam();
+            bizInParam.SetFormatString(InParamString + "^" + this.isConnectValid);
 
-            Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊预结算设置参数", BizInParam.ToString(),
+            Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊预结算设置参数", bizInParam.ToString(),
                 1, ""), false);
 
 
-            iReturn = Process.Interface.BUSINESS_HANDLE(BizInParam.ToString(), outParams);
+            iReturn = Process.Interface.BUSINESS_HANDLE(bizInParam.ToString(), outParams);
 
             if (outParams.Length == 0 || outParams.ToString(0, 1) == "^")
             {
@@ -181,12 +181,12 @@ namespace SyleLor
             {
                 this.errText = outParams.ToString();
                 Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊预结算",
-                BizInParam.ToString(), iReturn, outParams.ToString()), true);
+                bizInParam.ToString(), iReturn, outParams.ToString()), true);
                 return -1;
             }
 
             Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊预结算",
-                    BizInParam.ToString(), iReturn, outParams.ToString()), false);
+                    bizInParam.ToString(), iReturn, outParams.ToString()), false);
 
             #region 数据解析
 
@@ -197,7 +197,7 @@ namespace SyleLor
 
             patient.SIMainInfo.BusinessSequence = regInfo.SIMainInfo.ApplySequence;
             patient.SIMainInfo.AnotherCity.ID = mySign.SigninBizCycleNO;
-            patient.SIMainInfo.AnotherCity.Name = BizInParam.HISBizSeqNO;
+            patient.SIMainInfo.AnotherCity.Name = bizInParam.HISBizSeqNO;
 
             string[] p = Process.Interface.SplitString(myOut.Parameter, '$');
 
@@ -448,16 +448,16 @@ namespace SyleLor
             //第三层分隔符","
             InParamString += strParam;
             //输入参数
-            BizInParam BizInParam = new BizInParam();
-            BizInParam.SetFormatString(InParamString + "^" + this.isConnectValid);
+            BizInParam bizInParam = new BizInParam();
+            bizInParam.SetFormatString(InParamString + "^" + this.isConnectValid);
 
             
             
-            Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊预结算设置参数", BizInParam.ToString(),
+            Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊预结算设置参数", bizInParam.ToString(),
                 1, ""), false);
 
 
-            iReturn = Process.Interface.BUSINESS_HANDLE(BizInParam.ToString(), outParams);
+            iReturn = Process.Interface.BUSINESS_HANDLE(bizInParam.ToString(), outParams);
 
             if (outParams.Length == 0 || outParams.ToString(0, 1) == "^")
             {
@@ -469,12 +469,12 @@ namespace SyleLor
             {
                 this.errText = outParams.ToString();
                 Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊预结算",
-                BizInParam.ToString(), iReturn, outParams.ToString()), true);
+                bizInParam.ToString(), iReturn, outParams.ToString()), true);
                 return -1;
             }
 
             Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊预结算",
-                    BizInParam.ToString(), iReturn, outParams.ToString()), false);
+                    bizInParam.ToString(), iReturn, outParams.ToString()), false);
 
             #region 数据解析
 
@@ -485,7 +485,7 @@ namespace SyleLor
 
             patient.SIMainInfo.BusinessSequence = regInfo.SIMainInfo.ApplySequence;
             patient.SIMainInfo.AnotherCity.ID = myOut.BizCyclyNO;
-            patient.SIMainInfo.AnotherCity.Name = BizInParam.HISBizSeqNO;
+            patient.SIMainInfo.AnotherCity.Name = bizInParam.HISBizSeqNO;
 
             string[] p = Process.Interface.SplitString(myOut.Parameter, '|');
             patient.SIMainInfo.PFeeID = p[0];//本次计费流水号
