@@ -72,8 +72,8 @@ namespace SyleLor
             }
 
             //创建挂接
-            string cycleNO = "A" + currentTime.ToString("yyyyMMddHHmmss") + currentTime.Millisecond.ToString();
-            r.SIMainInfo.FreezeMessage = cycleNO;
+            string freezeMessage = "A" + currentTime.ToString("yyyyMMddHHmmss") + currentTime.Millisecond.ToString();
+            r.SIMainInfo.FreezeMessage = freezeMessage;
 
             #region 组织交易输入串
             //医院编号
@@ -87,7 +87,7 @@ namespace SyleLor
             List<string> paraIn = Process.Logic.Convert.ConvertEnumToIndexStringList(EnumInIndex2410结算.就诊流水号1);
             paraIn[0] = r.SIMainInfo.RegisterID;
             paraIn[1] = r.SIMainInfo.User01.ToString();
-            paraIn[2] = cycleNO;
+            paraIn[2] = freezeMessage;
             paraIn[3] = regInfo.SIMainInfo.MedicalType.ID;
             paraIn[4] = currentTime.ToString("yyyyMMddHHmmss");
             paraIn[5] = currentTime.ToString("yyyyMMddHHmmss");
@@ -123,33 +123,33 @@ namespace SyleLor
 
             bizInfo.SetFormatString(sInParamHeader + str2410Param + "^" + this.isConnectValid);
 
-            StringBuilder HISReturnStr = new StringBuilder(2048);
+            StringBuilder outParam = new StringBuilder(2048);
 
             #endregion
 
             #region 发送和处理输出
 
             //发送
-            iReturn = SyleLor.Process.Interface.BUSINESS_HANDLE(bizInfo.ToString(), HISReturnStr);
+            iReturn = SyleLor.Process.Interface.BUSINESS_HANDLE(bizInfo.ToString(), outParam);
 
             //对输出进行检验
-            if (HISReturnStr.Length == 0 || HISReturnStr.ToString(0, 1) == "^")
+            if (outParam.Length == 0 || outParam.ToString(0, 1) == "^")
             {
-                this.errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + HISReturnStr.ToString();
-                Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊结算", bizInfo.ToString(), iReturn.ToString(), HISReturnStr.ToString()), true);
+                this.errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + outParam.ToString();
+                Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊结算", bizInfo.ToString(), iReturn.ToString(), outParam.ToString()), true);
                 return -1;
             }
             if (iReturn != 0)
             {
 
-                this.errText = HISReturnStr.ToString();
-                Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊结算", bizInfo.ToString(), iReturn.ToString(), HISReturnStr.ToString()), true);
+                this.errText = outParam.ToString();
+                Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊结算", bizInfo.ToString(), iReturn.ToString(), outParam.ToString()), true);
                 return -1;
             }
 
-            Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊结算", bizInfo.ToString(), iReturn.ToString(), HISReturnStr.ToString()), false);
+            Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊结算", bizInfo.ToString(), iReturn.ToString(), outParam.ToString()), false);
             BizOutParam outInfo = new BizOutParam();
-            outInfo.SetFormatString(HISReturnStr.ToString());
+            outInfo.SetFormatString(outParam.ToString());
 
             r.SIMainInfo.ApplySequence = outInfo.BizSeqNO;
             r.SIMainInfo.BusinessSequence = regInfo.SIMainInfo.ApplySequence;
