@@ -418,7 +418,6 @@ namespace SyleLor
             #endregion
 
             string transactionNo = string.Empty;//医院交易流水号 正判为hs对应的处方发票号，反判为fs对应的处方发票号
-            string dealSign = string.Empty;
             if (FlagID == "0")
             {
                 transactionNo = SIPatientFee.SIMainInfo.ProceatePcNo;

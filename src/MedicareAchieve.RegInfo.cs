@@ -120,9 +120,6 @@ namespace SyleLor
 
                 outParam.SetFormatString(bufOutParam.ToString());
 
-               
-                string[] Out=Interface.SplitString(outParam.Parameter,'|');  //返回交易流水号
-
                 Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "无费退院", inParam.ToString(), iReturn.ToString(), outParam.ToString()), false);
 
                 //生成回滚用的登记更新参数
@@ -286,7 +283,6 @@ namespace SyleLor
 
                 outParam.SetFormatString(bufOutParam.ToString());
 
-                string[] Out = Interface.SplitString(outParam.Parameter, '|');  //返回交易流水号
 
                 Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "无费退院", inParam.ToString(), iReturn.ToString(), outParam.ToString()), false);
 
