@@ -33,7 +33,7 @@ namespace SyleLor
             if (isInitedSIConnection)
             {
                 //1. 得到签到信息
-                Process.Logic.Model.Sign sign = new SyleLor.Process.Logic.Model.Sign(); ;
+                Process.Logic.Model.Sign sign = new SyleLor.Process.Logic.Model.Sign();
                 int iReturn = this.localManager.GetSignInfo(ref sign);
                 if (iReturn == -1)
                 {
@@ -62,15 +62,15 @@ namespace SyleLor
                     f.Compare.CenterItem.Name = f.Item.Name;
                     f.Compare.CenterItem.ItemGrade = "3";
                     //未对照的进行默认处理
-                    string GrounpType = this.localManager.GetCenterStat("MZ01", f.Item.MinFee.ID);
-                    if (GrounpType == "-1" || string.IsNullOrEmpty(GrounpType))
+                    string feeCode = this.localManager.GetCenterStat("MZ01", f.Item.MinFee.ID);
+                    if (feeCode == "-1" || string.IsNullOrEmpty(feeCode))
                     {
                         this.errText = f.Item.Name + "没有进行医保对照，请联系医保办人员进行对照后再结算。";
                         return -1;
                     }
                     else
                     {
-                        f.Compare.CenterItem.FeeCode = GrounpType;
+                        f.Compare.CenterItem.FeeCode = feeCode;
                         f.Compare.CenterItem.ItemType = f.Compare.CenterItem.FeeCode;
                     }
                 }
@@ -274,9 +274,7 @@ namespace SyleLor
             indexList[29] = "0";
             indexList[30] = "0";
 
-            string inputValue = "";
-            Process.Interface.MakeParameter(Process.Interface.EnumParameterLevel.Three, false, ref inputValue, indexList.ToArray());
-            paramIn = inputValue;
+            Process.Interface.MakeParameter(Process.Interface.EnumParameterLevel.Three, false, ref paramIn, indexList.ToArray());
         }
         #endregion
     }

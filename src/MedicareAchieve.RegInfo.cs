@@ -49,9 +49,8 @@ namespace SyleLor
 
             if (iReturn == -1)
             {
-                string errTemp = "获取操作员签到信息出错。" + this.localManager.Err;
-                errText = errTemp;
-                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息", "", iReturn.ToString(), errTemp), true);//LOG2 输出错误信息
+                errText = "获取操作员签到信息出错。" + this.localManager.Err;
+                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息", "", iReturn.ToString(), errText), true);//LOG2 输出错误信息
                 return -1;
             }
             else if (iReturn == 0)
@@ -121,9 +120,6 @@ namespace SyleLor
 
                 outParam.SetFormatString(bufOutParam.ToString());
 
-               
-                string[] Out=Interface.SplitString(outParam.Parameter,'|');  //返回交易流水号
-
                 Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "无费退院", inParam.ToString(), iReturn.ToString(), outParam.ToString()), false);
 
                 //生成回滚用的登记更新参数
@@ -154,14 +150,14 @@ namespace SyleLor
                 strListUpdata[(int)EnumInIndex2210门诊住院登记.登记操作员姓名20] = this.localManager.Operator.Name;
                 strListUpdata[(int)EnumInIndex2210门诊住院登记.医疗证号21] = p.SIMainInfo.RegNo;//医疗证号
                 strListUpdata[(int)EnumInIndex2210门诊住院登记.HIS工作站名称C36] = HISworkname;
-                strListUpdata[12] = "";
-                strListUpdata[13] = "";
-                strListUpdata[14] = "";
-                strListUpdata[15] = "";
-                strListUpdata[16] = "";
-                strListUpdata[17] = "";
-                strListUpdata[18] = "";
-                strListUpdata[19] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.外伤标记] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.孕产妇接受生育方式代码] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.出生医学证号码] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.计划生育服务证号码] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.出生医院] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.发生计划生育费用类别] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.生育类别] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.生育子女序号] = "";
 
                 string InParamUpdata = "";
                 Interface.MakeParameter(Interface.EnumParameterLevel.Three, false, ref InParamUpdata, strListUpdata.ToArray());
@@ -224,9 +220,8 @@ namespace SyleLor
 
             if (iReturn == -1)
             {
-                string errTemp = "获取操作员签到信息出错。" + this.localManager.Err;
-                errText = errTemp;
-                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息", "", iReturn.ToString(), errTemp), true);//LOG2 输出错误信息
+                errText = "获取操作员签到信息出错。" + this.localManager.Err;
+                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息", "", iReturn.ToString(), errText), true);//LOG2 输出错误信息
                 return -1;
             }
             else
@@ -288,7 +283,6 @@ namespace SyleLor
 
                 outParam.SetFormatString(bufOutParam.ToString());
 
-                string[] Out = Interface.SplitString(outParam.Parameter, '|');  //返回交易流水号
 
                 Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "无费退院", inParam.ToString(), iReturn.ToString(), outParam.ToString()), false);
 
@@ -320,14 +314,14 @@ namespace SyleLor
                 strListUpdata[(int)EnumInIndex2210门诊住院登记.登记操作员姓名20] = this.localManager.Operator.Name;
                 strListUpdata[(int)EnumInIndex2210门诊住院登记.医疗证号21] = p.SIMainInfo.RegNo;//医疗证号
                 strListUpdata[(int)EnumInIndex2210门诊住院登记.HIS工作站名称C36] = HISworkname;
-                strListUpdata[12] = "";
-                strListUpdata[13] = "";
-                strListUpdata[14] = "";
-                strListUpdata[15] = "";
-                strListUpdata[16] = "";
-                strListUpdata[17] = "";
-                strListUpdata[18] = "";
-                strListUpdata[19] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.外伤标记] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.孕产妇接受生育方式代码] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.出生医学证号码] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.计划生育服务证号码] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.出生医院] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.发生计划生育费用类别] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.生育类别] = "";
+                strListUpdata[(int)EnumInIndex2210门诊住院登记.生育子女序号] = "";
 
                 string InParamUpdata = "";
                 Interface.MakeParameter(Interface.EnumParameterLevel.Three, false, ref InParamUpdata, strListUpdata.ToArray());

@@ -53,12 +53,10 @@ namespace SyleLor
 
                 return -1;
             }
-            if (!this.feeIntegrage.SetRecipeNOOutpatient(r, feeDetails, ref errText))
+            if (!this.feeIntegrate.SetRecipeNOOutpatient(r, feeDetails, ref errText))
             {
-                this.errText = this.feeIntegrage.Err;
-                string info = Constant.ProcessHISMessageFormat;
-                info = string.Format(info,"门诊上传明细", "设置HIS处方号", "-1", this.feeIntegrage.Err);
-                Loger.Loger.Log(info, true);
+                this.errText = this.feeIntegrate.Err;
+                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "门诊上传明细", "设置HIS处方号", "-1", this.feeIntegrate.Err), true);
                 return -1;
             }
            
@@ -67,16 +65,12 @@ namespace SyleLor
                 if (intReturn == -1)
                 {
                     this.errText = "获取操作员签到信息出错。" + localManager.Err;
-                    string info = Constant.ProcessHISMessageFormat;
-                    info = string.Format(info,"签到信息", "", intReturn.ToString(), errText);
-                    Loger.Loger.Log(info, true);
+                    Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息", "", intReturn.ToString(), errText), true);
                     return -1;
                 }
                 else
                 {
-                    string info = Constant.ProcessHISMessageFormat;
-                    info = string.Format(info,"签到信息。", "", intReturn.ToString(), sign.ToString());
-                    Loger.Loger.Log(info, isLog);
+                    Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息。", "", intReturn.ToString(), sign.ToString()), isLog);
                 }
                 DateTime uploadDateTime = this.localManager.GetDateTimeFromSysDateTime();
                 Register r1 = new Register();
@@ -87,9 +81,7 @@ namespace SyleLor
                 if (intReturn == -1)
                 {
                     this.errText = this.localManager.Err;
-                    string info = Constant.ProcessInfoMessageFormat;
-                    info = string.Format(info, "门诊结算获取登记信息", "", intReturn.ToString(), this.localManager.Err);
-                    Loger.Loger.Log(info, true);
+                    Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊结算获取登记信息", "", intReturn.ToString(), this.localManager.Err), true);
                     return -1;
                 }
                 else if (intReturn == 0)
@@ -106,9 +98,7 @@ namespace SyleLor
                     if (intReturn == -1)
                     {
                         this.errText = this.localManager.Err;
-                        string info = Constant.ProcessInfoMessageFormat;
-                        info = string.Format(info, "门诊结算获取登记信息", "", intReturn.ToString(), this.localManager.Err);
-                        Loger.Loger.Log(info, true);
+                        Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊结算获取登记信息", "", intReturn.ToString(), this.localManager.Err), true);
                         return -1;
                     }
                 }
@@ -120,8 +110,6 @@ namespace SyleLor
                 }
 
               
-                BizInParam inParam = new BizInParam();
-                bool uploadReg = true;
                 int balanceCount = this.localManager.GetBalanceCount(r.ID, r.Pact.ID);
                 if (!isReadCardWiter && (balanceCount == -1 || balanceCount > 0))//如果由于彩读卡增加了登记信息 
                 {
@@ -137,9 +125,7 @@ namespace SyleLor
                     if (intReturn == -1)
                     {
                         this.errText = this.localManager.Err;
-                        string info = Constant.ProcessInfoMessageFormat;
-                        info = string.Format(info, "门诊结算获取登记信息", "", intReturn.ToString(), this.localManager.Err);
-                        Loger.Loger.Log(info, true);
+                        Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊结算获取登记信息", "", intReturn.ToString(), this.localManager.Err), true);
                         return -1;
                     }
                 }
@@ -148,7 +134,6 @@ namespace SyleLor
                     r.SIMainInfo.ProceatePcNo = r1.SIMainInfo.ProceatePcNo;
                     r.SIMainInfo.User01 = r1.SIMainInfo.ProceatePcNo;
                     r.SIMainInfo.RegisterID = r1.SIMainInfo.RegisterID;
-                    uploadReg = false;
                 }
                 DateTime sysDatetime = this.localManager.GetDateTimeFromSysDateTime();
                 int returnValue = 0;
@@ -250,42 +235,34 @@ namespace SyleLor
                 if (intReturn == -1)
                 {
                     this.errText = "获取操作员签到信息出错。" + localManager.Err;
-                    string info = Constant.ProcessHISMessageFormat;
-                    info = string.Format(info, "签到信息", "", intReturn.ToString(), errText);
-                    Loger.Loger.Log(info, true);
+                    Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息", "", intReturn.ToString(), errText), true);
                     return -1;
                 }
                 else
                 {
-                    string info = Constant.ProcessHISMessageFormat;
-                    info = string.Format(info,"签到信息。", "", intReturn.ToString(), sign.ToString());
-                    Loger.Loger.Log(info, false);
+                    Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息。", "", intReturn.ToString(), sign.ToString()), false);
                 }
 
                 DateTime uploadDateTime = this.localManager.GetDateTimeFromSysDateTime();
-                Register r = (Register)patient;
+                Register r = patient;
                 BizOutParam outParam = new BizOutParam();
                 StringBuilder strOutparam = new StringBuilder(30048);
                 BizInParam inParam = new BizInParam();
-                string strH2310 = SyleLor.Process.Logic.Convert.MyGetProcessInParamHeaderForPlat(this.hospitalInfo.ID, this.localManager.Operator.ID, 2310.ToString(), sign.SigninBizCycleNO, patient.SIMainInfo.SysCodeForSIPlat);
+                string strH2310 = SyleLor.Process.Logic.Convert.MyGetProcessInParamHeaderForPlat(this.hospitalInfo.ID, this.localManager.Operator.ID, "2310", sign.SigninBizCycleNO, patient.SIMainInfo.SysCodeForSIPlat);
                 inParam.SetFormatString(strH2310 + paramIn + "^" + this.isConnectValid);
                 intReturn = SyleLor.Process.Interface.BUSINESS_HANDLE(inParam.ToString(), strOutparam);
                 if (strOutparam.Length == 0 || strOutparam.ToString(0, 1) == "^")
                 {
                     this.errText = "医保中心返回值为空导致了操作失败，请与医保中心联系解决！可能的原因：" + strOutparam.ToString();
-                    string info = Constant.ProcessInfoMessageFormat;
-                    info = string.Format(info,"门诊上传费用明细", inParam.ToString(), intReturn.ToString(), strOutparam.ToString());
-                    Loger.Loger.Log(info, true);
+                    Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊上传费用明细", inParam.ToString(), intReturn.ToString(), strOutparam.ToString()), true);
                     return -1;
                 }
                 if (intReturn != 0)
                 {
                     this.errText = "上传明细失败" + strOutparam.ToString() + Environment.NewLine;
-                    string info = Constant.ProcessInfoMessageFormat;
-                    info = string.Format(info,"门诊上传费用明细", inParam.ToString(), intReturn.ToString(), strOutparam.ToString());
-                    Loger.Loger.Log(info, true);
+                    Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊上传费用明细", inParam.ToString(), intReturn.ToString(), strOutparam.ToString()), true);
                     BizInParam inParamRollBack = new BizInParam();
-                    string strH2320 = SyleLor.Process.Logic.Convert.MyGetProcessInParamHeaderForPlat(this.hospitalInfo.ID, this.localManager.Operator.ID, 2320.ToString(), sign.SigninBizCycleNO, r.SIMainInfo.SysCodeForSIPlat);
+                    string strH2320 = SyleLor.Process.Logic.Convert.MyGetProcessInParamHeaderForPlat(this.hospitalInfo.ID, this.localManager.Operator.ID, "2320", sign.SigninBizCycleNO, r.SIMainInfo.SysCodeForSIPlat);
                     List<string> strParam2320 = SyleLor.Process.Logic.Convert.ConvertEnumToIndexStringList(EnumInIndex2320费用明细撤销.住院流水号门诊流水号1);
                     strParam2320[1] = r.SIMainInfo.ProceatePcNo;//这个字段存储着挂号时彩读卡的单据流水号，撤销必须使用  --它是有效业主编号！！！！
                     strParam2320[2] = inParam.HISBizSeqNO;
@@ -304,34 +281,30 @@ namespace SyleLor
                     }
                     if (intReturn != 0)
                     {
-                        string info1 = Constant.ProcessInfoMessageFormat;
-                        info1 = string.Format(info1,"门诊上传费用明细", inParam.ToString(), intReturn.ToString(), strOutparam.ToString());
-                        Loger.Loger.Log(info1, true);
+                        Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊上传费用明细", inParam.ToString(), intReturn.ToString(), strOutparam.ToString()), true);
                     }
 
                     return -1;
                 }
                 outParam.SetFormatString(strOutparam.ToString());
-                string info11 = Constant.ProcessInfoMessageFormat;
-                info11 = string.Format(info11,"门诊上传费用明细", inParam.ToString(), intReturn.ToString(), outParam.ToString());
-                Loger.Loger.Log(info11, false);
+                Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊上传费用明细", inParam.ToString(), intReturn.ToString(), outParam.ToString()), false);
                 string[] uploadDetails = outParam.Parameter.Split('$');
                 string[] eachDetail = null;
                 #region 回滚信息存储及明细保存
 
-                BizInParam inParamRollBack1 = new BizInParam();
-                string strH23201 = SyleLor.Process.Logic.Convert.MyGetProcessInParamHeaderForPlat(this.hospitalInfo.ID, this.localManager.Operator.ID, 2320.ToString(), sign.SigninBizCycleNO, r.SIMainInfo.SysCodeForSIPlat);
-                List<string> strParam23201 = SyleLor.Process.Logic.Convert.ConvertEnumToIndexStringList(EnumInIndex2320费用明细撤销.住院流水号门诊流水号1);
-                strParam23201[1] = patient.SIMainInfo.ProceatePcNo;//这个字段存储着本次业主编号及彩读卡的单据流水号，撤销必须使用  --它是有效业主编号！！！！
-                strParam23201[2] = "";   //此为HIS的单据流水号
-                strParam23201[4] = this.localManager.Operator.Name;
-                strParam23201[0] = r.SIMainInfo.RegisterID;   //他是必定存在的“门诊_住院登记表所在数据号”
-                strParam23201[3] = "";   //这个其实是删除的参数与Index3中的其实是一样的
-                strParam23201[5] = "";
-                string tmpParam23201 = "";
-                SyleLor.Process.Interface.MakeParameter(SyleLor.Process.Interface.EnumParameterLevel.Three, false, ref tmpParam23201, strParam23201.ToArray());
-                inParamRollBack1.SetFormatString(strH23201 + tmpParam23201 + "^" + this.isConnectValid);
-                this.rollBackLine.Add(inParamRollBack1);
+                BizInParam inParamForRollBack = new BizInParam();
+                string strH2320ForRollBack = SyleLor.Process.Logic.Convert.MyGetProcessInParamHeaderForPlat(this.hospitalInfo.ID, this.localManager.Operator.ID, "2320", sign.SigninBizCycleNO, r.SIMainInfo.SysCodeForSIPlat);
+                List<string> strParam2320ForRollBack = SyleLor.Process.Logic.Convert.ConvertEnumToIndexStringList(EnumInIndex2320费用明细撤销.住院流水号门诊流水号1);
+                strParam2320ForRollBack[1] = patient.SIMainInfo.ProceatePcNo;//这个字段存储着本次业主编号及彩读卡的单据流水号，撤销必须使用  --它是有效业主编号！！！！
+                strParam2320ForRollBack[2] = "";   //此为HIS的单据流水号
+                strParam2320ForRollBack[4] = this.localManager.Operator.Name;
+                strParam2320ForRollBack[0] = r.SIMainInfo.RegisterID;   //他是必定存在的“门诊_住院登记表所在数据号”
+                strParam2320ForRollBack[3] = "";   //这个其实是删除的参数与Index3中的其实是一样的
+                strParam2320ForRollBack[5] = "";
+                string tmpParam2320ForRollBack = "";
+                SyleLor.Process.Interface.MakeParameter(SyleLor.Process.Interface.EnumParameterLevel.Three, false, ref tmpParam2320ForRollBack, strParam2320ForRollBack.ToArray());
+                inParamForRollBack.SetFormatString(strH2320ForRollBack + tmpParam2320ForRollBack + "^" + this.isConnectValid);
+                this.rollBackLine.Add(inParamForRollBack);
 
                 SIFeeDetail siFeeDetail = new SIFeeDetail();
                 FeeItemList f = null;

@@ -162,14 +162,14 @@ namespace SyleLor
             //第三层分隔符","
             InParamString += strParam;
             //输入参数
-            BizInParam BizInParam = new BizInParam();
-            BizInParam.SetFormatString(InParamString + "^" + this.isConnectValid);
+            BizInParam bizInParam = new BizInParam();
+            bizInParam.SetFormatString(InParamString + "^" + this.isConnectValid);
 
-            Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊预结算设置参数", BizInParam.ToString(),
+            Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊预结算设置参数", bizInParam.ToString(),
                 1, ""), false);
 
 
-            iReturn = Process.Interface.BUSINESS_HANDLE(BizInParam.ToString(), outParams);
+            iReturn = Process.Interface.BUSINESS_HANDLE(bizInParam.ToString(), outParams);
 
             if (outParams.Length == 0 || outParams.ToString(0, 1) == "^")
             {
@@ -181,12 +181,12 @@ namespace SyleLor
             {
                 this.errText = outParams.ToString();
                 Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊预结算",
-                BizInParam.ToString(), iReturn, outParams.ToString()), true);
+                bizInParam.ToString(), iReturn, outParams.ToString()), true);
                 return -1;
             }
 
             Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊预结算",
-                    BizInParam.ToString(), iReturn, outParams.ToString()), false);
+                    bizInParam.ToString(), iReturn, outParams.ToString()), false);
 
             #region 数据解析
 
@@ -197,7 +197,7 @@ namespace SyleLor
 
             patient.SIMainInfo.BusinessSequence = regInfo.SIMainInfo.ApplySequence;
             patient.SIMainInfo.AnotherCity.ID = mySign.SigninBizCycleNO;
-            patient.SIMainInfo.AnotherCity.Name = BizInParam.HISBizSeqNO;
+            patient.SIMainInfo.AnotherCity.Name = bizInParam.HISBizSeqNO;
 
             string[] p = Process.Interface.SplitString(myOut.Parameter, '$');
 
@@ -397,26 +397,26 @@ namespace SyleLor
             //技术参数
             InParamString = Convert.MyGetProcessInParamHeaderForPlat(this.hospitalInfo.ID, this.localManager.Operator.ID, "2710", mySign.SigninBizCycleNO, patient.SIMainInfo.SysCodeForSIPlat);
 
-            decimal itemQty = 0;
+            decimal price = 0;
             //单价
             string itemPrice = f.Item.Price.ToString("########.0000");
             if (f.Item.ItemType == Neusoft.HISFC.Models.Base.EnumItemType.Drug)
             {
-                itemQty = Math.Round(f.Item.Price / f.Item.PackQty, 4);//自动四舍五入4位
-                itemPrice = itemQty.ToString("########.0000");
+                price = Math.Round(f.Item.Price / f.Item.PackQty, 4);//自动四舍五入4位
+                itemPrice = price.ToString("########.0000");
             }
 
             //剂型
             string dosageForm = string.Empty;
             if (f.Item.ItemType == Neusoft.HISFC.Models.Base.EnumItemType.Drug)
             {
-                dosageForm = ((Neusoft.HISFC.Models.Pharmacy.Item)(object)f.Item).DosageForm.ID;//剂型
+                dosageForm = ((Neusoft.HISFC.Models.Pharmacy.Item)f.Item).DosageForm.ID;//剂型
             }
             //单价单位
             string priceUnit = f.Item.PriceUnit;
             if (f.Item.ItemType == Neusoft.HISFC.Models.Base.EnumItemType.Drug)
             {
-                priceUnit = ((Neusoft.HISFC.Models.Pharmacy.Item)(object)f.Item).DoseUnit;//单价单位
+                priceUnit = ((Neusoft.HISFC.Models.Pharmacy.Item)f.Item).DoseUnit;//单价单位
             }
 
             //=========================业务参数
@@ -448,16 +448,16 @@ namespace SyleLor
             //第三层分隔符","
             InParamString += strParam;
             //输入参数
-            BizInParam BizInParam = new BizInParam();
-            BizInParam.SetFormatString(InParamString + "^" + this.isConnectValid);
+            BizInParam bizInParam = new BizInParam();
+            bizInParam.SetFormatString(InParamString + "^" + this.isConnectValid);
 
             
             
-            Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊预结算设置参数", BizInParam.ToString(),
+            Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊预结算设置参数", bizInParam.ToString(),
                 1, ""), false);
 
 
-            iReturn = Process.Interface.BUSINESS_HANDLE(BizInParam.ToString(), outParams);
+            iReturn = Process.Interface.BUSINESS_HANDLE(bizInParam.ToString(), outParams);
 
             if (outParams.Length == 0 || outParams.ToString(0, 1) == "^")
             {
@@ -469,12 +469,12 @@ namespace SyleLor
             {
                 this.errText = outParams.ToString();
                 Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊预结算",
-                BizInParam.ToString(), iReturn, outParams.ToString()), true);
+                bizInParam.ToString(), iReturn, outParams.ToString()), true);
                 return -1;
             }
 
             Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "门诊预结算",
-                    BizInParam.ToString(), iReturn, outParams.ToString()), false);
+                    bizInParam.ToString(), iReturn, outParams.ToString()), false);
 
             #region 数据解析
 
@@ -485,7 +485,7 @@ namespace SyleLor
 
             patient.SIMainInfo.BusinessSequence = regInfo.SIMainInfo.ApplySequence;
             patient.SIMainInfo.AnotherCity.ID = myOut.BizCyclyNO;
-            patient.SIMainInfo.AnotherCity.Name = BizInParam.HISBizSeqNO;
+            patient.SIMainInfo.AnotherCity.Name = bizInParam.HISBizSeqNO;
 
             string[] p = Process.Interface.SplitString(myOut.Parameter, '|');
             patient.SIMainInfo.PFeeID = p[0];//本次计费流水号

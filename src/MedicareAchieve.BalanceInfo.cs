@@ -418,7 +418,6 @@ namespace SyleLor
             #endregion
 
             string transactionNo = string.Empty;//医院交易流水号 正判为hs对应的处方发票号，反判为fs对应的处方发票号
-            string dealSign = string.Empty;
             if (FlagID == "0")
             {
                 transactionNo = SIPatientFee.SIMainInfo.ProceatePcNo;
@@ -533,7 +532,6 @@ namespace SyleLor
             BizInParam inParam = new BizInParam();
             inParam.SetFormatString(strInParamHeader + inparamstr + "^"+isConnectValid);
             StringBuilder outParam = new StringBuilder(2048);            
-            StringBuilder outParam2 = new StringBuilder(2048); 
             returnValue = SyleLor.Process.Interface.BUSINESS_HANDLE(inParam.ToString(), outParam);
             if (outParam.Length == 0 || outParam.ToString(0, 1) == "^")
             {

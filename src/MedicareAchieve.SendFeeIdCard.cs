@@ -59,13 +59,12 @@ namespace SyleLor
 
             Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息。", "", iret, sign), false);
 
-            string bizpublicinparam = Convert.MyGetProcessInParamHeaderForPlat(this.hospitalInfo.ID, this.localManager.Operator.ID, 2450.ToString(),
+            string bizpublicinparam = Convert.MyGetProcessInParamHeaderForPlat(this.hospitalInfo.ID, this.localManager.Operator.ID, "2450",
                 sign.SigninBizCycleNO,syscode);
 
             BizInParam bizinparam = new BizInParam();
             bizinparam.SetFormatString(bizpublicinparam + inparamstr + "^" + this.isConnectValid);
             System.Text.StringBuilder outparam = new System.Text.StringBuilder(2048);
-            System.Text.StringBuilder strReturn = new System.Text.StringBuilder(2048);
             int returnvalue = Interface.BUSINESS_HANDLE(bizinparam.ToString(), outparam);
             if (outparam.Length == 0 || outparam.ToString().Substring(0, 1) == "^")
             {
@@ -84,7 +83,7 @@ namespace SyleLor
                 Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "请求结算确认", bizinparam.ToString(), returnvalue, outparam), false);
                 return 1;
             }
-                        #endregion  
+            #endregion
         }
 
 
@@ -149,7 +148,7 @@ namespace SyleLor
 
                 #endregion
 
-                string bizpublicinparam = Convert.MyGetProcessInParamHeaderForPlat(this.hospitalInfo.ID, this.localManager.Operator.ID, 2100.ToString(),
+                string bizpublicinparam = Convert.MyGetProcessInParamHeaderForPlat(this.hospitalInfo.ID, this.localManager.Operator.ID, ProcessFunctionEnum.居民基本信息查询2100,
                     sign.SigninBizCycleNO,"");
 
                 BizInParam bizinparam = new BizInParam();
@@ -200,14 +199,14 @@ namespace SyleLor
         public string GetInpatientNO(string idno)
         {
             string InpatientNO = string.Empty;
-            int iRe = localManager.GetInpatientNO(idno, ref InpatientNO);
+            localManager.GetInpatientNO(idno, ref InpatientNO);
             return InpatientNO;
         }
 
         public string GetRegistrationNO(string idno)
         {
             string RegistrationNO = string.Empty;
-            int iRe = localManager.GetRegisterNO(idno, ref RegistrationNO);
+            localManager.GetRegisterNO(idno, ref RegistrationNO);
             return RegistrationNO;
         }
 

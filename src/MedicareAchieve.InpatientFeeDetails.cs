@@ -73,16 +73,13 @@ namespace SyleLor
             if (ret == -1)
             {
                 errText = "获取操作员签到信息出错。" + localManager.Err;
-                string printsignInfoD = Constant.ProcessHISMessageFormat;
-                Loger.Loger.Log(string.Format(printsignInfoD, "签到信息", "", ret.ToString(), errText), true);
+                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息", "", ret.ToString(), errText), true);
 
                 return -1;
             }
             else
             {
-                string printsignInfoD = Constant.ProcessHISMessageFormat;
-
-                Loger.Loger.Log(string.Format(printsignInfoD, "签到信息。", "", ret.ToString(), sign.ToString()), false);
+                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息。", "", ret.ToString(), sign.ToString()), false);
             }
             #endregion
 
@@ -95,9 +92,7 @@ namespace SyleLor
                 ret = localManager.GetFeeDetail(patient.ID, f.CancelRecipeNO, f.CancelSequenceNO.ToString(), ref siFeeItem);
                 if (ret == -1)
                 {
-                    string printsignInfoD = Constant.ProcessInfoMessageFormat;
-
-                    Loger.Loger.Log(string.Format(printsignInfoD, "住院上传费用明细", "获取原收费明细项目出错！", ret.ToString(), localManager.Err), true);
+                    Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "住院上传费用明细", "获取原收费明细项目出错！", ret.ToString(), localManager.Err), true);
                     errText = "获取原收费明细项目出错！" + localManager.Err;
                     return -1;
                 }
@@ -125,9 +120,7 @@ namespace SyleLor
             if (ret == -1)
             {
                 errText = localManager.Err;
-                string printLogInfo = Constant.ProcessInfoMessageFormat;
-
-                Loger.Loger.Log(string.Format(printLogInfo, "住院结算获取登记信息", "", ret.ToString(), localManager.Err), true);
+                Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "住院结算获取登记信息", "", ret.ToString(), localManager.Err), true);
 
                 return -1;
             }
@@ -148,7 +141,7 @@ namespace SyleLor
                 {
                     #region 项目目录对照情况检查
                     Neusoft.HISFC.Models.SIInterface.Compare compare = new Neusoft.HISFC.Models.SIInterface.Compare();
-                    ret = localManager.GetCompareSingleItem(((Neusoft.HISFC.Models.RADT.Patient)patient).Pact.ID, f.Item.ID, ref compare);
+                    ret = localManager.GetCompareSingleItem(patient.Pact.ID, f.Item.ID, ref compare);
                     if (ret == -1)
                     {
                         errText = localManager.Err;
@@ -195,16 +188,12 @@ namespace SyleLor
                         siFeeDetail.UploadFlag = "0";
                         errText = outStr.ToString();
 
-                        string printuploadFeeItemI = Constant.ProcessInfoMessageFormat;
-
-                        Loger.Loger.Log(string.Format(printuploadFeeItemI, "住院上传费用明细", bizInParam.ToString(), ret.ToString(), outStr.ToString()), true);
+                        Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "住院上传费用明细", bizInParam.ToString(), ret.ToString(), outStr.ToString()), true);
                     }
                     else
                     {
                         bizOutParam.SetFormatString(outStr.ToString());
-                        string printuploadInfoP = Constant.ProcessInfoMessageFormat;
-
-                        Loger.Loger.Log(string.Format(printuploadInfoP, "住院上传费用明细", bizInParam.ToString(), ret.ToString(), bizOutParam.ToString()), false);
+                        Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "住院上传费用明细", bizInParam.ToString(), ret.ToString(), bizOutParam.ToString()), false);
 
                         string[] outArray = Process.Interface.SplitString(bizOutParam.Parameter, '|');
                         siFeeDetail.DetailID = outArray[0];
@@ -285,8 +274,7 @@ namespace SyleLor
                 if (!isInitedSIConnection)
                 {
                     errText = "未连接医保网络，不能进行业务操作。";
-                    string printAppInfo = Constant.ProcessHISMessageFormat;
-                    Loger.Loger.Log(string.Format(printAppInfo, "连接信息", "", "", errText), true);
+                    Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "连接信息", "", "", errText), true);
                     return -1;
                 }
 
@@ -305,15 +293,12 @@ namespace SyleLor
             if (ret == -1)
             {
                 errText = "获取操作员签到信息出错。" + localManager.Err;
-                string printsignInfoD = Constant.ProcessHISMessageFormat;
-                Loger.Loger.Log(string.Format(printsignInfoD, "签到信息", "", ret.ToString(), errText), true);
+                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息", "", ret.ToString(), errText), true);
                 return -1;
             }
             else
             {
-                string printsignInfoD = Constant.ProcessHISMessageFormat;
-
-                Loger.Loger.Log(string.Format(printsignInfoD, "签到信息。", "", ret.ToString(), sign.ToString()), false);
+                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "签到信息。", "", ret.ToString(), sign.ToString()), false);
             }
             #endregion
 
@@ -324,8 +309,7 @@ namespace SyleLor
             if (ret == -1)
             {
                 this.errText = "检索未上传费用明细项目出错，请手工确定是否有未上传费用，及时上传费用明细。" + localManager.Err;
-                string printuploadInfoP = Constant.ProcessHISMessageFormat;
-                Loger.Loger.Log(string.Format(printuploadInfoP, "检索上传费用明细信息", "", ret.ToString(), this.errText), true);
+                Loger.Loger.Log(string.Format(Constant.ProcessHISMessageFormat, "检索上传费用明细信息", "", ret.ToString(), this.errText), true);
                 return -1;
             }
             else if (siFeeItemList.Count > 0)
@@ -368,16 +352,16 @@ namespace SyleLor
 
                 #region 分次循环一次上传500条明细及其以下
 
-                bool isCan = false;
+                bool hasDetails = false;
 
                 int fee_seq = 1;
                 bool isEnd = false;
 
 
-                int EndIndex = siFeeItemList.Count / 500;//密度
-                int fstIndex = 500;//本次上传循环控制
-                int secIndex = 0;//明细数量密度索引
-                int thiIndex = 1;
+                int lastBatchIndex = siFeeItemList.Count / 500;//密度
+                int batchSize = 500;//本次上传循环控制
+                int batchIndex = 0;//明细数量密度索引
+                int indexInBatch = 1;
 
                 foreach (SIFeeDetail feeDetail in siFeeItemList)
                 {
@@ -385,7 +369,7 @@ namespace SyleLor
                     Process.Logic.Convert.ConvertSIFeeDetailToFeeItem(feeDetail, ref f);
 
                     Neusoft.HISFC.Models.SIInterface.Compare compared = new Neusoft.HISFC.Models.SIInterface.Compare();
-                    ret = localManager.GetCompareSingleItem(((Neusoft.HISFC.Models.RADT.Patient)regPatientInfo).Pact.ID, f.Item.ID, ref compared);
+                    ret = localManager.GetCompareSingleItem(regPatientInfo.Pact.ID, f.Item.ID, ref compared);
 
                     //目录没有对照，中心目录为空
                     f.Compare = compared;
@@ -401,11 +385,11 @@ namespace SyleLor
 
                     #region 每次循环控制
 
-                    if (secIndex <= EndIndex)//最后一次遍历 目的上个大if
+                    if (batchIndex <= lastBatchIndex)//最后一次遍历 目的上个大if
                     {
-                        if (thiIndex <= fstIndex)//明细控制
+                        if (indexInBatch <= batchSize)//明细控制
                         {
-                            if (!isCan)
+                            if (!hasDetails)
                             {
                                 paramIn = detailsIn;
                             }
@@ -413,9 +397,9 @@ namespace SyleLor
                             {
                                 paramIn = paramIn + "$" + detailsIn;
                             }
-                            isCan = true;
+                            hasDetails = true;
                             fee_seq++;
-                            if (thiIndex == fstIndex || secIndex * fstIndex + thiIndex == siFeeItemList.Count)
+                            if (indexInBatch == batchSize || batchIndex * batchSize + indexInBatch == siFeeItemList.Count)
                             {
                                 isEnd = true;
 
@@ -430,18 +414,15 @@ namespace SyleLor
                                 if (ret != 0)
                                 {
 
-                                    string printuploadInfoP = Constant.ProcessInfoMessageFormat;
                                     errText += "上传明细调用交易不成功： " + outStr.ToString() + Environment.NewLine;
-                                    Loger.Loger.Log(string.Format(printuploadInfoP, "住院上传费用明细", bizInParam.ToString(), ret.ToString(), outStr.ToString()), true);
+                                    Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "住院上传费用明细", bizInParam.ToString(), ret.ToString(), outStr.ToString()), true);
 
                                 }
                                 else
                                 {
                                     BizOutParam bizOutParam = new BizOutParam();
                                     bizOutParam.SetFormatString(outStr.ToString());
-                                    string printuploadInfoParam = Constant.ProcessInfoMessageFormat;
-
-                                    Loger.Loger.Log(string.Format(printuploadInfoParam, "住院上传费用明细", bizInParam.ToString(), ret.ToString(), bizOutParam.ToString()), false);
+                                    Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "住院上传费用明细", bizInParam.ToString(), ret.ToString(), bizOutParam.ToString()), false);
 
                                     string[] resultArrays = bizOutParam.Parameter.Split('$');
                                     string[] outArray = null;
@@ -452,7 +433,7 @@ namespace SyleLor
                                     {
                                         outArray = Process.Interface.SplitString(resultArrays[i], '|');
 
-                                        siFeeDetail = siFeeItemList[(secIndex * fstIndex + i)];
+                                        siFeeDetail = siFeeItemList[(batchIndex * batchSize + i)];
                                         siFeeDetail.DetailID = outArray[0];
                                         siFeeDetail.Si_cost = Neusoft.FrameWork.Function.NConvert.ToDecimal(outArray[1]);
                                         siFeeDetail.Si_ownpaycost = Neusoft.FrameWork.Function.NConvert.ToDecimal(outArray[2]);
@@ -497,13 +478,11 @@ namespace SyleLor
                                             ret = Process.Interface.BUSINESS_HANDLE(bizInParamRoll.ToString(), outStr);
                                             if (ret != 0)
                                             {
-                                                string printRollDetail = Constant.ProcessInfoMessageFormat;
-                                                Loger.Loger.Log(string.Format(printRollDetail, "住院撤销费用明细失败", bizInParamRoll.ToString(), ret.ToString(), outStr.ToString()), true);
+                                                Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "住院撤销费用明细失败", bizInParamRoll.ToString(), ret.ToString(), outStr.ToString()), true);
                                             }
                                             else
                                             {
-                                                string printRollDetail = Constant.ProcessInfoMessageFormat;
-                                                Loger.Loger.Log(string.Format(printRollDetail, "住院撤销费用明细成功", bizInParamRoll.ToString(), ret.ToString(), outStr.ToString()), false);
+                                                Loger.Loger.Log(string.Format(Constant.ProcessInfoMessageFormat, "住院撤销费用明细成功", bizInParamRoll.ToString(), ret.ToString(), outStr.ToString()), false);
                                             }
 
 
@@ -513,12 +492,12 @@ namespace SyleLor
                                     }
                                     #endregion
                                 }
-                                isCan = false;
-                                secIndex++;
-                                thiIndex = 0;
+                                hasDetails = false;
+                                batchIndex++;
+                                indexInBatch = 0;
                                 #endregion
                             }
-                            thiIndex++;
+                            indexInBatch++;
                         }
                     }
                     #endregion
@@ -564,7 +543,7 @@ namespace SyleLor
             string doseCode = string.Empty;
             if (f.Item.ItemType == EnumItemType.Drug)
             {
-                doseCode = ((Neusoft.HISFC.Models.Pharmacy.Item)(f.Item)).DosageForm.ID;
+                doseCode = ((Neusoft.HISFC.Models.Pharmacy.Item)f.Item).DosageForm.ID;
             }
             string stockUnit = f.Item.PriceUnit;
             string dosageUnit = f.Item.PriceUnit;
@@ -576,10 +555,10 @@ namespace SyleLor
 
             List<string> indexStrList = Process.Logic.Convert.ConvertEnumToIndexStringList(EnumInIndex2310费用明细上报.就诊流水号1);
             indexStrList[0] = regPatientInfo.SIMainInfo.RegisterID;
-            indexStrList[1] = ((Neusoft.FrameWork.Models.NeuObject)regPatientInfo.SIMainInfo).User01.ToString();
+            indexStrList[1] = regPatientInfo.SIMainInfo.User01.ToString();
             indexStrList[2] = f.Compare.CenterItem.SysClass;
             indexStrList[3] = f.Compare.CenterItem.FeeCode;
-            indexStrList[4] = f.TransType == TransTypes.Positive ? f.RecipeNO + f.SequenceNO.ToString() + ((int)f.TransType).ToString() : f.CancelRecipeNO + f.CancelSequenceNO.ToString() + ((int)1).ToString();
+            indexStrList[4] = f.TransType == TransTypes.Positive ? f.RecipeNO + f.SequenceNO.ToString() + ((int)f.TransType).ToString() : f.CancelRecipeNO + f.CancelSequenceNO.ToString() + ((int)TransTypes.Positive).ToString();
             indexStrList[5] = f.FeeOper.OperTime.ToString("yyyyMMddHHmmss");
             indexStrList[6] = f.Item.ID;
             indexStrList[7] = f.Compare.CenterItem.ID;
@@ -617,32 +596,9 @@ namespace SyleLor
             indexStrList[28] = stockUnit;
             indexStrList[29] = "0";
             indexStrList[30] = "0";
-            string p = "";
-            Process.Interface.MakeParameter(Process.Interface.EnumParameterLevel.Three, false, ref p, indexStrList.ToArray());
-            paramIn = p;
+            Process.Interface.MakeParameter(Process.Interface.EnumParameterLevel.Three, false, ref paramIn, indexStrList.ToArray());
 
         }
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
 
         #endregion
         #endregion
