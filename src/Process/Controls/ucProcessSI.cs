@@ -340,16 +340,14 @@ namespace SyleLor.Process.Controls
             //5.上传费用明细信息
             string errorMessage = "";
             string bizSerialNo = "";
-            string res2="";
-            SyleLor.Process.Logic.Convert.GetBusinessSeqNO(this.hospitalInfo.ID, ref res2);
-            bizSerialNo = res2;
+            SyleLor.Process.Logic.Convert.GetBusinessSeqNO(this.hospitalInfo.ID, ref bizSerialNo);
             this.inparam.HISBizSeqNO = bizSerialNo;
             this.inparam.SysCode=patientInfo.SIMainInfo.SysCodeForSIPlat;
 
             bool isParametered = false;
             int batchNoForDataUpload = 1;
             bool isDataUploadOver = false;
-            int hasUploadedCount = (int)(lstFeeDetail.Count / 500);
+            int hasUploadedCount = lstFeeDetail.Count / 500;
             int IBTACH=500;
             int inCount = 0;
             int outCount = 1;
@@ -396,9 +394,7 @@ namespace SyleLor.Process.Controls
                         if (isDataUploadOver)
                         {
                             isDataUploadOver = false;
-                            string res1="";
-                            SyleLor.Process.Logic.Convert.GetBusinessSeqNO(this.hospitalInfo.ID, ref res1);
-                            bizSerialNo = res1;
+                            SyleLor.Process.Logic.Convert.GetBusinessSeqNO(this.hospitalInfo.ID, ref bizSerialNo);
                             this.inparam.HISBizSeqNO = bizSerialNo;
                             StringBuilder interfaceMessageString = new StringBuilder(30048);
                             returnValue = Interface.BUSINESS_HANDLE(this.inparam.ToString(), interfaceMessageString);
