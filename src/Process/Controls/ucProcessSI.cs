@@ -231,7 +231,7 @@ namespace SyleLor.Process.Controls
                         }
                         sum += feedetail.TotCost;
                         //取最近一次最合理一次记录
-                        bool bT = false;
+                        bool isCanceled = false;
                         if (!bFind)
                         {
                             if (feedetail.Qty == 1 && feedetail.ItemType == "1")
@@ -240,11 +240,11 @@ namespace SyleLor.Process.Controls
                                 {
                                     if (tdetail.CancelReceiptNo == feedetail.ReceiptNo && tdetail.CancelSequenceNo == feedetail.SequenceNo && tdetail.TransType == "2" && tdetail.ItemType == "1")
                                     {
-                                        bT = true;
+                                        isCanceled = true;
                                         break;
                                     }
                                 }
-                                if (!bT)
+                                if (!isCanceled)
                                 {
                                     validTransType = feedetail.TransType;
                                     validType = feedetail.ItemType;
@@ -347,8 +347,8 @@ namespace SyleLor.Process.Controls
             bool isParametered = false;
             int batchNoForDataUpload = 1;
             bool isDataUploadOver = false;
-            int hasUploadedCount = lstFeeDetail.Count / 500;
-            int IBTACH=500;
+            int batchSize = 500;
+            int lastBatchIndex = lstFeeDetail.Count / batchSize;
             int inCount = 0;
             int outCount = 1;
 
@@ -372,9 +372,9 @@ namespace SyleLor.Process.Controls
                 SyleLor.Process.Logic.Convert.MyCreateUploadInpatientFeeItemParamIn( fee, patientInfo, ref parameter);
 
                 //如果此笔明细最后一条则更新批次号
-                if (inCount <= hasUploadedCount)
+                if (inCount <= lastBatchIndex)
                 {
-                    if (outCount <= IBTACH)
+                    if (outCount <= batchSize)
                     {
                         if (!isParametered)
                         {
@@ -387,7 +387,7 @@ namespace SyleLor.Process.Controls
 
                         isParametered = true;
                         batchNoForDataUpload++;
-                        if (outCount == IBTACH || ((inCount * IBTACH + outCount) == lstFeeDetail.Count))
+                        if (outCount == batchSize || ((inCount * batchSize + outCount) == lstFeeDetail.Count))
                         {
                             isDataUploadOver = true;
                         }
@@ -420,7 +420,7 @@ namespace SyleLor.Process.Controls
                                         SyleLor.Loger.Loger.Log(string.Format(SyleLor.Process.Logic.Constant.ProcessInfoMessageFormat, "住院上传费用明细", this.inparam.ToString(), returnValue.ToString(), interfaceMessageString.ToString()), true);
                                     }
                                     parameterArr = Interface.SplitString(siFeeDetailParameters[i], '|');
-                                    siFeeDetail = lstFeeDetail[((inCount) * IBTACH) + i];
+                                    siFeeDetail = lstFeeDetail[((inCount) * batchSize) + i];
                                     siFeeDetail.DetailID = parameterArr[0];
                                     siFeeDetail.Si_cost = NConvert.ToDecimal(parameterArr[1]);
                                     siFeeDetail.Si_ownpaycost = NConvert.ToDecimal(parameterArr[2]);
