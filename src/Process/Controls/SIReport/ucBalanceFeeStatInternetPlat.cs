@@ -47,18 +47,18 @@ namespace SyleLor.Process.Controls.SIReport
         private string isAll = string.Empty;//是否统计全部（否：0，是：1）
 
         /// <summary>
-        /// 人员类别
+        /// 医疗类别
         /// </summary>
         /// <returns></returns>
-        private int InitPersonType()
+        private int InitMedicalType()
         {
-            ArrayList alPersonType = this.constantManager.GetAllList("PLATYBLB");
-            if (alPersonType == null)
+            ArrayList alMedicalType = this.constantManager.GetAllList("PLATYBLB");
+            if (alMedicalType == null)
             {
                 MessageBox.Show("获得结算单位出错!" + this.constantManager.Err);
                 return -1;
             }
-            foreach (Neusoft.FrameWork.Models.NeuObject info in alPersonType)
+            foreach (Neusoft.FrameWork.Models.NeuObject info in alMedicalType)
             {
                 hsMemo.Add(info.ID, info.Memo);
             }
@@ -66,8 +66,8 @@ namespace SyleLor.Process.Controls.SIReport
             Neusoft.FrameWork.Models.NeuObject obj = new Neusoft.FrameWork.Models.NeuObject();
             obj.ID = "ALL";
             obj.Name = "全部";
-            alPersonType.Insert(0, obj);
-            this.ncbMedicalType.AddItems(alPersonType);
+            alMedicalType.Insert(0, obj);
+            this.ncbMedicalType.AddItems(alMedicalType);
             return 1;
         }
 
@@ -124,7 +124,7 @@ namespace SyleLor.Process.Controls.SIReport
                 string strSql = string.Empty;
 
                 strSql = @"select a.code, a.name ,a.spell_code from com_dictionary a where a.type='HaiNanSICityAreaCode'";
-                Neusoft.HISFC.Models.Base.Const pactInfo = null;
+                Neusoft.HISFC.Models.Base.Const regionInfo = null;
                 DataSet ds = new DataSet();
                 int i = this.managerLocal.ExecQuery(strSql, ref ds);
 
@@ -132,12 +132,12 @@ namespace SyleLor.Process.Controls.SIReport
                 {
                     for (int a = 0; a < ds.Tables[0].Rows.Count; a++)
                     {
-                        pactInfo = new Neusoft.HISFC.Models.Base.Const();
-                        pactInfo.ID = ds.Tables[0].Rows[a][0].ToString();
-                        pactInfo.Name = ds.Tables[0].Rows[a][1].ToString();
-                        pactInfo.SpellCode = ds.Tables[0].Rows[a][2].ToString();
+                        regionInfo = new Neusoft.HISFC.Models.Base.Const();
+                        regionInfo.ID = ds.Tables[0].Rows[a][0].ToString();
+                        regionInfo.Name = ds.Tables[0].Rows[a][1].ToString();
+                        regionInfo.SpellCode = ds.Tables[0].Rows[a][2].ToString();
 
-                        region.Add(pactInfo);
+                        region.Add(regionInfo);
                     }
 
                     Neusoft.HISFC.Models.Base.Const p = new Const();
@@ -223,7 +223,7 @@ namespace SyleLor.Process.Controls.SIReport
         private void ucBalanceFeeStatInternet_Load(object sender, EventArgs e)
         {
             this.InitPactInfo();//合同单位
-            this.InitPersonType();//人员类别（默认为全部）
+            this.InitMedicalType();//医疗类别（默认为全部）
             this.InitRegion();//地区分类
             this.InitSYGSType();////报销类别（默认为全部）
             radioButton1.Checked = true;//默认为门诊
