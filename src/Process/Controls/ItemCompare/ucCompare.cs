@@ -2110,10 +2110,10 @@ namespace SyleLor.Process.Controls.ItemCompare {
         }
 
         private int GetPactinfo() {
-            Neusoft.HISFC.BizLogic.Fee.PactUnitInfo gettter = new PactUnitInfo();
-            ArrayList al = gettter.QueryPactUnitAll();
+            Neusoft.HISFC.BizLogic.Fee.PactUnitInfo pactManager = new PactUnitInfo();
+            ArrayList al = pactManager.QueryPactUnitAll();
             if (al == null) {
-                MessageBox.Show("初始化合同单位出错!" + gettter.Err);
+                MessageBox.Show("初始化合同单位出错!" + pactManager.Err);
                 return -1;
             }
             this.cmbPact.AddItems(al);
