@@ -2080,7 +2080,6 @@ namespace SyleLor.Process.Controls.ItemCompare {
         private void ucCompare_Load(object sender, EventArgs e) {
             Function.ShowWaitForm("正在加载数据，请稍后^^");
             Application.DoEvents();
-            this.CompareType = compareType;
             this.GetItemType();
             this.Init();
             this.GetPactinfo();
