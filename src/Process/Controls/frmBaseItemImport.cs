@@ -1044,7 +1044,7 @@ namespace SyleLor.Process.Controls
         {
             //费用类别编码
             //根据服务器时间软件，获得医院端数据库的服务器内部时间。
-            DateTime newLeaveDateTime = localManager.GetDateTimeFromSysDateTime();
+            DateTime sysDateTime = localManager.GetDateTimeFromSysDateTime();
 
             //收费大类
             string parm = "";
@@ -1112,7 +1112,7 @@ namespace SyleLor.Process.Controls
                         sFeeDetail.IsValid = true;
                         sFeeDetail.OperEnvironment.ID = localManager.Operator.ID;
                         sFeeDetail.OperEnvironment.Name = localManager.Operator.Name;
-                        sFeeDetail.OperEnvironment.OperTime = newLeaveDateTime;
+                        sFeeDetail.OperEnvironment.OperTime = sysDateTime;
 
                         spFeeState_Sheet1.Rows[spFeeState_Sheet1.RowCount - 1].Tag = sFeeDetail;
                     }
