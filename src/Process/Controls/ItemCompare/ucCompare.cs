@@ -2080,7 +2080,6 @@ namespace SyleLor.Process.Controls.ItemCompare {
         private void ucCompare_Load(object sender, EventArgs e) {
             Function.ShowWaitForm("正在加载数据，请稍后^^");
             Application.DoEvents();
-            this.CompareType = compareType;
             this.GetItemType();
             this.Init();
             this.GetPactinfo();
@@ -2110,10 +2109,10 @@ namespace SyleLor.Process.Controls.ItemCompare {
         }
 
         private int GetPactinfo() {
-            Neusoft.HISFC.BizLogic.Fee.PactUnitInfo gettter = new PactUnitInfo();
-            ArrayList al = gettter.QueryPactUnitAll();
+            Neusoft.HISFC.BizLogic.Fee.PactUnitInfo pactManager = new PactUnitInfo();
+            ArrayList al = pactManager.QueryPactUnitAll();
             if (al == null) {
-                MessageBox.Show("初始化合同单位出错!" + gettter.Err);
+                MessageBox.Show("初始化合同单位出错!" + pactManager.Err);
                 return -1;
             }
             this.cmbPact.AddItems(al);
