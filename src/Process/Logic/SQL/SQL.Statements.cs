@@ -221,7 +221,7 @@ select 'false' ""选择"", decode(nvl(b.check_flag, '0'), '1', '已确认', '未
         /// 一个合同单位某项目类别的中心项目 (19 列同中心药品) {0} 合同单位 {1} {2} 项目类别 1 药品 2 诊疗 3 服务设施
         /// </summary>
         public const string GetCenterItem = @"select d.pact_code, d.drug_code, '1', d.name, d.ename, d.specs, d.dose_model, d.spell_code, d.fee_class,
-       d.fee_grade, d.fee_grade, d.self_rate, d.price_lv3, d.limit_scope, d.oper_code, d.oper_date,
+       d.fee_grade, d.fee_grade item_grade, d.self_rate, d.price_lv3, d.limit_scope, d.oper_code, d.oper_date,
        d.limit_flag, d.approve_info, d.begin_date
   from fin_com_sidurg_platform d
  where d.pact_code = '{0}'
@@ -254,9 +254,9 @@ select v.pact_code, v.icd_code, '3', v.icd_name, '', '', '', v.icd_spell, v.fee_
         /// <summary>
         /// 中心诊疗项目 (项目类别2) 与服务设施 (项目类别3), 19 列同中心药品
         /// </summary>
-        public const string GetCenterUndrugItem = @"select u.pact_code, u.item_code, '2', u.name, '', u.specs, '', u.spell_code, u.fee_class,
-       u.fee_grade, u.fee_grade, u.self_rate, u.price, u.limit_scope, u.oper_code, u.oper_date,
-       u.approve_flag, '', u.begin_date
+        public const string GetCenterUndrugItem = @"select u.pact_code, u.item_code, '2', u.name, '' ename, u.specs, '' dose_model, u.spell_code, u.fee_class,
+       u.fee_grade, u.fee_grade item_grade, u.self_rate, u.price, u.limit_scope, u.oper_code, u.oper_date,
+       u.approve_flag, '' approve_info, u.begin_date
   from fin_com_siundrug_platform u
 union all
 select v.pact_code, v.icd_code, '3', v.icd_name, '', '', '', v.icd_spell, v.fee_class,
