@@ -111,6 +111,17 @@ namespace SyleLor.Tests
         }
 
         [Fact]
+        public void Balance_AfterACommittedPreBalance_SettlesEachLineOnce()
+        {
+            string id = NewPatient();
+            Charge(id, (m, reg, fees) => m.PreBalanceOutpatient(reg, ref fees)); // committed: the three lines stand at the centre
+            Register r = Charge(id, Settle);                                      // the charge uploads them again
+
+            Assert.Equal(3, Details(r).Count(d => d[20] == "1"));
+            Assert.Contains(Centre("settles.txt"), s => s[1] == r.SIMainInfo.RegisterID && s[8] == "1" && decimal.Parse(s[17]) == 42m);
+        }
+
+        [Fact]
         public void CancelBalance_CancelsAtTheCentre_AndFreesTheFees()
         {
             Register r = Charge(NewPatient(), Settle);

@@ -534,7 +534,13 @@ static int tx_upload(void)
             else { flag = "0"; reason = ""; ratio = "0"; }
         }
         if (eq(flag, "1")) { own = amt; over = 0; }
-        Row *d = addrow(tab(T_DETAILS));
+        Table *t = tab(T_DETAILS);  /* the visit's line uploaded again replaces its valid, unsettled row (a refund line keeps its key) */
+        for (int j = 0; j < t->n; j++) {
+            char **f = t->r[j].f;
+            if (eq(f[D_REG], r->f[R_ID]) && eq(f[D_KEY], in(i, 4)) && eq(f[D_STATUS], "1") && empty(f[D_SETTLE]) &&
+                (money(f[D_AMT]) < 0) == (amt < 0)) set(&t->r[j], D_STATUS, "0");
+        }
+        Row *d = addrow(t);
         set(d, D_ID, next_id("detail", "MX", 8));
         set(d, D_REG, r->f[R_ID]);
         set(d, D_HISSEQ, C->hisseq);
