@@ -2136,51 +2136,7 @@ namespace SyleLor.Process.Logic
         /// <returns>>=0成功 -1 失败</returns>
         public int InsertServiceItems(string pactCode, List<SIServiceItem> serviceList)
         {
-            string sql = SQL.SQL.DeleteSIServiceItem;
-            sql = string.Format(sql, pactCode, "1");
-            if (this.ExecNoQuery(sql) == -1)
-            {
-                return -1;
-            }
-
-            sql = SQL.SQL.InsertSIServiceItem;
-            string executeStr = "";
-            foreach (SIServiceItem service in serviceList)
-            {
-                executeStr = string.Format(sql,
-                                                  service.P_医疗服务设施编码0,
-                                                  service.P_服务设施名称1.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("'", "&apos;").Replace("\"", "&quot;"),
-                                                  service.P_拼音助记码2.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("'", "&apos;").Replace("\"", "&quot;"),
-                                                  service.P_五笔助记码3.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("'", "&apos;").Replace("\"", "&quot;"),
-                                                  service.P_是否需要审批标志4,
-                                                  service.P_最小医院等级5,
-                                                  service.P_最小医师等级6,
-                                                  service.P_工伤使用标志7,
-                                                  service.P_生育使用标志8,
-                                                  service.P_备注9,
-                                                  service.P_开始时间10,
-                                                  service.P_终止时间11,
-                                                  service.P_有效标志12,
-                                                  service.P_收费类别13,
-                                                  service.P_收费项目等级14,
-                                                  service.P_病床等级15,
-                                                  service.P_支付标准16,
-                                                  service.P_最高限价17,
-                                                  service.P_经办人18,
-                                                  service.P_经办时间19,
-                                                  service.P_限制使用范围20,
-                                                  service.P_国家目录编码21,
-                                                  service.P_基本医疗使用标志22,
-                                                  pactCode
-                                                  );
-                if (this.ExecNoQuery(executeStr) == -1)
-                {
-                    return -1;
-                }
-
-            }
-            return 1;
-
+            return this.InsertMedicalServiceItems(pactCode, serviceList);
         }
 
         /// <summary>
